@@ -1,0 +1,63 @@
+using System;
+using Autodesk.Revit;
+using Autodesk.Revit.Proxy.Exceptions;
+
+namespace Autodesk.Revit
+{
+	internal class WeakPointerHandle : IDisposable
+	{
+		unsafe private NativeWeakTarget* m_weakPtr;
+
+		private void OnDispose()
+		{
+			deleteWeakPointer();
+		}
+
+		private void OnFinalize()
+		{
+			deleteWeakPointer();
+		}
+
+		/// <summary>
+		/// The finally clears the pointer even if the release throws, so the handle is never
+		/// released twice.
+		/// </summary>
+		unsafe private void deleteWeakPointer()
+		{
+			try
+			{
+				NativeWeakTarget* weakPtr = m_weakPtr;
+				if (weakPtr != null)
+				{
+					void* unused = global::Module1.ReleaseHandleBcx(weakPtr, 1u);
+				}
+			}
+			finally
+			{
+				m_weakPtr = null;
+			}
+		}
+
+		/// <summary>
+		/// The native weak handle is released the same way from Dispose and from the finalizer.
+		/// </summary>
+		protected virtual void Dispose(bool A_0)
+		{
+			if (A_0)
+			{
+				deleteWeakPointer();
+			}
+			else
+			{
+				deleteWeakPointer();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+			GC.KeepAlive(this);
+		}
+	}
+}

@@ -1,0 +1,71 @@
+namespace Autodesk.Revit
+{
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Holds a native weak handle to a CurveLoop without owning the loop.
+    /// </summary>
+    internal class CurveLoopWeakReference : IDisposable
+    {
+        private unsafe CurveLoopWeakPtr* m_weakPtr;
+
+        internal unsafe CurveLoopWeakReference()
+        {
+            this.m_weakPtr = null;
+        }
+
+        private void DisposeWeakPointer()
+        {
+            this.deleteWeakPointer();
+        }
+
+        private void FinalizeWeakPointer()
+        {
+            this.deleteWeakPointer();
+        }
+
+        /// <summary>
+        /// The field is cleared in finally, so the handle is never released twice, even if
+        /// ReleaseHandleBdk throws.
+        /// </summary>
+        private unsafe void deleteWeakPointer()
+        {
+            try
+            {
+                if (this.m_weakPtr != null)
+                {
+                    void* o = Module1.ReleaseHandleBdk(this.m_weakPtr, 1);
+                }
+            }
+            finally
+            {
+                this.m_weakPtr = null;
+            }
+        }
+
+        /// <summary>
+        /// Both branches do the same work, so the finalizer and explicit disposal release the
+        /// handle identically.
+        /// </summary>
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+            if (A_0)
+            {
+                this.deleteWeakPointer();
+            }
+            else
+            {
+                this.deleteWeakPointer();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+    }
+}

@@ -1,0 +1,126 @@
+namespace Autodesk.Revit
+{
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Holds a native weak handle to an EdgeEndPoint; it never owns the point itself.
+    /// </summary>
+    internal class EdgeEndPointWeakReference : IDisposable
+    {
+        private unsafe EdgeEndPointWeakPtr* m_weakPtr;
+
+        internal unsafe EdgeEndPointWeakReference()
+        {
+            this.m_weakPtr = null;
+        }
+
+        private void DisposeWeakPointer()
+        {
+            this.deleteWeakPointer();
+        }
+
+        private void FinalizeWeakPointer()
+        {
+            this.deleteWeakPointer();
+        }
+
+        /// <summary>
+        /// Any previous handle is released first, so repeated assign calls do not leak handles. A
+        /// null pObject still allocates a link, one that refers to nothing.
+        /// </summary>
+        internal unsafe void assign(EdgeEndPoint* pObject)
+        {
+            this.deleteWeakPointer();
+            EdgeEndPointWeakPtr* link = (EdgeEndPointWeakPtr*) Module1.@new(8);
+            bool flag = false;
+            EdgeEndPointWeakPtr* h;
+            try
+            {
+                if (link != null)
+                {
+                    ReferenceableClass* o;
+                    if (pObject != null)
+                    {
+                        o = Module1.ljx((ReferenceableClass*) pObject);
+                    }
+                    else
+                    {
+                        o = null;
+                    }
+                    Module1.ljy((ProxyLink*) link, o);
+                    h = link;
+                    flag = true;
+                }
+                else
+                {
+                    h = null;
+                    flag = true;
+                }
+            }
+            finally
+            {
+                // The flag is set only on success, so the fresh 8-byte link is freed if ljx or ljy
+                // throws before being stored.
+                if (!flag)
+                {
+                    Module1.delete((void*) link, 8);
+                }
+            }
+            this.m_weakPtr = h;
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Both the handle and the native target are validated; a stale handle fails here rather
+        /// than yielding a dangling pointer.
+        /// </summary>
+        internal unsafe EdgeEndPoint* getValidPtr()
+        {
+            Module1.validateManagedInstance(this.m_weakPtr);
+            EdgeEndPoint* pEdgeEndPoint = (EdgeEndPoint*) Module1.lju((ProxyLink*) this.m_weakPtr);
+            Module1.validateNativeInstance(pEdgeEndPoint);
+            GC.KeepAlive(this);
+            return pEdgeEndPoint;
+        }
+
+        /// <summary>
+        /// The field is cleared in finally, so a throwing release cannot lead to the handle being
+        /// released twice.
+        /// </summary>
+        private unsafe void deleteWeakPointer()
+        {
+            try
+            {
+                if (this.m_weakPtr != null)
+                {
+                    void* o = Module1.ReleaseEdgeEndPointHandle(this.m_weakPtr, 1);
+                }
+            }
+            finally
+            {
+                this.m_weakPtr = null;
+            }
+        }
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+            if (A_0)
+            {
+                this.deleteWeakPointer();
+            }
+            else
+            {
+                this.deleteWeakPointer();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+    }
+}

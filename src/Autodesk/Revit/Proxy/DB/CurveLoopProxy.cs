@@ -1,0 +1,219 @@
+namespace Autodesk.Revit.Proxy.DB
+{
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+    using Autodesk.Revit;
+    using Autodesk.Revit.Proxy.Exceptions;
+
+    /// <summary>
+    /// Wraps a native CurveLoop either by ownership or through a CurveLoopWeakReference; the owned
+    /// pointer takes precedence.
+    /// </summary>
+    internal class CurveLoopProxy : IDisposable
+    {
+        protected readonly Autodesk.Revit.CurveLoopWeakReference m_wpRefObject;
+        protected unsafe global::CurveLoop* m_pOwnedObject;
+
+        private void DisposeNative()
+        {
+            this.ReleaseUnmanagedResources(true);
+            GC.SuppressFinalize(this);
+        }
+
+        private void FinalizeNative()
+        {
+            this.ReleaseUnmanagedResources(false);
+        }
+
+        /// <summary>
+        /// An owned loop goes through mdi and is then freed by lrd, not sized delete. On the
+        /// finalizer path it is passed to the mfx object when one exists, and freed in place only
+        /// when mfw allows. The pointer is nulled afterwards.
+        /// </summary>
+        internal unsafe virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (this.m_pOwnedObject != null)
+            {
+                if (disposing)
+                {
+                    Module1.mdi(this.m_pOwnedObject);
+                    Module1.lrd((void*) this.m_pOwnedObject);
+                }
+                else if (Module1.mfx() != null)
+                {
+                    Module1.kci(Module1.lpw(Module1.mfx()), this.m_pOwnedObject);
+                }
+                else if (Module1.mfw())
+                {
+                    if (this.m_pOwnedObject != null)
+                    {
+                        Module1.mdi(this.m_pOwnedObject);
+                        Module1.lrd((void*) this.m_pOwnedObject);
+                    }
+                }
+                this.m_pOwnedObject = null;
+            }
+        }
+
+        /// <summary>
+        /// Owned loops always count as valid; borrowed ones rely on the weak handle's check.
+        /// </summary>
+        public unsafe bool IsValidObject
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                bool flag2;
+                if (this.m_pOwnedObject != null)
+                {
+                    flag2 = true;
+                }
+                else
+                {
+                    flag2 = this.m_wpRefObject.isValid();
+                }
+                // Keeps the wrapper alive so the finalizer cannot free the loop during the check.
+                GC.KeepAlive(this);
+                return flag2;
+            }
+        }
+
+        /// <summary>
+        /// Falls back to the weak target and throws InvalidObjectExceptionProxy if that is gone
+        /// too.
+        /// </summary>
+        protected unsafe global::CurveLoop* getValidObject()
+        {
+            global::CurveLoop* m_pOwnedObject = this.m_pOwnedObject;
+            if (m_pOwnedObject == null)
+            {
+                m_pOwnedObject = this.m_wpRefObject.getValidPtr();
+            }
+            if (m_pOwnedObject == null)
+            {
+                string msgStrRaw = "Cannot access disposed object of type CurveLoop.";
+                throw new InvalidObjectExceptionProxy(new FunctionIdProxy("F:\\Ship_4_0\\2027_px64\\Source\\Foundation\\GeomUtilAPI\\gensrc\\APICurveLoopProxy.cpp", 0x1d7, "Autodesk::Revit::Proxy::DB::CurveLoopProxy::getValidObject"), msgStrRaw);
+            }
+            GC.KeepAlive(this);
+            return m_pOwnedObject;
+        }
+
+        internal unsafe global::CurveLoop* getNativeObjectAsCurveLoop()
+        {
+            return this.getValidObject();
+        }
+
+        /// <summary>
+        /// The owned loop is released first, and the weak handle is released in finally regardless
+        /// of the outcome.
+        /// </summary>
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+            if (A_0)
+            {
+                try
+                {
+                    this.DisposeNative();
+                }
+                finally
+                {
+                    this.m_wpRefObject.Dispose();
+                }
+            }
+            else
+            {
+                this.ReleaseUnmanagedResources(false);
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+    }
+
+    /// <summary>
+    /// Solely owns a native CurveLoopCIter of 0x18 bytes; it has no weak fallback.
+    /// </summary>
+    internal class CurveLoopIteratorProxy : IDisposable
+    {
+        protected unsafe global::CurveLoopCIter* m_pOwnedObject;
+
+        private void DisposeNative()
+        {
+            this.ReleaseUnmanagedResources(true);
+            GC.SuppressFinalize(this);
+        }
+
+        private void FinalizeNative()
+        {
+            this.ReleaseUnmanagedResources(false);
+        }
+
+        /// <summary>
+        /// Disposing deletes directly; the finalizer path hands off to mfx when present, or else
+        /// frees only when mfw holds.
+        /// </summary>
+        internal unsafe virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (this.m_pOwnedObject != null)
+            {
+                if (disposing)
+                {
+                    Module1.delete((void*) this.m_pOwnedObject, 0x18);
+                }
+                else if (Module1.mfx() != null)
+                {
+                    Module1.kcq(Module1.lpw(Module1.mfx()), this.m_pOwnedObject);
+                }
+                else if (Module1.mfw())
+                {
+                    Module1.delete((void*) this.m_pOwnedObject, 0x18);
+                }
+                this.m_pOwnedObject = null;
+            }
+        }
+
+        /// <summary>
+        /// Throws InvalidObjectExceptionProxy after the iterator has been released.
+        /// </summary>
+        protected unsafe global::CurveLoopCIter* getValidObject()
+        {
+            global::CurveLoopCIter* m_pOwnedObject = this.m_pOwnedObject;
+            if (m_pOwnedObject == null)
+            {
+                string msgStrRaw = "Cannot access disposed object of type CurveLoopCIter.";
+                throw new InvalidObjectExceptionProxy(new FunctionIdProxy("F:\\Ship_4_0\\2027_px64\\Source\\Foundation\\GeomUtilAPI\\gensrc\\APICurveLoopProxy.cpp", 0x243, "Autodesk::Revit::Proxy::DB::CurveLoopIteratorProxy::getValidObject"), msgStrRaw);
+            }
+            return m_pOwnedObject;
+        }
+
+        internal unsafe global::CurveLoopCIter* getNativeObjectAsCurveLoopCIter()
+        {
+            return this.getValidObject();
+        }
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+            if (A_0)
+            {
+                this.ReleaseUnmanagedResources(true);
+                GC.SuppressFinalize(this);
+            }
+            else
+            {
+                this.ReleaseUnmanagedResources(false);
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+    }
+}

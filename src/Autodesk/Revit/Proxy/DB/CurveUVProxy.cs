@@ -1,0 +1,166 @@
+using System;
+using Autodesk.Revit.Proxy.Exceptions;
+
+namespace Autodesk.Revit.Proxy.DB
+{
+  /// <summary>
+  /// This class provides support for weak pointers used in the proxy wrappers.
+  /// </summary>
+  internal class CurveUVProxy : IDisposable
+  {
+    /// <summary>
+    /// The object is either owned, through m_pOwnedObject, or only referenced through this weak
+    /// handle; a non-null owned pointer takes precedence.
+    /// </summary>
+    protected readonly Autodesk.Revit.WeakPointerHandle2 m_wpRefObject;
+
+    protected unsafe SurfParamSpaceCurve* m_pOwnedObject;
+
+    private void destroy()
+    {
+      ReleaseUnmanagedResources(true);
+      GC.SuppressFinalize(this);
+    }
+
+    private void finalizeObject()
+    {
+      ReleaseUnmanagedResources(false);
+    }
+
+    /// <summary>
+    /// A dispose function.
+    ///   Terminates the lifetime of the SurfParamSpaceCurve.
+    /// </summary>
+    internal unsafe virtual void ReleaseUnmanagedResources(bool disposing)
+    {
+      SurfParamSpaceCurve* pOwnedObject = m_pOwnedObject;
+      if (pOwnedObject != null)
+      {
+        // On dispose the native curve is destroyed right away. On finalization it is handed to the
+        // discarded-objects hospice when one exists, is destroyed directly only if mfw allows it,
+        // and otherwise is not freed here.
+        if (disposing)
+        {
+          SurfParamSpaceCurve* pAPIObject = ((SurfParamSpaceCurve*)pOwnedObject);
+          Module1.ljv(pAPIObject);
+          Module1.delete(pAPIObject, 32ul);
+        }
+        else
+        {
+
+          if (Module1.mfx() != null)
+          {
+            DiscardedObjectsHospice* discardedObjectsHospice = Module1.lpw(Module1.mfx());
+            Module1.kgl(discardedObjectsHospice, m_pOwnedObject);
+          }
+          else if (Module1.mfw())
+          {
+            SurfParamSpaceCurve* pAPIObject = ((SurfParamSpaceCurve*)m_pOwnedObject);
+            if (pAPIObject != null)
+            {
+              Module1.ljv(pAPIObject);
+              Module1.delete(pAPIObject, 32ul);
+            }
+          }
+        }
+        // Cleared in every branch, so a second release does nothing.
+        m_pOwnedObject = null;
+      }
+    }
+
+    /// <summary>
+    /// Indicates if the proxy is attached to a valid object.
+    /// </summary>
+    public unsafe bool IsValidObject
+    {
+      get
+      {
+        bool validObject;
+        // An owned object counts as valid without asking the weak handle.
+        if (m_pOwnedObject == null)
+        {
+          validObject = m_wpRefObject.isValid();
+        }
+        else
+        {
+          validObject = true;
+        }
+
+        GC.KeepAlive(this);
+        return validObject;
+      }
+    }
+
+    /// <summary>
+    /// Returns valid pointer.
+    /// </summary>
+    protected unsafe SurfParamSpaceCurve* getValidObject()
+    {
+      SurfParamSpaceCurve* pObject;
+      SurfParamSpaceCurve* pOwnedObject = m_pOwnedObject;
+      if (pOwnedObject != null)
+      {
+        pObject = pOwnedObject;
+      }
+      else
+      {
+        pObject = m_wpRefObject.getValidPtr();
+      }
+
+      // Throws rather than returning null, so callers always get a usable pointer.
+      if (pObject == null)
+      {
+        String stringLiteral = "Cannot access disposed object of type SurfParamSpaceCurve.";
+        throw new InvalidObjectExceptionProxy(new FunctionIdProxy("F:\\Ship_4_0\\2027_px64\\Source\\Foundation\\GeomUtilAPI\\gensrc\\APISurfParamSpaceCurveProxy.cpp", 214, "Autodesk::Revit::Proxy::DB::CurveUVProxy::getValidObject"), stringLiteral);
+      }
+
+      GC.KeepAlive(this);
+      return pObject;
+    }
+
+    /// <summary>
+    /// Returns the native object as an SurfParamSpaceCurve.
+    /// </summary>
+    internal unsafe SurfParamSpaceCurve* getNativeObjectAsSurfParamSpaceCurve()
+    {
+      return getValidObject();
+    }
+
+    /// <summary>
+    /// Releases allocated resources.
+    /// </summary>
+    /// <param name="disposing">true if the method was called from the Dispose method.</param>
+    protected virtual void Dispose(bool disposing)
+    {
+      // The weak handle is disposed in finally, so it is released even if destroying the owned
+      // object throws.
+      if (disposing)
+      {
+        try
+        {
+          destroy();
+        }
+        finally
+        {
+          m_wpRefObject.Dispose();
+        }
+      }
+      else
+      {
+        // The finalizer path leaves the weak handle alone, since it may already have been
+        // finalized.
+        finalizeObject();
+      }
+    }
+
+    /// <summary>
+    /// Release all unmanaged resources.
+    /// </summary>
+    public void Dispose()
+    {
+      Dispose(true);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
+    }
+  }
+}

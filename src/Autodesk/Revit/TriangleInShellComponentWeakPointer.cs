@@ -1,0 +1,114 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Autodesk.Revit
+{
+    /// <summary>
+    /// Keeps a weak handle to a native TriangleInShellComponent. m_weakPtr is null before assign
+    /// and after disposal.
+    /// </summary>
+    internal unsafe class TriangleInShellComponentWeakPointer : IDisposable
+    {
+        private TriangleInShellComponentWeakHandle* m_weakPtr;
+
+        internal TriangleInShellComponentWeakPointer()
+        {
+            this.m_weakPtr = null;
+        }
+
+        /// <summary>
+        /// Any previous handle is released first. A new 8-byte handle is then allocated and linked
+        /// to pObject, or linked to null if pObject is null.
+        /// </summary>
+        internal void assign(
+          TriangleInShellComponent* pObject)
+        {
+            this.deleteWeakPointer();
+            TriangleInShellComponentWeakHandle* weakHandle = (TriangleInShellComponentWeakHandle*)Module1.@new(8UL);
+            // flag is set only after linking succeeds. If ljx or ljy throws, the finally block
+            // deletes the new handle, and m_weakPtr stays null from deleteWeakPointer.
+            bool flag = false;
+            TriangleInShellComponentWeakHandle* ptr;
+            try
+            {
+                if (weakHandle != null)
+                {
+                    ReferenceableClass* target;
+                    if (pObject != null)
+                        target = Module1.ljx((ReferenceableClass*)pObject);
+                    else
+                        target = null;
+                    Module1.ljy((ProxyLink*)weakHandle, target);
+                    ptr = weakHandle;
+                    flag = true;
+                }
+                else
+                {
+                    ptr = null;
+                    flag = true;
+                }
+            }
+            finally
+            {
+                if (!flag)
+                    Module1.delete((void*)weakHandle, 8UL);
+            }
+            this.m_weakPtr = ptr;
+            GC.KeepAlive((object)this);
+        }
+
+        /// <summary>
+        /// The handle is checked before lju reads through it, and the native pointer it yields is
+        /// checked before it is returned.
+        /// </summary>
+        internal TriangleInShellComponent* getValidPtr()
+        {
+            Module1.validateManagedInstance((void*)this.m_weakPtr);
+            TriangleInShellComponent* nativeObject = (TriangleInShellComponent*)Module1.lju((ProxyLink*)this.m_weakPtr);
+            Module1.validateNativeInstance((void*)nativeObject);
+            GC.KeepAlive((object)this);
+            return nativeObject;
+        }
+
+        private void deleteWeakPointer()
+        {
+            try
+            {
+                TriangleInShellComponentWeakHandle* weakHandle = this.m_weakPtr;
+                if (weakHandle != null)
+                    Module1.ReleaseTriangleInShellComponentHandle(weakHandle, 1U);
+            }
+            finally
+            {
+                // Cleared in finally, so a throwing release cannot leave the old handle to be
+                // released a second time.
+                this.m_weakPtr = null;
+            }
+        }
+
+        protected virtual void Dispose(
+          [MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                this.ReleaseOnDispose();
+            }
+            else
+            {
+                this.deleteWeakPointer();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize((object)this);
+            GC.KeepAlive((object)this);
+        }
+
+        private void ReleaseOnDispose()
+        {
+            this.deleteWeakPointer();
+        }
+    }
+}

@@ -1,0 +1,68 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Autodesk.Revit
+{
+    /// <summary>
+    /// Weak handle to a native TriangulatedShellComponent. Both Dispose and the finalizer path end
+    /// in deleteWeakPointer.
+    /// </summary>
+    internal unsafe class TriangulatedShellComponentWeakPointer : IDisposable
+    {
+        private TriangulatedShellComponentWeakHandle* m_weakPtr;
+
+        /// <summary>
+        /// Validates the handle before lju dereferences it, and validates the resulting native
+        /// pointer before returning it.
+        /// </summary>
+        internal TriangulatedShellComponent* getValidPtr()
+        {
+            Module1.validateManagedInstance((void*)this.m_weakPtr);
+            TriangulatedShellComponent* nativeObject = (TriangulatedShellComponent*)Module1.lju((ProxyLink*)this.m_weakPtr);
+            Module1.validateNativeInstance((void*)nativeObject);
+            GC.KeepAlive((object)this);
+            return nativeObject;
+        }
+
+        private void deleteWeakPointer()
+        {
+            try
+            {
+                TriangulatedShellComponentWeakHandle* weakHandle = this.m_weakPtr;
+                if (weakHandle != null)
+                    Module1.ReleaseTriangulatedShellComponentHandle(weakHandle, 1U);
+            }
+            finally
+            {
+                // Reset in finally, so the handle is released at most once even if the release
+                // call throws.
+                this.m_weakPtr = null;
+            }
+        }
+
+        protected virtual void Dispose(
+          [MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                this.ReleaseOnDispose();
+            }
+            else
+            {
+                this.deleteWeakPointer();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize((object)this);
+            GC.KeepAlive((object)this);
+        }
+
+        private void ReleaseOnDispose()
+        {
+            this.deleteWeakPointer();
+        }
+    }
+}

@@ -1,0 +1,68 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Autodesk.Revit
+{
+    /// <summary>
+    /// Weak handle to a native TriangulatedSolidOrShell. Dispose and the finalizer path both
+    /// release it through deleteWeakPointer.
+    /// </summary>
+    internal unsafe class TriangulatedSolidOrShellWeakPointer : IDisposable
+    {
+        private TriangulatedSolidOrShellWeakHandle* m_weakPtr;
+
+        /// <summary>
+        /// Checks the handle before lju reads it, and checks the returned native pointer before
+        /// handing it out.
+        /// </summary>
+        internal TriangulatedSolidOrShell* getValidPtr()
+        {
+            Module1.validateManagedInstance((void*)this.m_weakPtr);
+            TriangulatedSolidOrShell* nativeObject = (TriangulatedSolidOrShell*)Module1.lju((ProxyLink*)this.m_weakPtr);
+            Module1.validateNativeInstance((void*)nativeObject);
+            GC.KeepAlive((object)this);
+            return nativeObject;
+        }
+
+        private void deleteWeakPointer()
+        {
+            try
+            {
+                TriangulatedSolidOrShellWeakHandle* weakHandle = this.m_weakPtr;
+                if (weakHandle != null)
+                    Module1.ReleaseTriangulatedSolidOrShellHandle(weakHandle, 1U);
+            }
+            finally
+            {
+                // Nulled in finally, so the handle is never released twice, even after a throwing
+                // release.
+                this.m_weakPtr = null;
+            }
+        }
+
+        protected virtual void Dispose(
+          [MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                this.ReleaseOnDispose();
+            }
+            else
+            {
+                this.deleteWeakPointer();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize((object)this);
+            GC.KeepAlive((object)this);
+        }
+
+        private void ReleaseOnDispose()
+        {
+            this.deleteWeakPointer();
+        }
+    }
+}

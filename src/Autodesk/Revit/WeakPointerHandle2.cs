@@ -1,0 +1,62 @@
+using System;
+
+namespace Autodesk.Revit
+{
+  /// <summary>
+  /// This class provides support for weak pointers used in proxy wrappers.
+  /// </summary>
+  internal class WeakPointerHandle2 : IDisposable
+  {
+    private unsafe NativeWeakPointer* m_weakPtr;
+
+    /// <summary>
+    /// Releases the allocated storage.
+    /// </summary>
+    private void deleteWeakPointer()
+    {
+      // The pointer is cleared in finally, so a throwing native delete still leaves the handle
+      // unable to delete it a second time.
+      try
+      {
+        unsafe
+        {
+           if (m_weakPtr != null)
+              ProxyLink.deleteWeakPtr(m_weakPtr);
+        }
+      }
+      finally
+      {
+        unsafe
+        {
+          m_weakPtr = null;
+        }
+      }
+    }
+
+    /// <summary>
+    /// A dispose function.
+    /// </summary>
+    protected virtual void Dispose(bool disposing)
+    {
+      // Finalization and explicit disposal do the same thing here.
+      if (disposing)
+      {
+        deleteWeakPointer();
+      }
+      else
+      {
+        deleteWeakPointer();
+      }
+    }
+
+    /// <summary>
+    /// Release all unmanaged resources.
+    /// </summary>
+    public void Dispose()
+    {
+      Dispose(true);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
+    }
+  }
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace b
+{
+	/// <summary>
+	/// A serializable exception type. The protected constructor is the one used for serialization.
+	/// </summary>
+	[Serializable]
+	internal class Exception : System.Exception
+	{
+		protected Exception(SerializationInfo info, StreamingContext context)
+			: base(info, context)
+		{
+		}
+
+		public Exception(string message, System.Exception innerException)
+			: base(message, innerException)
+		{
+		}
+
+		public Exception(string message)
+			: base(message)
+		{
+		}
+	}
+}

@@ -1,0 +1,20 @@
+using System;
+
+namespace vc.cppcli.attributes.aw
+{
+	/// <summary>
+	/// Namespace para attribute.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
+	class CppInlineNamespaceAttribute : Attribute
+	{
+		/// <summary>
+		/// Namespace para attribute.
+		/// </summary>
+		/// <param name="name">name to be generated</param>
+		public CppInlineNamespaceAttribute(string name)
+		{
+
+		}
+	}
+}
