@@ -1,4 +1,5 @@
 using Autodesk.Revit.Proxy.DB;
+using APIUnmanagedBoxes;
 using Autodesk.Revit.Proxy.Exceptions;
 
 internal partial class Module1

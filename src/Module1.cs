@@ -4,6 +4,8 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
 using Microsoft.VisualBasic.CompilerServices;
+using std;
+using std70;
 
 internal partial class Module1
 {

@@ -1,0 +1,13 @@
+// Namespaces that only a using directive names.
+
+namespace Autodesk.Revit.Proxy.DimensioningBinaryIO
+{
+}
+
+namespace Autodesk.Revit.Proxy.DB.Structural
+{
+}
+
+namespace CoordinateSystems
+{
+}
