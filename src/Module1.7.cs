@@ -10,17 +10,15 @@ internal partial class Module1
     /// The sized delete form; the second argument is the byte size of the object being freed.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static unsafe extern void delete(void* p0, ulong p1);
+    [MethodImpl(MethodImplOptions.PreserveSig)]
+    internal static unsafe partial void delete(void* p0, ulong p1);
 
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint=@"", SetLastError=true)]
-    internal static unsafe extern char* GetStringChars(AString* p0);
+    internal static unsafe partial char* GetStringChars(AString* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static unsafe extern void delete(void* p0);
+    [MethodImpl(MethodImplOptions.PreserveSig)]
+    internal static unsafe partial void delete(void* p0);
 
     /// <summary>
     /// The default tag struct only selects the plain-array overload of the converter. The list

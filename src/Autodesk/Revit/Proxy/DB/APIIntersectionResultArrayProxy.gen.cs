@@ -272,7 +272,7 @@ namespace Autodesk.Revit.Proxy.DB
 		}
 	}
 
-	internal class PointProxy : GeometryObjectProxy
+	internal partial class PointProxy : GeometryObjectProxy
 	{
 		unsafe internal PointProxy(global::GPoint* @object, bool owned) : base((global::GNode*)@object, owned)
 		{
