@@ -23,11 +23,36 @@ internal enum Err
 }
 
 /// <summary>
-/// The native geometry node type. Module1's CreateGeometryProxy dispatches on its value (-1 is no
-/// type); a type with no proxy of its own falls back to its parent type.
+/// The native geometry node type. Module1's CreateGeometryProxy and CoVisitorUtil dispatch on it
+/// (-1 is no type); a type with no proxy of its own falls back to its parent type.
 /// </summary>
 internal enum GNodeType
 {
+	None = -1,
+	Arc = 0,
+	Edge = 1,
+	Face = 2,
+	PlanarFace = 3,
+	ConicalFace = 4,
+	CylindricalFace = 5,
+	HermiteFace = 6,
+	RevolvedFace = 7,
+	RuledFace = 8,
+	Curve = 9,
+	BRep = 10,
+	Geometry = 11,
+	Instance = 12,
+	Rep = 13,
+	Ellipse = 14,
+	HermiteSpline = 21,
+	Line = 24,
+	GNode = 27,
+	NurbSpline = 28,
+	Point = 29,
+	PolyCurve = 30,
+	PolyLine = 31,
+	PolyMesh = 32,
+	CylindricalHelix = 44
 }
 
 /// <summary>

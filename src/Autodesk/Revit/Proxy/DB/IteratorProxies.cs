@@ -1,5 +1,6 @@
 using System;
 using Autodesk.Revit.Proxy.Exceptions;
+using std70;
 
 namespace Autodesk.Revit.Proxy.DB
 {
@@ -88,7 +89,7 @@ namespace Autodesk.Revit.Proxy.DB
 
 	internal partial class CurveArrArrayIteratorForwardProxy
 	{
-		private protected override bool hasIterator()
+		private protected override unsafe bool hasIterator()
 		{
 			return m_pIterator != null;
 		}
@@ -107,7 +108,7 @@ namespace Autodesk.Revit.Proxy.DB
 		{
 			if (!hasIterator() || NativeSlotVector.IsPastEnd(m_pIterator, container()))
 			{
-				throw new InvalidOperationExceptionProxy(new FunctionIdProxy("F:\\Ship_4_0\\2027_px64\\Source\\Foundation\\GeomUtilAPI\\Source\\APIGeometryCurveArrArrayProxy.cpp", 30, "Autodesk::Revit::Proxy::DB::CurveArrArrayIteratorForwardProxy::fromIterator"), string.Empty);
+				throw new InvalidOperationExceptionProxy(new FunctionIdProxy("APIGeometryCurveArrArrayProxy.cpp", 30, "CurveArrArrayIteratorForwardProxy::fromIterator"), string.Empty);
 			}
 			CurveArrayProxy result = Module1.GetSlotTarget((HandleSlot*)Module1.GetConstIteratorNode(m_pIterator));
 			GC.KeepAlive(this);
@@ -124,7 +125,7 @@ namespace Autodesk.Revit.Proxy.DB
 			m_pIterator = null;
 		}
 
-		private protected override bool hasIterator()
+		private protected override unsafe bool hasIterator()
 		{
 			return m_pIterator != null;
 		}
@@ -152,7 +153,7 @@ namespace Autodesk.Revit.Proxy.DB
 		{
 			if (!hasIterator() || *(long*)m_pIterator == *(long*)container())
 			{
-				throw new InvalidOperationExceptionProxy(new FunctionIdProxy("F:\\Ship_4_0\\2027_px64\\Source\\Foundation\\GeomUtilAPI\\Source\\APIGeometryCurveArrArrayProxy.cpp", 30, "Autodesk::Revit::Proxy::DB::CurveArrArrayIteratorReverseProxy::fromIterator"), string.Empty);
+				throw new InvalidOperationExceptionProxy(new FunctionIdProxy("APIGeometryCurveArrArrayProxy.cpp", 30, "CurveArrArrayIteratorReverseProxy::fromIterator"), string.Empty);
 			}
 			CurveArrayProxy result = Module1.GetSlotTarget((HandleSlot*)Module1.GetIteratorNode(m_pIterator));
 			GC.KeepAlive(this);
@@ -193,7 +194,7 @@ namespace Autodesk.Revit.Proxy.DB
 
 	internal partial class EdgeArrayIteratorForwardProxy
 	{
-		private protected override bool hasIterator()
+		private protected override unsafe bool hasIterator()
 		{
 			return m_pIterator != null;
 		}
@@ -212,7 +213,7 @@ namespace Autodesk.Revit.Proxy.DB
 		{
 			if (!hasIterator() || NativeSlotVector.IsPastEnd(m_pIterator, container()))
 			{
-				throw new InvalidOperationExceptionProxy(new FunctionIdProxy("F:\\Ship_4_0\\2027_px64\\Source\\Foundation\\GeomUtilAPI\\Source\\APIGeometryEdgeArrayProxy.cpp", 27, "Autodesk::Revit::Proxy::DB::EdgeArrayIteratorForwardProxy::fromIterator"), string.Empty);
+				throw new InvalidOperationExceptionProxy(new FunctionIdProxy("APIGeometryEdgeArrayProxy.cpp", 27, "EdgeArrayIteratorForwardProxy::fromIterator"), string.Empty);
 			}
 			EdgeProxy result = Module1.GetProxyFromGcHandleSlot((EdgeHandleSlot*)Module1.GetConstEdgeIteratorNode(m_pIterator));
 			GC.KeepAlive(this);
@@ -229,7 +230,7 @@ namespace Autodesk.Revit.Proxy.DB
 			m_pIterator = null;
 		}
 
-		private protected override bool hasIterator()
+		private protected override unsafe bool hasIterator()
 		{
 			return m_pIterator != null;
 		}
@@ -257,7 +258,7 @@ namespace Autodesk.Revit.Proxy.DB
 		{
 			if (!hasIterator() || *(long*)m_pIterator == *(long*)container())
 			{
-				throw new InvalidOperationExceptionProxy(new FunctionIdProxy("F:\\Ship_4_0\\2027_px64\\Source\\Foundation\\GeomUtilAPI\\Source\\APIGeometryEdgeArrayProxy.cpp", 27, "Autodesk::Revit::Proxy::DB::EdgeArrayIteratorReverseProxy::fromIterator"), string.Empty);
+				throw new InvalidOperationExceptionProxy(new FunctionIdProxy("APIGeometryEdgeArrayProxy.cpp", 27, "EdgeArrayIteratorReverseProxy::fromIterator"), string.Empty);
 			}
 			EdgeProxy result = Module1.GetProxyFromGcHandleSlot((EdgeHandleSlot*)Module1.GetEdgeIteratorNode(m_pIterator));
 			GC.KeepAlive(this);
@@ -298,7 +299,7 @@ namespace Autodesk.Revit.Proxy.DB
 
 	internal partial class EdgeArrayArrayIteratorForwardProxy
 	{
-		private protected override bool hasIterator()
+		private protected override unsafe bool hasIterator()
 		{
 			return m_pIterator != null;
 		}
@@ -317,7 +318,7 @@ namespace Autodesk.Revit.Proxy.DB
 		{
 			if (!hasIterator() || NativeSlotVector.IsPastEnd(m_pIterator, container()))
 			{
-				throw new InvalidOperationExceptionProxy(new FunctionIdProxy("F:\\Ship_4_0\\2027_px64\\Source\\Foundation\\GeomUtilAPI\\Source\\APIGeometryEdgeArrayArrayProxy.cpp", 27, "Autodesk::Revit::Proxy::DB::EdgeArrayArrayIteratorForwardProxy::fromIterator"), string.Empty);
+				throw new InvalidOperationExceptionProxy(new FunctionIdProxy("APIGeometryEdgeArrayArrayProxy.cpp", 27, "EdgeArrayArrayIteratorForwardProxy::fromIterator"), string.Empty);
 			}
 			EdgeArrayProxy result = Module1.GetBoxedEdgeArrayProxy(Module1.GetConstEdgeArrayIteratorNode(m_pIterator));
 			GC.KeepAlive(this);
@@ -327,7 +328,7 @@ namespace Autodesk.Revit.Proxy.DB
 
 	internal partial class EdgeArrayArrayIteratorReverseProxy
 	{
-		private protected override bool hasIterator()
+		private protected override unsafe bool hasIterator()
 		{
 			return m_pIterator != null;
 		}
@@ -376,7 +377,7 @@ namespace Autodesk.Revit.Proxy.DB
 
 	internal partial class IntersectionResultArrayIteratorForwardProxy
 	{
-		private protected override bool hasIterator()
+		private protected override unsafe bool hasIterator()
 		{
 			return m_pIterator != null;
 		}
@@ -395,7 +396,7 @@ namespace Autodesk.Revit.Proxy.DB
 		{
 			if (!hasIterator() || NativeSlotVector.IsPastEnd(m_pIterator, container()))
 			{
-				throw new InvalidOperationExceptionProxy(new FunctionIdProxy("F:\\Ship_4_0\\2027_px64\\Source\\Foundation\\GeomUtilAPI\\Source\\APIIntersectionResultArrayProxy.cpp", 27, "Autodesk::Revit::Proxy::DB::IntersectionResultArrayIteratorForwardProxy::fromIterator"), string.Empty);
+				throw new InvalidOperationExceptionProxy(new FunctionIdProxy("APIIntersectionResultArrayProxy.cpp", 27, "IntersectionResultArrayIteratorForwardProxy::fromIterator"), string.Empty);
 			}
 			IntersectionResultProxy result = Module1.GetIntersectionResult(Module1.GetPointerValue(m_pIterator));
 			GC.KeepAlive(this);
@@ -405,7 +406,7 @@ namespace Autodesk.Revit.Proxy.DB
 
 	internal partial class IntersectionResultArrayIteratorReverseProxy
 	{
-		private protected override bool hasIterator()
+		private protected override unsafe bool hasIterator()
 		{
 			return m_pIterator != null;
 		}
