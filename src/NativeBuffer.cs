@@ -3,10 +3,11 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// An opaque 8-byte native value whose contents are only reached through Module1 helpers.
+/// A native vector of geometry-node pointers (first, last, end of storage) whose contents are only
+/// reached through Module1 helpers.
 /// </summary>
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 8)]
+[StructLayout(LayoutKind.Sequential, Size = 24)]
 internal struct NativeBuffer
 {
 	private long value;

@@ -11,7 +11,8 @@ internal static class NativeHeap
 
 	private static readonly Dictionary<IntPtr, ulong> s_live = new Dictionary<IntPtr, ulong>();
 
-	private static readonly List<(IntPtr Block, ulong? Size)> s_freed = new List<(IntPtr, ulong?)>();
+	// The frees of each address since it was last allocated.
+	private static readonly Dictionary<IntPtr, List<ulong?>> s_freed = new Dictionary<IntPtr, List<ulong?>>();
 
 	internal static unsafe void* Allocate(ulong size)
 	{
@@ -19,7 +20,9 @@ internal static class NativeHeap
 		lock (s_lock)
 		{
 			s_live.Add((IntPtr)block, size);
+			s_freed.Remove((IntPtr)block);
 		}
+		NativeObjects.Born((IntPtr)block);
 		return block;
 	}
 
@@ -38,8 +41,15 @@ internal static class NativeHeap
 			{
 				throw new InvalidOperationException("Native heap: free of a block that is not live (0x" + ((long)block).ToString("X") + ").");
 			}
-			s_freed.Add(((IntPtr)block, size));
+			if (!s_freed.TryGetValue((IntPtr)block, out List<ulong?> sizes))
+			{
+				sizes = new List<ulong?>();
+				s_freed.Add((IntPtr)block, sizes);
+			}
+			sizes.Add(size);
 		}
+		// The memory goes back, so nothing may keep pointing into it.
+		NativeObjects.Released((IntPtr)block);
 		NativeMemory.Free(block);
 	}
 
@@ -52,22 +62,25 @@ internal static class NativeHeap
 	}
 
 	/// <summary>
+	/// The size a live block was allocated with.
+	/// </summary>
+	internal static ulong SizeOf(IntPtr block)
+	{
+		lock (s_lock)
+		{
+			return s_live[block];
+		}
+	}
+
+	/// <summary>
 	/// The frees of one block, in order, with the size each was deleted with.
 	/// </summary>
 	internal static List<ulong?> FreesOf(IntPtr block)
 	{
-		List<ulong?> sizes = new List<ulong?>();
 		lock (s_lock)
 		{
-			foreach ((IntPtr Block, ulong? Size) free in s_freed)
-			{
-				if (free.Block == block)
-				{
-					sizes.Add(free.Size);
-				}
-			}
+			return s_freed.TryGetValue(block, out List<ulong?> sizes) ? new List<ulong?>(sizes) : new List<ulong?>();
 		}
-		return sizes;
 	}
 }
 
