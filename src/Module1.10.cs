@@ -59,14 +59,14 @@ unsafe internal partial class Module1
 	internal unsafe static void MarshalGeometryObject(GNodeHandle* nativeObj, ref GeometryObjectProxy managedObj, _api_proxytype_tag_owner tag)
 	{
 		// Same null rule as for edge end points: a zero native pointer yields a null managed
-		// object, never a call into jpg.
+		// object; otherwise the node is taken out of the holder into an owning proxy.
 		if (*(long*)nativeObj == 0)
 		{
 			managedObj = null;
 		}
 		else
 		{
-			jpg(nativeObj, ref managedObj);
+			managedObj = CoVisitorUtil.dynamicConstruct(TransferGNode(nativeObj), true);
 		}
 	}
 
@@ -573,7 +573,7 @@ unsafe internal partial class Module1
 
 	internal unsafe static void MarshalGeometryObjectRef(GNodeHandle* nativeObj, ref GeometryObjectProxy managedObj, _api_proxytype_tag_refclass tag)
 	{
-		jpg(nativeObj, ref managedObj);
+		jpg(PeekGNode(nativeObj), ref managedObj);
 	}
 
 	internal unsafe static GNode*** PassThroughGNodePointers(GNode*** _Arg)

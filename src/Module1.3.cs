@@ -319,7 +319,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe GeometryElementProxy AttachGeometryElementProxy(CoVisitorProxy* h, GRep* rep)
     {
-        GeometryElementProxy result = CoVisitorUtil.dynamicConstruct((GNode*)rep, false);
+        GeometryElementProxy result = (GeometryElementProxy)CoVisitorUtil.dynamicConstruct((GNode*)rep, false);
         Module1.ist(h, result);
         return result;
     }

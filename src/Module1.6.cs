@@ -127,7 +127,7 @@ internal unsafe partial class Module1
         }
         else
         {
-            *((long*) nativeObj) = managedObj.getNativeObjectAsNurbsSurfaceData();
+            *((long*) nativeObj) = (long)managedObj.getNativeObjectAsNurbsSurfaceData();
         }
     }
 
@@ -194,7 +194,7 @@ internal unsafe partial class Module1
         }
         else
         {
-            *((long*) nativeObj) = managedObj.getNativeObjectAsOutline();
+            *((long*) nativeObj) = (long)managedObj.getNativeObjectAsOutline();
         }
     }
 
@@ -221,7 +221,7 @@ internal unsafe partial class Module1
         }
         else
         {
-            *((long*) nativeObj) = managedObj.getNativeObjectAsPointCloudFilter();
+            *((long*) nativeObj) = (long)managedObj.getNativeObjectAsPointCloudFilter();
         }
     }
 
@@ -303,7 +303,7 @@ internal unsafe partial class Module1
         }
         else
         {
-            *((long*)nativeObj) = managedObj.getNativeObjectAsSolidCurveIntersectionOptions();
+            *((long*)nativeObj) = (long)managedObj.getNativeObjectAsSolidCurveIntersectionOptions();
         }
     }
 
@@ -349,7 +349,7 @@ internal unsafe partial class Module1
         }
         else
         {
-            *((long*)nativeObj) = managedObj.getNativeObjectAsSolidGeometryOptions();
+            *((long*)nativeObj) = (long)managedObj.getNativeObjectAsSolidGeometryOptions();
         }
     }
 
@@ -376,7 +376,7 @@ internal unsafe partial class Module1
         }
         else
         {
-            *((long*)nativeObj) = managedObj.getNativeObjectAsSolidOrShellTessellationControls();
+            *((long*)nativeObj) = (long)managedObj.getNativeObjectAsSolidOrShellTessellationControls();
         }
     }
 
@@ -419,7 +419,7 @@ internal unsafe partial class Module1
         }
         else
         {
-            *((long*) nativeObj) = managedObj.getNativeObjectAsTriangleInShellComponent();
+            *((long*) nativeObj) = (long)managedObj.getNativeObjectAsTriangleInShellComponent();
         }
     }
 
@@ -552,7 +552,7 @@ internal unsafe partial class Module1
         }
         else
         {
-            *((long*) nativeObj) = managedObj.getNativeObjectAsTessellatedFace();
+            *((long*) nativeObj) = (long)managedObj.getNativeObjectAsTessellatedFace();
         }
     }
 

@@ -305,6 +305,7 @@ internal partial class Module1
     internal static unsafe void MarshalFaceFromNative(GFace* nativeObj, ref Autodesk.Revit.Proxy.DB.FaceProxy managedObj)
     {
         Module1.WrapNativeFace(nativeObj, ref managedObj);
+        if (managedObj != null) managedObj.SetReadOnlyInternal(true);
     }
 
     /// <summary>

@@ -1040,6 +1040,7 @@ internal partial class Module1
     internal static unsafe void FromNativeFace(GFace* nativeObj, ref FaceProxy managedObj, _api_proxytype_tag_refclass tag)
     {
         jtq(nativeObj, ref managedObj);
+        if (managedObj != null) managedObj.SetReadOnlyInternal(true);
     }
 
     internal static unsafe void ToNativeFace(ref FaceProxy managedObj, GFace** nativeObj, ManagedProxyToNativeParameter convParam,
@@ -1104,7 +1105,7 @@ internal partial class Module1
         if ((byte)((*(long*)nativeObj == 0L) ? 1u : 0u) != 0)
             managedObj = null;
         else
-            ioz(nativeObj, ref managedObj);
+            TakeSurface(nativeObj, ref managedObj);
     }
 
     internal static unsafe void FromNativePointCloudFilter(NativePointCloudFilterHandle* nativeObj, ref PointCloudFilterProxy managedObj,

@@ -75,6 +75,16 @@ internal enum ElemPickType
 	Curve
 }
 
+/// <summary>
+/// The C runtime's record of how far native start-up of the module has got.
+/// </summary>
+internal enum __scrt_native_startup_state
+{
+	uninitialized,
+	initializing,
+	initialized
+}
+
 namespace b
 {
 	/// <summary>
