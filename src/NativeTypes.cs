@@ -1189,7 +1189,7 @@ internal struct PrivateReferenceCount
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct ProxyLink
+internal partial struct ProxyLink
 {
 }
 

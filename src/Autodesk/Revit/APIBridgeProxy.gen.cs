@@ -8,6 +8,68 @@ namespace Autodesk.Revit
 	{
 		unsafe private NativeWeakTarget* m_weakPtr;
 
+		~WeakPointerHandle()
+		{
+			Dispose(false);
+		}
+
+		/// <summary>
+		/// Points the handle at the given object, releasing the previous link first; the new 8-byte
+		/// link is freed again if building it throws.
+		/// </summary>
+		unsafe internal void assign(global::ExternallyTaggedGeometryBase* pObject)
+		{
+			deleteWeakPointer();
+			NativeWeakTarget* weakPtr = (NativeWeakTarget*)global::Module1.@new(8uL);
+			bool constructed = false;
+			NativeWeakTarget* result;
+			try
+			{
+				if (weakPtr != null)
+				{
+					ReferenceableClass* target = pObject != null ? global::Module1.ljx((ReferenceableClass*)pObject) : null;
+					global::Module1.ljy((ProxyLink*)weakPtr, target);
+					result = weakPtr;
+				}
+				else
+				{
+					result = null;
+				}
+				constructed = true;
+			}
+			finally
+			{
+				if (!constructed)
+				{
+					global::Module1.delete(weakPtr, 8uL);
+				}
+			}
+			m_weakPtr = result;
+			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// The link is validated before lju reads it, and the target before it is returned.
+		/// </summary>
+		unsafe internal global::ExternallyTaggedGeometryBase* getValidPtr()
+		{
+			global::Module1.validateManagedInstance(m_weakPtr);
+			global::ExternallyTaggedGeometryBase* pObject = (global::ExternallyTaggedGeometryBase*)global::Module1.lju((ProxyLink*)m_weakPtr);
+			global::Module1.validateNativeInstance(pObject);
+			GC.KeepAlive(this);
+			return pObject;
+		}
+
+		/// <summary>
+		/// True while the handle reaches a live native object. Never throws.
+		/// </summary>
+		unsafe internal bool isValid()
+		{
+			bool isValid = m_weakPtr != null && global::Module1.lju((ProxyLink*)m_weakPtr) != null;
+			GC.KeepAlive(this);
+			return isValid;
+		}
+
 		private void OnDispose()
 		{
 			deleteWeakPointer();

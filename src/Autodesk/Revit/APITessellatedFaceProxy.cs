@@ -11,6 +11,74 @@ namespace Autodesk.Revit
     internal class TessellatedFaceWeakHandle : System.IDisposable
     {
         private unsafe global::TessellatedFaceNativePointer* m_weakPtr;
+
+        ~TessellatedFaceWeakHandle()
+        {
+            this.Dispose(false);
+        }
+
+        /// <summary>
+        /// Any previous handle is released first. A new 8-byte handle is then allocated and linked
+        /// to pObject, or linked to null if pObject is null.
+        /// </summary>
+        internal unsafe void assign(TessellatedFace* pObject)
+        {
+            this.deleteWeakPointer();
+            TessellatedFaceNativePointer* weakHandle = (TessellatedFaceNativePointer*)Module1.@new(8UL);
+            // flag is set only after linking succeeds, so the finally block frees the new handle
+            // if ljx or ljy throws.
+            bool flag = false;
+            TessellatedFaceNativePointer* ptr;
+            try
+            {
+                if (weakHandle != null)
+                {
+                    ReferenceableClass* target;
+                    if (pObject != null)
+                        target = Module1.ljx((ReferenceableClass*)pObject);
+                    else
+                        target = null;
+                    Module1.ljy((ProxyLink*)weakHandle, target);
+                    ptr = weakHandle;
+                    flag = true;
+                }
+                else
+                {
+                    ptr = null;
+                    flag = true;
+                }
+            }
+            finally
+            {
+                if (!flag)
+                    Module1.delete((void*)weakHandle, 8UL);
+            }
+            this.m_weakPtr = ptr;
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// The handle is checked before lju reads through it, and the native pointer it yields is
+        /// checked before it is returned.
+        /// </summary>
+        internal unsafe TessellatedFace* getValidPtr()
+        {
+            Module1.validateManagedInstance((void*)this.m_weakPtr);
+            TessellatedFace* nativeObject = (TessellatedFace*)Module1.lju((ProxyLink*)this.m_weakPtr);
+            Module1.validateNativeInstance((void*)nativeObject);
+            GC.KeepAlive(this);
+            return nativeObject;
+        }
+
+        /// <summary>
+        /// True while the handle reaches a live native object. Never throws.
+        /// </summary>
+        internal unsafe bool isValid()
+        {
+            bool isValid = this.m_weakPtr != null && Module1.lju((ProxyLink*)this.m_weakPtr) != null;
+            GC.KeepAlive(this);
+            return isValid;
+        }
         /// <summary>
         /// Starts empty, so disposing a handle that was never assigned is a no-op.
         /// </summary>
@@ -66,6 +134,42 @@ namespace Autodesk.Revit.Proxy.DB
     {
         protected readonly Autodesk.Revit.TessellatedFaceWeakHandle m_wpRefObject;
         protected unsafe global::TessellatedFace* m_pOwnedObject;
+
+        /// <summary>
+        /// An owned object is released with this proxy; a borrowed one is reached through the weak
+        /// reference while the host keeps it.
+        /// </summary>
+        internal unsafe TessellatedFaceProxy(global::TessellatedFace* @object, bool owned)
+        {
+            // The weak reference exists on both paths, since IsValidObject and Dispose use it.
+            this.m_wpRefObject = new global::Autodesk.Revit.TessellatedFaceWeakHandle();
+            if (@object == null)
+            {
+                throw new global::Autodesk.Revit.Proxy.Exceptions.ArgumentNullExceptionProxy(new global::Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("APITessellatedShapeBuilderProxy.cpp", 30, "TessellatedFaceProxy::TessellatedFaceProxy"), "object");
+            }
+            if (owned)
+            {
+                this.m_pOwnedObject = @object;
+            }
+            else
+            {
+                this.m_wpRefObject.assign(@object);
+            }
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Wraps an existing native object, which this proxy owns.
+        /// </summary>
+        internal unsafe TessellatedFaceProxy(global::TessellatedFace* @object)
+            : this(@object, true)
+        {
+        }
+
+        ~TessellatedFaceProxy()
+        {
+            this.Dispose(false);
+        }
         private void Destroy()
         {
             ReleaseUnmanagedResources(true);

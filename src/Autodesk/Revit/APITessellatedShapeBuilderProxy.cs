@@ -11,6 +11,61 @@ namespace Autodesk.Revit
     internal class TessellatedShapeBuilderResultWeakHandle : System.IDisposable
     {
         private unsafe global::TessellatedShapeBuilderResultNativePointer* m_weakPtr;
+
+        ~TessellatedShapeBuilderResultWeakHandle()
+        {
+            this.Dispose(false);
+        }
+
+        /// <summary>
+        /// Any previous handle is released first. A new 8-byte handle is then allocated and linked
+        /// to pObject, or linked to null if pObject is null.
+        /// </summary>
+        internal unsafe void assign(TessellatedShapeBuilderResult* pObject)
+        {
+            this.deleteWeakPointer();
+            TessellatedShapeBuilderResultNativePointer* weakHandle = (TessellatedShapeBuilderResultNativePointer*)Module1.@new(8UL);
+            // flag is set only after linking succeeds, so the finally block frees the new handle
+            // if ljx or ljy throws.
+            bool flag = false;
+            TessellatedShapeBuilderResultNativePointer* ptr;
+            try
+            {
+                if (weakHandle != null)
+                {
+                    ReferenceableClass* target;
+                    if (pObject != null)
+                        target = Module1.ljx((ReferenceableClass*)pObject);
+                    else
+                        target = null;
+                    Module1.ljy((ProxyLink*)weakHandle, target);
+                    ptr = weakHandle;
+                    flag = true;
+                }
+                else
+                {
+                    ptr = null;
+                    flag = true;
+                }
+            }
+            finally
+            {
+                if (!flag)
+                    Module1.delete((void*)weakHandle, 8UL);
+            }
+            this.m_weakPtr = ptr;
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// True while the handle reaches a live native object. Never throws.
+        /// </summary>
+        internal unsafe bool isValid()
+        {
+            bool isValid = this.m_weakPtr != null && Module1.lju((ProxyLink*)this.m_weakPtr) != null;
+            GC.KeepAlive(this);
+            return isValid;
+        }
         /// <summary>
         /// The handle itself is validated before lju resolves it, and the resolved pointer is
         /// validated afterward. KeepAlive keeps this handle from being finalized, and its weak
@@ -70,6 +125,61 @@ namespace Autodesk.Revit
     internal class MeshFromGeometryWeakHandle : System.IDisposable
     {
         private unsafe global::MeshFromGeometryNativePointer* m_weakPtr;
+
+        ~MeshFromGeometryWeakHandle()
+        {
+            this.Dispose(false);
+        }
+
+        /// <summary>
+        /// Any previous handle is released first. A new 8-byte handle is then allocated and linked
+        /// to pObject, or linked to null if pObject is null.
+        /// </summary>
+        internal unsafe void assign(MeshFromGeometryOperationResult* pObject)
+        {
+            this.deleteWeakPointer();
+            MeshFromGeometryNativePointer* weakHandle = (MeshFromGeometryNativePointer*)Module1.@new(8UL);
+            // flag is set only after linking succeeds, so the finally block frees the new handle
+            // if ljx or ljy throws.
+            bool flag = false;
+            MeshFromGeometryNativePointer* ptr;
+            try
+            {
+                if (weakHandle != null)
+                {
+                    ReferenceableClass* target;
+                    if (pObject != null)
+                        target = Module1.ljx((ReferenceableClass*)pObject);
+                    else
+                        target = null;
+                    Module1.ljy((ProxyLink*)weakHandle, target);
+                    ptr = weakHandle;
+                    flag = true;
+                }
+                else
+                {
+                    ptr = null;
+                    flag = true;
+                }
+            }
+            finally
+            {
+                if (!flag)
+                    Module1.delete((void*)weakHandle, 8UL);
+            }
+            this.m_weakPtr = ptr;
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// True while the handle reaches a live native object. Never throws.
+        /// </summary>
+        internal unsafe bool isValid()
+        {
+            bool isValid = this.m_weakPtr != null && Module1.lju((ProxyLink*)this.m_weakPtr) != null;
+            GC.KeepAlive(this);
+            return isValid;
+        }
         /// <summary>
         /// Validates the handle, resolves it through lju, then validates the result. KeepAlive
         /// protects the handle during the lookup.
@@ -133,6 +243,42 @@ namespace Autodesk.Revit.Proxy.DB
     {
         protected readonly Autodesk.Revit.TessellatedShapeBuilderResultWeakHandle m_wpRefObject;
         protected unsafe global::TessellatedShapeBuilderResult* m_pOwnedObject;
+
+        /// <summary>
+        /// An owned object is released with this proxy; a borrowed one is reached through the weak
+        /// reference while the host keeps it.
+        /// </summary>
+        internal unsafe TessellatedShapeBuilderResultProxy(global::TessellatedShapeBuilderResult* @object, bool owned)
+        {
+            // The weak reference exists on both paths, since IsValidObject and Dispose use it.
+            this.m_wpRefObject = new global::Autodesk.Revit.TessellatedShapeBuilderResultWeakHandle();
+            if (@object == null)
+            {
+                throw new global::Autodesk.Revit.Proxy.Exceptions.ArgumentNullExceptionProxy(new global::Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("APITessellatedShapeBuilderProxy.cpp", 30, "TessellatedShapeBuilderResultProxy::TessellatedShapeBuilderResultProxy"), "object");
+            }
+            if (owned)
+            {
+                this.m_pOwnedObject = @object;
+            }
+            else
+            {
+                this.m_wpRefObject.assign(@object);
+            }
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Wraps an existing native object, which this proxy owns.
+        /// </summary>
+        internal unsafe TessellatedShapeBuilderResultProxy(global::TessellatedShapeBuilderResult* @object)
+            : this(@object, true)
+        {
+        }
+
+        ~TessellatedShapeBuilderResultProxy()
+        {
+            this.Dispose(false);
+        }
         private void Destroy()
         {
             ReleaseUnmanagedResources(true);
@@ -265,6 +411,42 @@ namespace Autodesk.Revit.Proxy.DB
     {
         protected readonly Autodesk.Revit.MeshFromGeometryWeakHandle m_wpRefObject;
         protected unsafe global::MeshFromGeometryOperationResult* m_pOwnedObject;
+
+        /// <summary>
+        /// An owned object is released with this proxy; a borrowed one is reached through the weak
+        /// reference while the host keeps it.
+        /// </summary>
+        internal unsafe MeshFromGeometryOperationResultProxy(global::MeshFromGeometryOperationResult* @object, bool owned)
+        {
+            // The weak reference exists on both paths, since IsValidObject and Dispose use it.
+            this.m_wpRefObject = new global::Autodesk.Revit.MeshFromGeometryWeakHandle();
+            if (@object == null)
+            {
+                throw new global::Autodesk.Revit.Proxy.Exceptions.ArgumentNullExceptionProxy(new global::Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("APIMeshFromGeometryOperationResultProxy.cpp", 30, "MeshFromGeometryOperationResultProxy::MeshFromGeometryOperationResultProxy"), "object");
+            }
+            if (owned)
+            {
+                this.m_pOwnedObject = @object;
+            }
+            else
+            {
+                this.m_wpRefObject.assign(@object);
+            }
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Wraps an existing native object, which this proxy owns.
+        /// </summary>
+        internal unsafe MeshFromGeometryOperationResultProxy(global::MeshFromGeometryOperationResult* @object)
+            : this(@object, true)
+        {
+        }
+
+        ~MeshFromGeometryOperationResultProxy()
+        {
+            this.Dispose(false);
+        }
         private void Destroy()
         {
             ReleaseUnmanagedResources(true);

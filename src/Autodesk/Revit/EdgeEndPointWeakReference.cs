@@ -11,6 +11,21 @@ namespace Autodesk.Revit
     {
         private unsafe EdgeEndPointWeakPtr* m_weakPtr;
 
+        ~EdgeEndPointWeakReference()
+        {
+            this.Dispose(false);
+        }
+
+        /// <summary>
+        /// True while the handle reaches a live native object. Never throws.
+        /// </summary>
+        internal unsafe bool isValid()
+        {
+            bool isValid = this.m_weakPtr != null && Module1.lju((ProxyLink*)this.m_weakPtr) != null;
+            GC.KeepAlive(this);
+            return isValid;
+        }
+
         internal unsafe EdgeEndPointWeakReference()
         {
             this.m_weakPtr = null;

@@ -9,6 +9,55 @@ namespace Autodesk.Revit
   {
     private unsafe PolymeshWeakPointer* m_weakPtr;
 
+    ~PolymeshWeakPointerHandle()
+    {
+      Dispose(false);
+    }
+
+    /// <summary>
+    /// Points the handle at the given object, releasing the previous link first. A null object
+    /// still gets a link, one that refers to nothing.
+    /// </summary>
+    internal unsafe void assign(PolymeshTopology* pObject)
+    {
+      deleteWeakPointer();
+      PolymeshWeakPointer* pLink = (PolymeshWeakPointer*)Module1.@new(8uL);
+      // Set only once the link is built, so the finally block frees the block of a failed one.
+      bool constructed = false;
+      PolymeshWeakPointer* pResult;
+      try
+      {
+        if (pLink != null)
+        {
+          ReferenceableClass* pReferenceable = pObject != null ? Module1.ljx((ReferenceableClass*)pObject) : null;
+          Module1.ljy((ProxyLink*)pLink, pReferenceable);
+          pResult = pLink;
+        }
+        else
+        {
+          pResult = null;
+        }
+        constructed = true;
+      }
+      finally
+      {
+        if (!constructed)
+          Module1.delete(pLink, 8uL);
+      }
+      m_weakPtr = pResult;
+      GC.KeepAlive(this);
+    }
+
+    /// <summary>
+    /// True while the handle reaches a live native object. Never throws.
+    /// </summary>
+    internal unsafe bool isValid()
+    {
+      bool isValid = m_weakPtr != null && ProxyLink.getStrongPointer((ProxyLink*)m_weakPtr) != null;
+      GC.KeepAlive(this);
+      return isValid;
+    }
+
     /// <summary>
     /// Releases the allocated storage.
     /// </summary>

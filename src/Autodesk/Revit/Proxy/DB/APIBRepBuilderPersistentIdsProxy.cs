@@ -24,6 +24,42 @@ namespace Autodesk.Revit.Proxy.DB
         protected unsafe global::BRepBuilderPersistentIds* m_pOwnedObject;
 
         /// <summary>
+        /// An internal constructor used by the factory function to construct proper task_derived wrappers.
+        /// </summary>
+        /// <param name="object">Native object to wrap</param>
+        /// <param name="owned">flag indicating ownership of native object</param>
+        internal unsafe BRepBuilderPersistentIdsProxy( global::BRepBuilderPersistentIds* @object, [MarshalAs( UnmanagedType.U1 )] bool owned )
+        {
+            // The weak reference exists on both paths, since IsValidObject and Dispose use it.
+            m_wpRefObject = new global::Autodesk.Revit.BRepBuilderPersistentIdsWeakRef( );
+            if( @object == null )
+            {
+                string sMessageExpr = "object";
+                throw new ArgumentNullExceptionProxy( new FunctionIdProxy( "APIBRepBuilderPersistentIdsProxy.cpp", 30, "BRepBuilderPersistentIdsProxy::BRepBuilderPersistentIdsProxy" ), sMessageExpr );
+            }
+            // An owned object is released with this wrapper; a borrowed one is reached only through
+            // the weak reference.
+            if( owned )
+            {
+                m_pOwnedObject = @object;
+            }
+            else
+            {
+                m_wpRefObject.assign( @object );
+            }
+            GC.KeepAlive( this );
+        }
+
+        /// <summary>
+        /// An internal constructor wrapping an existing native object, which it owns.
+        /// </summary>
+        /// <param name="object">Native object to wrap</param>
+        internal unsafe BRepBuilderPersistentIdsProxy( global::BRepBuilderPersistentIds* @object )
+            : this( @object, true )
+        {
+        }
+
+        /// <summary>
         /// An explicit destructor for the type
         /// </summary>
         ~BRepBuilderPersistentIdsProxy( )
@@ -306,6 +342,17 @@ namespace Autodesk.Revit
             m_weakPtr = pResult;
             // Keeps the object alive until the new link has been stored.
             GC.KeepAlive( this );
+        }
+
+        /// <summary>
+        /// Tells whether the link still reaches a live native object. Never throws.
+        /// </summary>
+        internal unsafe bool isValid( )
+        {
+            // An empty reference, or one whose target has been destroyed, is not valid.
+            bool isValid = m_weakPtr != null && global::Module1.lju( ( global::ProxyLink* )m_weakPtr ) != null;
+            GC.KeepAlive( this );
+            return isValid;
         }
 
         /// <summary>

@@ -29,7 +29,7 @@ namespace Autodesk.Revit.Proxy.DB
 		/// </summary>
 		unsafe protected global::Surface* getValidObject()
 		{
-			global::Surface* pSurface = m_pOwnedObject;
+			global::Surface* pSurface = m_pOwnedObject != null ? m_pOwnedObject : m_pBorrowedObject;
 			if (pSurface == null)
 			{
 				string message = "Cannot access disposed object of type Surface.";

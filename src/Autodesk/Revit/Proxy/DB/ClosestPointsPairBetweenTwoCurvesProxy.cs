@@ -10,8 +10,44 @@ namespace Autodesk.Revit.Proxy.DB
     /// </summary>
     internal unsafe class ClosestPointsPairBetweenTwoCurvesProxy : IDisposable
     {
-        protected readonly ExternallyTaggedBRepWeakRef m_wpRefObject;
+        protected readonly ClosestPointsPairBetweenTwoCurvesWeakRef m_wpRefObject;
         protected ClosestPointsPairBetweenTwoCurves* m_pOwnedObject;
+
+        /// <summary>
+        /// An owned object is released with this proxy; a borrowed one is reached through the weak
+        /// reference while the host keeps it.
+        /// </summary>
+        internal unsafe ClosestPointsPairBetweenTwoCurvesProxy(global::ClosestPointsPairBetweenTwoCurves* @object, bool owned)
+        {
+            // The weak reference exists on both paths, since IsValidObject and Dispose use it.
+            this.m_wpRefObject = new global::Autodesk.Revit.ClosestPointsPairBetweenTwoCurvesWeakRef();
+            if (@object == null)
+            {
+                throw new global::Autodesk.Revit.Proxy.Exceptions.ArgumentNullExceptionProxy(new global::Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("APIClosestPointsPairBetweenTwoCurvesProxy.cpp", 30, "ClosestPointsPairBetweenTwoCurvesProxy::ClosestPointsPairBetweenTwoCurvesProxy"), "object");
+            }
+            if (owned)
+            {
+                this.m_pOwnedObject = @object;
+            }
+            else
+            {
+                this.m_wpRefObject.assign(@object);
+            }
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Wraps an existing native object, which this proxy owns.
+        /// </summary>
+        internal unsafe ClosestPointsPairBetweenTwoCurvesProxy(global::ClosestPointsPairBetweenTwoCurves* @object)
+            : this(@object, true)
+        {
+        }
+
+        ~ClosestPointsPairBetweenTwoCurvesProxy()
+        {
+            this.Dispose(false);
+        }
 
         /// <summary>
         /// disposing is true from Dispose and false from the finalizer path. Every branch ends with
@@ -121,6 +157,112 @@ namespace Autodesk.Revit.Proxy.DB
         {
             this.ReleaseUnmanagedResources(true);
             GC.SuppressFinalize((object)this);
+        }
+    }
+}
+
+namespace Autodesk.Revit
+{
+    /// <summary>
+    /// Weak handle to a native ClosestPointsPairBetweenTwoCurves, over a plain native weak link.
+    /// </summary>
+    internal unsafe class ClosestPointsPairBetweenTwoCurvesWeakRef : IDisposable
+    {
+        private ProxyLink* m_weakPtr;
+
+        ~ClosestPointsPairBetweenTwoCurvesWeakRef()
+        {
+            this.Dispose(false);
+        }
+
+        /// <summary>
+        /// Any previous handle is released first. A new 8-byte handle is then allocated and linked
+        /// to pObject, or linked to null if pObject is null.
+        /// </summary>
+        internal unsafe void assign(ClosestPointsPairBetweenTwoCurves* pObject)
+        {
+            this.deleteWeakPointer();
+            ProxyLink* weakHandle = (ProxyLink*)Module1.@new(8UL);
+            // flag is set only after linking succeeds, so the finally block frees the new handle
+            // if ljx or ljy throws.
+            bool flag = false;
+            ProxyLink* ptr;
+            try
+            {
+                if (weakHandle != null)
+                {
+                    ReferenceableClass* target;
+                    if (pObject != null)
+                        target = Module1.ljx((ReferenceableClass*)pObject);
+                    else
+                        target = null;
+                    Module1.ljy((ProxyLink*)weakHandle, target);
+                    ptr = weakHandle;
+                    flag = true;
+                }
+                else
+                {
+                    ptr = null;
+                    flag = true;
+                }
+            }
+            finally
+            {
+                if (!flag)
+                    Module1.delete((void*)weakHandle, 8UL);
+            }
+            this.m_weakPtr = ptr;
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// The handle is checked before lju reads through it, and the native pointer it yields is
+        /// checked before it is returned.
+        /// </summary>
+        internal unsafe ClosestPointsPairBetweenTwoCurves* getValidPtr()
+        {
+            Module1.validateManagedInstance((void*)this.m_weakPtr);
+            ClosestPointsPairBetweenTwoCurves* nativeObject = (ClosestPointsPairBetweenTwoCurves*)Module1.lju((ProxyLink*)this.m_weakPtr);
+            Module1.validateNativeInstance((void*)nativeObject);
+            GC.KeepAlive(this);
+            return nativeObject;
+        }
+
+        /// <summary>
+        /// True while the handle reaches a live native object. Never throws.
+        /// </summary>
+        internal unsafe bool isValid()
+        {
+            bool isValid = this.m_weakPtr != null && Module1.lju((ProxyLink*)this.m_weakPtr) != null;
+            GC.KeepAlive(this);
+            return isValid;
+        }
+
+        private void deleteWeakPointer()
+        {
+            try
+            {
+                ProxyLink* weakHandle = this.m_weakPtr;
+                if (weakHandle != null)
+                    ProxyLink.deleteWeakPtr(weakHandle);
+            }
+            finally
+            {
+                // Cleared in finally, so the link is released at most once.
+                this.m_weakPtr = null;
+            }
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            this.deleteWeakPointer();
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize((object)this);
+            GC.KeepAlive((object)this);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using Autodesk.Revit.Proxy.Exceptions;
 
 namespace Autodesk.Revit.Proxy.DB
 {
@@ -22,6 +23,45 @@ namespace Autodesk.Revit.Proxy.DB
 		{
 			return m_pContainer;
 		}
+
+		public virtual unsafe int Size
+		{
+			get
+			{
+				int size = NativeSlotVector.Count(container());
+				GC.KeepAlive(this);
+				return size;
+			}
+		}
+
+		/// <summary>
+		/// Throws for indexes below 0 or at or beyond Size.
+		/// </summary>
+		public virtual unsafe CurveProxy this[int index]
+		{
+			get
+			{
+				if (index < 0 || index >= Size)
+				{
+					throw new ArgumentExceptionProxy(new FunctionIdProxy("APIGeometryCurveArrayProxy.cpp", 27, "CurveArrayProxy::Item::get"), "The index is outside of the range of permitted values for this collection.", "index");
+				}
+				// The container's first word points to its 8-byte slots.
+				CurveProxy item = Module1.GetCurveSlotTarget((CurveHandleSlot*)(*(long*)container() + index * 8L));
+				GC.KeepAlive(this);
+				return item;
+			}
+		}
+
+		/// <summary>
+		/// Answers from the flag the collection was made with.
+		/// </summary>
+		internal override bool IsReadOnly
+		{
+			get
+			{
+				return m_isReadOnly;
+			}
+		}
 	}
 
 	/// <summary>
@@ -42,6 +82,58 @@ namespace Autodesk.Revit.Proxy.DB
 		internal unsafe NativeHandleC* container()
 		{
 			return m_pContainer;
+		}
+
+		public virtual unsafe int Size
+		{
+			get
+			{
+				int size = NativeSlotVector.Count(container());
+				GC.KeepAlive(this);
+				return size;
+			}
+		}
+
+		/// <summary>
+		/// Throws for indexes below 0 or at or beyond Size.
+		/// </summary>
+		public virtual unsafe EdgeArrayProxy this[int index]
+		{
+			get
+			{
+				if (index < 0 || index >= Size)
+				{
+					throw new ArgumentExceptionProxy(new FunctionIdProxy("APIGeometryEdgeArrayArrayProxy.cpp", 27, "EdgeArrayArrayProxy::Item::get"), "The index is outside of the range of permitted values for this collection.", "index");
+				}
+				// The container's first word points to its 8-byte slots.
+				EdgeArrayProxy item = Module1.GetEdgeArraySlotTarget((EdgeArrayHandleSlot*)(*(long*)container() + index * 8L));
+				GC.KeepAlive(this);
+				return item;
+			}
+		}
+
+		/// <summary>
+		/// Empties the native container; a read-only collection throws and stays unchanged.
+		/// </summary>
+		public virtual unsafe void Clear()
+		{
+			if (IsReadOnly)
+			{
+				throw new InvalidOperationExceptionProxy(new FunctionIdProxy("APIGeometryEdgeArrayArrayProxy.cpp", 27, "EdgeArrayArrayProxy::Clear"), "Collection is read-only");
+			}
+			Module1.ClearEdgeArrayArray(container());
+			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// Answers from the flag the collection was made with.
+		/// </summary>
+		internal override bool IsReadOnly
+		{
+			get
+			{
+				return m_isReadOnly;
+			}
 		}
 
 		public virtual EdgeArrayArrayIteratorProxy ForwardIterator()
@@ -81,6 +173,17 @@ namespace Autodesk.Revit.Proxy.DB
 			return m_pContainer;
 		}
 
+		/// <summary>
+		/// Answers from the flag the collection was made with.
+		/// </summary>
+		internal override bool IsReadOnly
+		{
+			get
+			{
+				return m_isReadOnly;
+			}
+		}
+
 		public virtual IntersectionResultArrayIteratorProxy ForwardIterator()
 		{
 			return new IntersectionResultArrayIteratorForwardProxy(this);
@@ -94,6 +197,72 @@ namespace Autodesk.Revit.Proxy.DB
 		public virtual IEnumerator GetEnumerator()
 		{
 			return ForwardIterator();
+		}
+	}
+
+	/// <summary>
+	/// An array of curve arrays: a native vector of GC-handle slots, each holding a CurveArrayProxy.
+	/// </summary>
+	internal partial class CurveArrArrayProxy
+	{
+		internal unsafe CurveArrArrayProxy(NativeHandleA* container, bool isReadOnly) : base((APIObject*)null)
+		{
+			m_pContainer = container;
+			m_isReadOnly = isReadOnly;
+		}
+
+		public virtual unsafe int Size
+		{
+			get
+			{
+				int size = NativeSlotVector.Count(container());
+				GC.KeepAlive(this);
+				return size;
+			}
+		}
+
+		/// <summary>
+		/// Answers from the flag the collection was made with.
+		/// </summary>
+		internal override bool IsReadOnly
+		{
+			get
+			{
+				return m_isReadOnly;
+			}
+		}
+	}
+
+	/// <summary>
+	/// An array of edges: a native vector of GC-handle slots, each holding an EdgeProxy.
+	/// </summary>
+	internal partial class EdgeArrayProxy
+	{
+		internal unsafe EdgeArrayProxy(NativeHandleD* container, bool isReadOnly) : base((APIObject*)null)
+		{
+			m_pContainer = container;
+			m_isReadOnly = isReadOnly;
+		}
+
+		public virtual unsafe int Size
+		{
+			get
+			{
+				int size = NativeSlotVector.Count(container());
+				GC.KeepAlive(this);
+				return size;
+			}
+		}
+
+		/// <summary>
+		/// Answers from the flag the collection was made with.
+		/// </summary>
+		internal override bool IsReadOnly
+		{
+			get
+			{
+				return m_isReadOnly;
+			}
 		}
 	}
 }

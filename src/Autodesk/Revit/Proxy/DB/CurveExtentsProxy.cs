@@ -11,6 +11,24 @@ namespace Autodesk.Revit.Proxy.DB
     {
         protected CurveExtents* m_pOwnedObject;
 
+        /// <summary>
+        /// Owns the given object. The pointer is stored before the null check, so a null argument
+        /// leaves nothing to release.
+        /// </summary>
+        internal unsafe CurveExtentsProxy(global::CurveExtents* @object)
+        {
+            this.m_pOwnedObject = @object;
+            if (@object == null)
+            {
+                throw new global::Autodesk.Revit.Proxy.Exceptions.ArgumentNullExceptionProxy(new global::Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("APISolidUtilsProxy.cpp", 30, "CurveExtentsProxy::CurveExtentsProxy"), "object");
+            }
+        }
+
+        ~CurveExtentsProxy()
+        {
+            this.Dispose(false);
+        }
+
         internal virtual void ReleaseUnmanagedResources(
           [MarshalAs(UnmanagedType.U1)] bool disposing)
         {

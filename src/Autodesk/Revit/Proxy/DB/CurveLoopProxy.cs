@@ -15,6 +15,42 @@ namespace Autodesk.Revit.Proxy.DB
         protected readonly Autodesk.Revit.CurveLoopWeakReference m_wpRefObject;
         protected unsafe global::CurveLoop* m_pOwnedObject;
 
+        /// <summary>
+        /// An owned object is released with this proxy; a borrowed one is reached through the weak
+        /// reference while the host keeps it.
+        /// </summary>
+        internal unsafe CurveLoopProxy(global::CurveLoop* @object, bool owned)
+        {
+            // The weak reference exists on both paths, since IsValidObject and Dispose use it.
+            this.m_wpRefObject = new global::Autodesk.Revit.CurveLoopWeakReference();
+            if (@object == null)
+            {
+                throw new global::Autodesk.Revit.Proxy.Exceptions.ArgumentNullExceptionProxy(new global::Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("APICurveLoopProxy.cpp", 30, "CurveLoopProxy::CurveLoopProxy"), "object");
+            }
+            if (owned)
+            {
+                this.m_pOwnedObject = @object;
+            }
+            else
+            {
+                this.m_wpRefObject.assign(@object);
+            }
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Wraps an existing native object, which this proxy owns.
+        /// </summary>
+        internal unsafe CurveLoopProxy(global::CurveLoop* @object)
+            : this(@object, true)
+        {
+        }
+
+        ~CurveLoopProxy()
+        {
+            this.Dispose(false);
+        }
+
         private void DisposeNative()
         {
             this.ReleaseUnmanagedResources(true);
@@ -141,6 +177,24 @@ namespace Autodesk.Revit.Proxy.DB
     internal class CurveLoopIteratorProxy : IDisposable
     {
         protected unsafe global::CurveLoopCIter* m_pOwnedObject;
+
+        /// <summary>
+        /// Owns the given object. The pointer is stored before the null check, so a null argument
+        /// leaves nothing to release.
+        /// </summary>
+        internal unsafe CurveLoopIteratorProxy(global::CurveLoopCIter* @object)
+        {
+            this.m_pOwnedObject = @object;
+            if (@object == null)
+            {
+                throw new global::Autodesk.Revit.Proxy.Exceptions.ArgumentNullExceptionProxy(new global::Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("APICurveLoopProxy.cpp", 30, "CurveLoopIteratorProxy::CurveLoopIteratorProxy"), "object");
+            }
+        }
+
+        ~CurveLoopIteratorProxy()
+        {
+            this.Dispose(false);
+        }
 
         private void DisposeNative()
         {

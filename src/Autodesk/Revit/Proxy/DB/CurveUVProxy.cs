@@ -16,6 +16,42 @@ namespace Autodesk.Revit.Proxy.DB
 
     protected unsafe SurfParamSpaceCurve* m_pOwnedObject;
 
+    /// <summary>
+    /// An owned object is released with this proxy; a borrowed one is reached through the weak
+    /// reference while the host keeps it.
+    /// </summary>
+    internal unsafe CurveUVProxy(global::SurfParamSpaceCurve* @object, bool owned)
+    {
+      // The weak reference exists on both paths, since IsValidObject and Dispose use it.
+      this.m_wpRefObject = new global::Autodesk.Revit.WeakPointerHandle2();
+      if (@object == null)
+      {
+        throw new global::Autodesk.Revit.Proxy.Exceptions.ArgumentNullExceptionProxy(new global::Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("APISurfParamSpaceCurveProxy.cpp", 30, "CurveUVProxy::CurveUVProxy"), "object");
+      }
+      if (owned)
+      {
+        this.m_pOwnedObject = @object;
+      }
+      else
+      {
+        this.m_wpRefObject.assign(@object);
+      }
+      GC.KeepAlive(this);
+    }
+
+    /// <summary>
+    /// Wraps an existing native object, which this proxy owns.
+    /// </summary>
+    internal unsafe CurveUVProxy(global::SurfParamSpaceCurve* @object)
+      : this(@object, true)
+    {
+    }
+
+    ~CurveUVProxy()
+    {
+      this.Dispose(false);
+    }
+
     private void destroy()
     {
       ReleaseUnmanagedResources(true);

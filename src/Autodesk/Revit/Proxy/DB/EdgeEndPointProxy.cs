@@ -15,6 +15,42 @@ namespace Autodesk.Revit.Proxy.DB
         protected readonly Autodesk.Revit.EdgeEndPointWeakReference m_wpRefObject;
         protected unsafe global::EdgeEndPoint* m_pOwnedObject;
 
+        /// <summary>
+        /// An owned object is released with this proxy; a borrowed one is reached through the weak
+        /// reference while the host keeps it.
+        /// </summary>
+        internal unsafe EdgeEndPointProxy(global::EdgeEndPoint* @object, bool owned)
+        {
+            // The weak reference exists on both paths, since IsValidObject and Dispose use it.
+            this.m_wpRefObject = new global::Autodesk.Revit.EdgeEndPointWeakReference();
+            if (@object == null)
+            {
+                throw new global::Autodesk.Revit.Proxy.Exceptions.ArgumentNullExceptionProxy(new global::Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("APIEdgeEndPointProxy.cpp", 30, "EdgeEndPointProxy::EdgeEndPointProxy"), "object");
+            }
+            if (owned)
+            {
+                this.m_pOwnedObject = @object;
+            }
+            else
+            {
+                this.m_wpRefObject.assign(@object);
+            }
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Wraps an existing native object, which this proxy owns.
+        /// </summary>
+        internal unsafe EdgeEndPointProxy(global::EdgeEndPoint* @object)
+            : this(@object, true)
+        {
+        }
+
+        ~EdgeEndPointProxy()
+        {
+            this.Dispose(false);
+        }
+
         private void DisposeNative()
         {
             this.ReleaseUnmanagedResources(true);
@@ -146,6 +182,24 @@ namespace Autodesk.Revit.Proxy.DB
     {
         protected unsafe global::CurveOverlapPoint* m_pOwnedObject;
 
+        /// <summary>
+        /// Owns the given object. The pointer is stored before the null check, so a null argument
+        /// leaves nothing to release.
+        /// </summary>
+        internal unsafe CurveOverlapPointProxy(global::CurveOverlapPoint* @object)
+        {
+            this.m_pOwnedObject = @object;
+            if (@object == null)
+            {
+                throw new global::Autodesk.Revit.Proxy.Exceptions.ArgumentNullExceptionProxy(new global::Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("APICurveOverlapPointProxy.cpp", 30, "CurveOverlapPointProxy::CurveOverlapPointProxy"), "object");
+            }
+        }
+
+        ~CurveOverlapPointProxy()
+        {
+            this.Dispose(false);
+        }
+
         private void DisposeNative()
         {
             this.ReleaseUnmanagedResources(true);
@@ -224,6 +278,24 @@ namespace Autodesk.Revit.Proxy.DB
     internal class CurveIntersectResultProxy : IDisposable
     {
         protected unsafe global::CurveIntersectResult* m_pOwnedObject;
+
+        /// <summary>
+        /// Owns the given object. The pointer is stored before the null check, so a null argument
+        /// leaves nothing to release.
+        /// </summary>
+        internal unsafe CurveIntersectResultProxy(global::CurveIntersectResult* @object)
+        {
+            this.m_pOwnedObject = @object;
+            if (@object == null)
+            {
+                throw new global::Autodesk.Revit.Proxy.Exceptions.ArgumentNullExceptionProxy(new global::Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("APICurveIntersectResultProxy.cpp", 30, "CurveIntersectResultProxy::CurveIntersectResultProxy"), "object");
+            }
+        }
+
+        ~CurveIntersectResultProxy()
+        {
+            this.Dispose(false);
+        }
 
         private void DisposeNative()
         {

@@ -35,6 +35,21 @@ namespace Autodesk.Revit.Proxy.DB
         }
 
         /// <summary>
+        /// An internal constructor wrapping an existing native object, which it owns.
+        /// </summary>
+        /// <param name="object">Native object to wrap</param>
+        internal unsafe ExternalGeometryIdProxy( ExternalGeometryId* @object )
+        {
+            // As in the other owning wrappers, the pointer is stored before the null check.
+            m_pOwnedObject = @object;
+            if( @object == null )
+            {
+                string sMessageExpr = "object";
+                throw new ArgumentNullExceptionProxy( new FunctionIdProxy( "APIExternalGeometryIdProxy.cpp", 30, "ExternalGeometryIdProxy::ExternalGeometryIdProxy" ), sMessageExpr );
+            }
+        }
+
+        /// <summary>
         /// An explicit destructor for the type
         /// </summary>
         ~ExternalGeometryIdProxy( )

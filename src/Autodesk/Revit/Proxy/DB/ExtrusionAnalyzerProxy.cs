@@ -13,6 +13,42 @@ namespace Autodesk.Revit.Proxy.DB
     {
         protected readonly Autodesk.Revit.ExtrusionAnalyzerWeakReference m_wpRefObject;
         protected unsafe global::ExtrusionAnalyzer* m_pOwnedObject;
+
+        /// <summary>
+        /// An owned object is released with this proxy; a borrowed one is reached through the weak
+        /// reference while the host keeps it.
+        /// </summary>
+        internal unsafe ExtrusionAnalyzerProxy(global::ExtrusionAnalyzer* @object, bool owned)
+        {
+            // The weak reference exists on both paths, since IsValidObject and Dispose use it.
+            this.m_wpRefObject = new global::Autodesk.Revit.ExtrusionAnalyzerWeakReference();
+            if (@object == null)
+            {
+                throw new global::Autodesk.Revit.Proxy.Exceptions.ArgumentNullExceptionProxy(new global::Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("APIExtrusionAnalyzerProxy.cpp", 30, "ExtrusionAnalyzerProxy::ExtrusionAnalyzerProxy"), "object");
+            }
+            if (owned)
+            {
+                this.m_pOwnedObject = @object;
+            }
+            else
+            {
+                this.m_wpRefObject.assign(@object);
+            }
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Wraps an existing native object, which this proxy owns.
+        /// </summary>
+        internal unsafe ExtrusionAnalyzerProxy(global::ExtrusionAnalyzer* @object)
+            : this(@object, true)
+        {
+        }
+
+        ~ExtrusionAnalyzerProxy()
+        {
+            this.Dispose(false);
+        }
         private void Destroy()
         {
             ReleaseUnmanagedResources(true);

@@ -12,6 +12,42 @@ namespace Autodesk.Revit.Proxy.DB
 
     protected unsafe FaceAPIUtils* m_pOwnedObject;
 
+    /// <summary>
+    /// An owned object is released with this proxy; a borrowed one is reached through the weak
+    /// reference while the host keeps it.
+    /// </summary>
+    internal unsafe FaceAPIUtilsProxy(global::FaceAPIUtils* @object, bool owned)
+    {
+      // The weak reference exists on both paths, since IsValidObject and Dispose use it.
+      this.m_wpRefObject = new global::Autodesk.Revit.FaceWeakPointerHandle();
+      if (@object == null)
+      {
+        throw new global::Autodesk.Revit.Proxy.Exceptions.ArgumentNullExceptionProxy(new global::Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("APIFaceAPIUtilsProxy.cpp", 30, "FaceAPIUtilsProxy::FaceAPIUtilsProxy"), "object");
+      }
+      if (owned)
+      {
+        this.m_pOwnedObject = @object;
+      }
+      else
+      {
+        this.m_wpRefObject.assign(@object);
+      }
+      GC.KeepAlive(this);
+    }
+
+    /// <summary>
+    /// Wraps an existing native object, which this proxy owns.
+    /// </summary>
+    internal unsafe FaceAPIUtilsProxy(global::FaceAPIUtils* @object)
+      : this(@object, true)
+    {
+    }
+
+    ~FaceAPIUtilsProxy()
+    {
+      this.Dispose(false);
+    }
+
     private void destroy()
     {
       ReleaseUnmanagedResources(true);

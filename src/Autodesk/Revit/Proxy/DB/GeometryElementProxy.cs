@@ -11,16 +11,18 @@ namespace Autodesk.Revit.Proxy.DB
    {
 
       /// <summary>
-      /// Stays null unless something assigns it, and enumeration and addObject both dereference it.
+      /// The children, in the order they were added; both constructors create it.
       /// </summary>
       internal IList<GeometryObjectProxy> m_pObjects;
       internal unsafe GeometryElementProxy(GRep* @object, bool owned) : base((GNode*)@object, owned)
 
       {
+         m_pObjects = new List<GeometryObjectProxy>();
       }
 
       internal unsafe GeometryElementProxy(GRep* @object) : base((GNode*)@object)
       {
+         m_pObjects = new List<GeometryObjectProxy>();
       }
 
       /// <summary>

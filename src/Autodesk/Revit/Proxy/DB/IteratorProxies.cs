@@ -33,15 +33,24 @@ namespace Autodesk.Revit.Proxy.DB
 		}
 
 		/// <summary>
-		/// Advances the iterator; true while it is on an element.
+		/// Advances the iterator; true while it is on an element. An iterator already at the end of
+		/// its walk stays there.
 		/// </summary>
 		internal static unsafe bool Increment(void* iterator, void* vector, bool reverse)
 		{
 			long* words = (long*)vector;
 			if (reverse)
 			{
+				if (*(long*)iterator == words[0])
+				{
+					return false;
+				}
 				*(long*)iterator -= 8L;
 				return *(long*)iterator != words[0];
+			}
+			if (*(long*)iterator == words[1])
+			{
+				return false;
 			}
 			*(long*)iterator += 8L;
 			return *(long*)iterator != words[1];

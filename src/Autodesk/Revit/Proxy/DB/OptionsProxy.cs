@@ -41,9 +41,9 @@ namespace Autodesk.Revit.Proxy.DB
         /// <param name="object">native object of type APIGVisitorOptions</param>
         /// <param name="owned">auto destruct flag</param>
         internal unsafe OptionsProxy(APIGVisitorOptions* @object, bool owned)
-            : base(0, owned)
+            : base(null, owned)
         {
-            // Base gets 0 rather than the pointer, so this class alone keeps the options pointer
+            // Base gets null rather than the pointer, so this class alone keeps the options pointer
             // and frees it in ReleaseUnmanagedResources.
             m_pAPIGVisitorOptions = @object;
         }
@@ -53,7 +53,7 @@ namespace Autodesk.Revit.Proxy.DB
         /// </summary>
         /// <param name="object">native object of type APIGVisitorOptions</param>
         internal unsafe OptionsProxy(APIGVisitorOptions* @object)
-            : base(0)
+            : base(null)
         {
             m_pAPIGVisitorOptions = @object;
         }

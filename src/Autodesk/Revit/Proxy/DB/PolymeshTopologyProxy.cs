@@ -12,6 +12,42 @@ namespace Autodesk.Revit.Proxy.DB
 
     protected unsafe PolymeshTopology* m_pOwnedObject;
 
+    /// <summary>
+    /// An owned object is released with this proxy; a borrowed one is reached through the weak
+    /// reference while the host keeps it.
+    /// </summary>
+    internal unsafe PolymeshTopologyProxy(global::PolymeshTopology* @object, bool owned)
+    {
+      // The weak reference exists on both paths, since IsValidObject and Dispose use it.
+      this.m_wpRefObject = new global::Autodesk.Revit.PolymeshWeakPointerHandle();
+      if (@object == null)
+      {
+        throw new global::Autodesk.Revit.Proxy.Exceptions.ArgumentNullExceptionProxy(new global::Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("APIPolymeshTopologyProxy.cpp", 30, "PolymeshTopologyProxy::PolymeshTopologyProxy"), "object");
+      }
+      if (owned)
+      {
+        this.m_pOwnedObject = @object;
+      }
+      else
+      {
+        this.m_wpRefObject.assign(@object);
+      }
+      GC.KeepAlive(this);
+    }
+
+    /// <summary>
+    /// Wraps an existing native object, which this proxy owns.
+    /// </summary>
+    internal unsafe PolymeshTopologyProxy(global::PolymeshTopology* @object)
+      : this(@object, true)
+    {
+    }
+
+    ~PolymeshTopologyProxy()
+    {
+      this.Dispose(false);
+    }
+
     private void destroy()
     {
       ReleaseUnmanagedResources(true);

@@ -13,6 +13,24 @@ namespace Autodesk.Revit.Proxy.DB
     {
         protected unsafe global::SolidCurveIntersectionEnumerator* m_pOwnedObject;
 
+        /// <summary>
+        /// Owns the given object. The pointer is stored before the null check, so a null argument
+        /// leaves nothing to release.
+        /// </summary>
+        internal unsafe SolidCurveIntersectionEnumeratorProxy(global::SolidCurveIntersectionEnumerator* @object)
+        {
+            this.m_pOwnedObject = @object;
+            if (@object == null)
+            {
+                throw new global::Autodesk.Revit.Proxy.Exceptions.ArgumentNullExceptionProxy(new global::Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("APISolidUtilsProxy.cpp", 30, "SolidCurveIntersectionEnumeratorProxy::SolidCurveIntersectionEnumeratorProxy"), "object");
+            }
+        }
+
+        ~SolidCurveIntersectionEnumeratorProxy()
+        {
+            this.Dispose(false);
+        }
+
         private void DisposeNative()
         {
             this.ReleaseUnmanagedResources(true);

@@ -15,6 +15,42 @@ namespace Autodesk.Revit.Proxy.DB
         protected readonly Autodesk.Revit.SolidCurveIntersectionWeakPointer m_wpRefObject;
         protected unsafe global::SolidCurveIntersection* m_pOwnedObject;
 
+        /// <summary>
+        /// An owned object is released with this proxy; a borrowed one is reached through the weak
+        /// reference while the host keeps it.
+        /// </summary>
+        internal unsafe SolidCurveIntersectionProxy(global::SolidCurveIntersection* @object, bool owned)
+        {
+            // The weak reference exists on both paths, since IsValidObject and Dispose use it.
+            this.m_wpRefObject = new global::Autodesk.Revit.SolidCurveIntersectionWeakPointer();
+            if (@object == null)
+            {
+                throw new global::Autodesk.Revit.Proxy.Exceptions.ArgumentNullExceptionProxy(new global::Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("APISolidUtilsProxy.cpp", 30, "SolidCurveIntersectionProxy::SolidCurveIntersectionProxy"), "object");
+            }
+            if (owned)
+            {
+                this.m_pOwnedObject = @object;
+            }
+            else
+            {
+                this.m_wpRefObject.assign(@object);
+            }
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Wraps an existing native object, which this proxy owns.
+        /// </summary>
+        internal unsafe SolidCurveIntersectionProxy(global::SolidCurveIntersection* @object)
+            : this(@object, true)
+        {
+        }
+
+        ~SolidCurveIntersectionProxy()
+        {
+            this.Dispose(false);
+        }
+
         private void DisposeNative()
         {
             this.ReleaseUnmanagedResources(true);
@@ -105,6 +141,31 @@ namespace Autodesk.Revit.Proxy.DB
         internal unsafe global::SolidCurveIntersection* getNativeObjectAsSolidCurveIntersection()
         {
             return this.getValidObject();
+        }
+
+        /// <summary>
+        /// The number of curve segments the curve has inside the solid.
+        /// </summary>
+        internal unsafe int SegmentCount
+        {
+            get
+            {
+                int count = Module1.GetSolidCurveIntersectionSegmentCount(this.getValidObject());
+                GC.KeepAlive(this);
+                return count;
+            }
+        }
+
+        /// <summary>
+        /// The curve segment at index, wrapped as the proxy of its curve kind. The segment belongs
+        /// to the intersection, so the proxy does not own it.
+        /// </summary>
+        internal unsafe CurveProxy GetCurveSegment(int index)
+        {
+            global::GCurve* segment = Module1.GetSolidCurveIntersectionSegment(this.getValidObject(), index);
+            CurveProxy curve = (CurveProxy)CoVisitorUtil.dynamicConstruct((global::GNode*)segment, false);
+            GC.KeepAlive(this);
+            return curve;
         }
 
         /// <summary>

@@ -26,6 +26,11 @@ namespace Autodesk.Revit.Proxy.DB
                     paramName);
             }
         }
+
+        ~TessellatedBuildIssueProxy()
+        {
+            this.Dispose(false);
+        }
         /// <summary>
         /// Unlike the other owners, explicit disposal calls delete directly with no preceding
         /// native call. The finalizer path hands the object to the hospice through kgp when one

@@ -11,6 +11,24 @@ namespace Autodesk.Revit.Proxy.DB
     internal class TriOrQuadFacetProxy : System.IDisposable
     {
         protected unsafe  global::TriOrQuadFacet* m_pOwnedObject;
+
+        /// <summary>
+        /// Owns the given object. The pointer is stored before the null check, so a null argument
+        /// leaves nothing to release.
+        /// </summary>
+        internal unsafe TriOrQuadFacetProxy(global::TriOrQuadFacet* @object)
+        {
+            this.m_pOwnedObject = @object;
+            if (@object == null)
+            {
+                throw new global::Autodesk.Revit.Proxy.Exceptions.ArgumentNullExceptionProxy(new global::Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("APIFacetingUtilsProxy.cpp", 30, "TriOrQuadFacetProxy::TriOrQuadFacetProxy"), "object");
+            }
+        }
+
+        ~TriOrQuadFacetProxy()
+        {
+            this.Dispose(false);
+        }
         /// <summary>
         /// Explicit disposal frees the facet through lrm. The finalizer path routes it to the
         /// hospice through kdu when mfx() yields one, and otherwise frees it only if mfw() is true.

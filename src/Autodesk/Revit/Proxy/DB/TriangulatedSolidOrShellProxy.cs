@@ -14,6 +14,42 @@ namespace Autodesk.Revit.Proxy.DB
         protected TriangulatedSolidOrShell* m_pOwnedObject;
 
         /// <summary>
+        /// An owned object is released with this proxy; a borrowed one is reached through the weak
+        /// reference while the host keeps it.
+        /// </summary>
+        internal unsafe TriangulatedSolidOrShellProxy(global::TriangulatedSolidOrShell* @object, bool owned)
+        {
+            // The weak reference exists on both paths, since IsValidObject and Dispose use it.
+            this.m_wpRefObject = new global::Autodesk.Revit.TriangulatedSolidOrShellWeakPointer();
+            if (@object == null)
+            {
+                throw new global::Autodesk.Revit.Proxy.Exceptions.ArgumentNullExceptionProxy(new global::Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("APIFacetingUtilsProxy.cpp", 30, "TriangulatedSolidOrShellProxy::TriangulatedSolidOrShellProxy"), "object");
+            }
+            if (owned)
+            {
+                this.m_pOwnedObject = @object;
+            }
+            else
+            {
+                this.m_wpRefObject.assign(@object);
+            }
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Wraps an existing native object, which this proxy owns.
+        /// </summary>
+        internal unsafe TriangulatedSolidOrShellProxy(global::TriangulatedSolidOrShell* @object)
+            : this(@object, true)
+        {
+        }
+
+        ~TriangulatedSolidOrShellProxy()
+        {
+            this.Dispose(false);
+        }
+
+        /// <summary>
         /// disposing is true from Dispose and false from the finalizer path. The pointer is nulled
         /// in every branch, so a second call does nothing.
         /// </summary>
