@@ -5,12 +5,19 @@ using Xunit;
 
 public class ModuleExitTests
 {
-	/// <summary>Runs the built example (tests/bin/C/tfm beside example/bin/C/tfm) and returns what it printed.</summary>
+	/// <summary>
+	/// Runs the built example (tests/bin/C/tfm beside example/bin/C/tfm, or, with an artifacts path,
+	/// bin/GeometryInterop.Tests/c beside bin/GeometryInterop.Example/c) and returns what it printed.
+	/// </summary>
 	internal static string RunExample()
 	{
+		const string name = "GeometryInterop.Example.dll";
 		DirectoryInfo tfm = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
-		string root = tfm.Parent.Parent.Parent.Parent.FullName;
-		string dll = Path.Combine(root, "example", "bin", tfm.Parent.Name, tfm.Name, "GeometryInterop.Example.dll");
+		string dll = Path.Combine(tfm.Parent.Parent.Parent.Parent.FullName, "example", "bin", tfm.Parent.Name, tfm.Name, name);
+		if (!File.Exists(dll))
+		{
+			dll = Path.Combine(tfm.Parent.Parent.FullName, "GeometryInterop.Example", tfm.Name, name);
+		}
 		ProcessStartInfo info = new ProcessStartInfo("dotnet", "\"" + dll + "\"") { RedirectStandardOutput = true, UseShellExecute = false };
 		using Process process = Process.Start(info);
 		string output = process.StandardOutput.ReadToEnd();
