@@ -14,48 +14,21 @@ namespace Autodesk.Revit
 		}
 
 		/// <summary>
-		/// Points the handle at the given object, releasing the previous link first; the new 8-byte
-		/// link is freed again if building it throws.
+		/// Releases the previous link, then links a new one to pObject (to nothing if it is null).
 		/// </summary>
 		unsafe internal void assign(global::ExternallyTaggedGeometryBase* pObject)
 		{
 			deleteWeakPointer();
-			NativeWeakTarget* weakPtr = (NativeWeakTarget*)global::Module1.@new(8uL);
-			bool constructed = false;
-			NativeWeakTarget* result;
-			try
-			{
-				if (weakPtr != null)
-				{
-					ReferenceableClass* target = pObject != null ? global::Module1.ljx((ReferenceableClass*)pObject) : null;
-					global::Module1.ljy((ProxyLink*)weakPtr, target);
-					result = weakPtr;
-				}
-				else
-				{
-					result = null;
-				}
-				constructed = true;
-			}
-			finally
-			{
-				if (!constructed)
-				{
-					global::Module1.delete(weakPtr, 8uL);
-				}
-			}
-			m_weakPtr = result;
+			m_weakPtr = (NativeWeakTarget*)ProxyLink.newWeakPtr((ReferenceableClass*)pObject);
 			GC.KeepAlive(this);
 		}
 
 		/// <summary>
-		/// The link is validated before lju reads it, and the target before it is returned.
+		/// The target, validated with its link before it is returned.
 		/// </summary>
 		unsafe internal global::ExternallyTaggedGeometryBase* getValidPtr()
 		{
-			global::Module1.validateManagedInstance(m_weakPtr);
-			global::ExternallyTaggedGeometryBase* pObject = (global::ExternallyTaggedGeometryBase*)global::Module1.lju((ProxyLink*)m_weakPtr);
-			global::Module1.validateNativeInstance(pObject);
+			global::ExternallyTaggedGeometryBase* pObject = (global::ExternallyTaggedGeometryBase*)ProxyLink.getValidPtr((ProxyLink*)m_weakPtr);
 			GC.KeepAlive(this);
 			return pObject;
 		}
@@ -65,7 +38,7 @@ namespace Autodesk.Revit
 		/// </summary>
 		unsafe internal bool isValid()
 		{
-			bool isValid = m_weakPtr != null && global::Module1.lju((ProxyLink*)m_weakPtr) != null;
+			bool isValid = ProxyLink.isLinked((ProxyLink*)m_weakPtr);
 			GC.KeepAlive(this);
 			return isValid;
 		}

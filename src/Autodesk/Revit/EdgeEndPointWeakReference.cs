@@ -21,7 +21,7 @@ namespace Autodesk.Revit
         /// </summary>
         internal unsafe bool isValid()
         {
-            bool isValid = this.m_weakPtr != null && Module1.lju((ProxyLink*)this.m_weakPtr) != null;
+            bool isValid = ProxyLink.isLinked((ProxyLink*)this.m_weakPtr);
             GC.KeepAlive(this);
             return isValid;
         }

@@ -15,36 +15,12 @@ namespace Autodesk.Revit
     }
 
     /// <summary>
-    /// Points the handle at the given object, releasing the previous link first. A null object
-    /// still gets a link, one that refers to nothing.
+    /// Releases the previous link, then links a new one to pObject (to nothing if it is null).
     /// </summary>
     internal unsafe void assign(PolymeshTopology* pObject)
     {
       deleteWeakPointer();
-      PolymeshWeakPointer* pLink = (PolymeshWeakPointer*)Module1.@new(8uL);
-      // Set only once the link is built, so the finally block frees the block of a failed one.
-      bool constructed = false;
-      PolymeshWeakPointer* pResult;
-      try
-      {
-        if (pLink != null)
-        {
-          ReferenceableClass* pReferenceable = pObject != null ? Module1.ljx((ReferenceableClass*)pObject) : null;
-          Module1.ljy((ProxyLink*)pLink, pReferenceable);
-          pResult = pLink;
-        }
-        else
-        {
-          pResult = null;
-        }
-        constructed = true;
-      }
-      finally
-      {
-        if (!constructed)
-          Module1.delete(pLink, 8uL);
-      }
-      m_weakPtr = pResult;
+      m_weakPtr = (PolymeshWeakPointer*)ProxyLink.newWeakPtr((ReferenceableClass*)pObject);
       GC.KeepAlive(this);
     }
 
@@ -53,7 +29,7 @@ namespace Autodesk.Revit
     /// </summary>
     internal unsafe bool isValid()
     {
-      bool isValid = m_weakPtr != null && ProxyLink.getStrongPointer((ProxyLink*)m_weakPtr) != null;
+      bool isValid = ProxyLink.isLinked((ProxyLink*)m_weakPtr);
       GC.KeepAlive(this);
       return isValid;
     }

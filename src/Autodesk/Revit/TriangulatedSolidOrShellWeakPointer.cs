@@ -17,42 +17,12 @@ namespace Autodesk.Revit
         }
 
         /// <summary>
-        /// Any previous handle is released first. A new 8-byte handle is then allocated and linked
-        /// to pObject, or linked to null if pObject is null.
+        /// Releases the previous link, then links a new one to pObject (to nothing if it is null).
         /// </summary>
         internal unsafe void assign(TriangulatedSolidOrShell* pObject)
         {
             this.deleteWeakPointer();
-            TriangulatedSolidOrShellWeakHandle* weakHandle = (TriangulatedSolidOrShellWeakHandle*)Module1.@new(8UL);
-            // flag is set only after linking succeeds, so the finally block frees the new handle
-            // if ljx or ljy throws.
-            bool flag = false;
-            TriangulatedSolidOrShellWeakHandle* ptr;
-            try
-            {
-                if (weakHandle != null)
-                {
-                    ReferenceableClass* target;
-                    if (pObject != null)
-                        target = Module1.ljx((ReferenceableClass*)pObject);
-                    else
-                        target = null;
-                    Module1.ljy((ProxyLink*)weakHandle, target);
-                    ptr = weakHandle;
-                    flag = true;
-                }
-                else
-                {
-                    ptr = null;
-                    flag = true;
-                }
-            }
-            finally
-            {
-                if (!flag)
-                    Module1.delete((void*)weakHandle, 8UL);
-            }
-            this.m_weakPtr = ptr;
+            this.m_weakPtr = (TriangulatedSolidOrShellWeakHandle*)ProxyLink.newWeakPtr((ReferenceableClass*)pObject);
             GC.KeepAlive(this);
         }
 
@@ -61,7 +31,7 @@ namespace Autodesk.Revit
         /// </summary>
         internal unsafe bool isValid()
         {
-            bool isValid = this.m_weakPtr != null && Module1.lju((ProxyLink*)this.m_weakPtr) != null;
+            bool isValid = ProxyLink.isLinked((ProxyLink*)this.m_weakPtr);
             GC.KeepAlive(this);
             return isValid;
         }

@@ -345,12 +345,11 @@ namespace Autodesk.Revit
         }
 
         /// <summary>
-        /// Tells whether the link still reaches a live native object. Never throws.
+        /// True while the handle reaches a live native object. Never throws.
         /// </summary>
         internal unsafe bool isValid( )
         {
-            // An empty reference, or one whose target has been destroyed, is not valid.
-            bool isValid = m_weakPtr != null && global::Module1.lju( ( global::ProxyLink* )m_weakPtr ) != null;
+            bool isValid = global::ProxyLink.isLinked( ( global::ProxyLink* )m_weakPtr );
             GC.KeepAlive( this );
             return isValid;
         }

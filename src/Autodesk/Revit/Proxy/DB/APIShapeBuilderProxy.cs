@@ -296,71 +296,31 @@ namespace Autodesk.Revit
         }
 
         /// <summary>
-        /// Replaces the current weak pointer by one to the given native object.
+        /// Releases the previous link, then links a new one to pObject (to nothing if it is null).
         /// </summary>
-        /// <param name="pObject">The native object to reference, may be null</param>
         internal unsafe void assign( global::ShapeBuilder* pObject )
         {
-            // The previous link is released first, so reassigning never leaks a handle.
             deleteWeakPointer( );
-            global::ShapeBuilderLink* pLink = ( global::ShapeBuilderLink* )global::Module1.@new( 8uL );
-            // Stays false until the link has been built, so the finally block frees the raw block
-            // of a failed construction.
-            bool constructed = false;
-            global::ShapeBuilderLink* pResult;
-            try
-            {
-                if( pLink != null )
-                {
-                    global::ReferenceableClass* pReferenceable;
-                    if( pObject != null )
-                    {
-                        pReferenceable = global::Module1.ljx( ( global::ReferenceableClass* )pObject );
-                    }
-                    else
-                    {
-                        pReferenceable = null;
-                    }
-                    global::Module1.ljy( ( global::ProxyLink* )pLink, pReferenceable );
-                    pResult = pLink;
-                }
-                else
-                {
-                    pResult = null;
-                }
-                constructed = true;
-            }
-            finally
-            {
-                if( !constructed )
-                {
-                    global::Module1.delete( ( void* )pLink, 8uL );
-                }
-            }
-            m_weakPtr = pResult;
+            m_weakPtr = ( global::ShapeBuilderLink* )global::ProxyLink.newWeakPtr( ( global::ReferenceableClass* )pObject );
             GC.KeepAlive( this );
         }
 
         /// <summary>
-        /// Returns the referenced native object after validating it.
+        /// The target, validated with its link before it is returned.
         /// </summary>
-        /// <returns>The native object, or null once it has been destroyed</returns>
         internal unsafe global::ShapeBuilder* getValidPtr( )
         {
-            global::Module1.validateManagedInstance( ( void* )m_weakPtr );
-            global::ShapeBuilder* pObject = ( global::ShapeBuilder* )global::Module1.lju( ( global::ProxyLink* )m_weakPtr );
-            global::Module1.validateNativeInstance( ( void* )pObject );
+            global::ShapeBuilder* pObject = ( global::ShapeBuilder* )global::ProxyLink.getValidPtr( ( global::ProxyLink* )m_weakPtr );
             GC.KeepAlive( this );
             return pObject;
         }
 
         /// <summary>
-        /// Tells whether the link still reaches a live native object. Never throws.
+        /// True while the handle reaches a live native object. Never throws.
         /// </summary>
         internal unsafe bool isValid( )
         {
-            // An empty reference, or one whose target has been destroyed, is not valid.
-            bool isValid = m_weakPtr != null && global::Module1.lju( ( global::ProxyLink* )m_weakPtr ) != null;
+            bool isValid = global::ProxyLink.isLinked( ( global::ProxyLink* )m_weakPtr );
             GC.KeepAlive( this );
             return isValid;
         }
