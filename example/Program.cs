@@ -8,5 +8,9 @@ internal static class Program
 		Module1.RegisterModuleUninitializer((sender, e) => Console.WriteLine("exit handler 1 (registered first)"));
 		Module1.RegisterModuleUninitializer((sender, e) => Console.WriteLine("exit handler 2 (registered second)"));
 		Console.WriteLine("registered two exit handlers");
+		OwnershipDemo.Run();
+		QueryAndCollectionDemo.Run();
+		CreationAndReferenceDemo.Run();
+		MarshallingDemo.Run();
 	}
 }

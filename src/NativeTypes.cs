@@ -525,6 +525,8 @@ internal struct el
 {
 }
 
+// Copied by value between ElementIdProxy and native: a 64-bit id.
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
 internal struct ElementId
 {
