@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using Autodesk.Revit.Proxy.DB;
 using Autodesk.Revit.Proxy.Exceptions;
@@ -105,7 +106,7 @@ public unsafe class QueryAndCollectionTests
 
 	[Theory]
 	[MemberData(nameof(Kinds))]
-	public void IteratorsHaveNoCurrentBeforeMoveNextOrAfterReset(string kind)
+	public void IteratorsHaveNoCurrentBeforeMoveNextOrAfterResetAndFreeTheirNativeIteratorWhenDisposed(string kind)
 	{
 		Collection c = Collection.Make(kind, false);
 		foreach (IEnumerator it in new[] { c.Forward(), c.Reverse() })
@@ -115,6 +116,11 @@ public unsafe class QueryAndCollectionTests
 			Assert.NotNull(it.Current);
 			it.Reset();
 			Assert.Throws<InvalidOperationExceptionProxy>(() => it.Current);
+
+			Assert.True(it.MoveNext());
+			IntPtr native = (IntPtr)Pointer.Unbox(it.GetType().GetField("m_pIterator", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(it));
+			((IDisposable)it).Dispose();
+			Assert.Equal(new ulong?[] { 8 }, NativeHeap.FreesOf(native));
 		}
 	}
 
