@@ -1,49 +1,11 @@
 // Stand-in for the C++ standard library and C runtime parts the module linked: native vectors
-// (24 bytes: first, last, end of storage), the clears of the module's GC-handle vectors, map and
-// list node helpers, allocation, and the memory copies.
+// (24 bytes: first, last, end of storage), map and list node helpers, allocation, and the memory
+// copies.
 using System;
 using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-	// Clears of the GC-handle vectors: each slot's handle is freed, then the vector is empty.
-
-	/// <summary>
-	/// Empties a vector of curve-array slots.
-	/// </summary>
-	internal static unsafe void iaq(NativeHandleA* v)
-	{
-		for (byte* slot = *(byte**)v; slot < ((byte**)v)[1]; slot += 8)
-		{
-			FreeHandleSlot((HandleSlot*)slot);
-		}
-		((byte**)v)[1] = *(byte**)v;
-	}
-
-	/// <summary>
-	/// Empties a vector of edge slots.
-	/// </summary>
-	internal static unsafe void ihh(NativeHandleD* v)
-	{
-		for (byte* slot = *(byte**)v; slot < ((byte**)v)[1]; slot += 8)
-		{
-			FreeEdgeSlot((EdgeHandleSlot*)slot);
-		}
-		((byte**)v)[1] = *(byte**)v;
-	}
-
-	/// <summary>
-	/// Empties a vector of edge-array slots.
-	/// </summary>
-	internal static unsafe void ClearEdgeArrayArray(NativeHandleC* v)
-	{
-		for (byte* slot = *(byte**)v; slot < ((byte**)v)[1]; slot += 8)
-		{
-			FreeEdgeArraySlot((EdgeArrayHandleSlot*)slot);
-		}
-		((byte**)v)[1] = *(byte**)v;
-	}
-
 	// Vector copy constructors over 8-byte elements.
 
 	internal static unsafe void kug(NativeBuffer* h, NativeBuffer* other)

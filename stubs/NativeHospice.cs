@@ -50,17 +50,6 @@ internal static class DiscardedObjects
 		}
 	}
 
-	internal static unsafe int QueueLength
-	{
-		get
-		{
-			lock (s_lock)
-			{
-				return s_hospice != null ? s_queues[(IntPtr)s_hospice].Count : 0;
-			}
-		}
-	}
-
 	internal static unsafe void Install()
 	{
 		lock (s_lock)

@@ -3,7 +3,6 @@
 // vectors of GC-handle slots, a solid–curve intersection), destroys an object the way the host
 // does, runs the discarded-objects hospice, and reads back what the native side recorded.
 using System;
-using System.Collections.Generic;
 using Autodesk.Revit.Proxy.DB;
 
 internal static unsafe class NativeHost
@@ -157,8 +156,6 @@ internal static unsafe class NativeHost
 		return DiscardedObjects.Drain();
 	}
 
-	internal static int HospiceQueueLength => DiscardedObjects.QueueLength;
-
 	/// <summary>
 	/// Whether an object may be destroyed in place when there is no hospice (initially true).
 	/// </summary>
@@ -181,17 +178,6 @@ internal static unsafe class NativeHost
 	internal static NativeObject ObjectAt(void* p)
 	{
 		return NativeObjects.Find(p);
-	}
-
-	internal static IReadOnlyList<string> CastWarnings
-	{
-		get
-		{
-			lock (NativeRuntime.Lock)
-			{
-				return NativeRuntime.CastWarnings.ToArray();
-			}
-		}
 	}
 
 	/// <summary>

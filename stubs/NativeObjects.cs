@@ -11,16 +11,13 @@ using Autodesk.Revit.Proxy.DB;
 /// </summary>
 internal sealed class NativeObject
 {
-	internal NativeObject(string kind, ulong size)
+	internal NativeObject(string kind)
 	{
 		Kind = kind;
-		Size = size;
 	}
 
 	/// <summary>The native type's name, e.g. "ExtrusionAnalyzer" or "GEdge".</summary>
 	internal string Kind { get; }
-
-	internal ulong Size { get; }
 
 	/// <summary>The geometry node type, for geometry nodes; None otherwise.</summary>
 	internal GNodeType NodeType { get; set; } = GNodeType.None;
@@ -72,7 +69,7 @@ internal static class NativeObjects
 	internal static unsafe NativeObject Make(string kind, ulong size, out void* block)
 	{
 		block = NativeHeap.Allocate(size);
-		NativeObject obj = new NativeObject(kind, size);
+		NativeObject obj = new NativeObject(kind);
 		lock (s_lock)
 		{
 			s_objects.Add((IntPtr)block, obj);

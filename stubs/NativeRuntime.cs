@@ -3,7 +3,6 @@
 // ATL cleanup, the narrowing-cast warning, and the native start-up checks.
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Threading;
 
@@ -16,8 +15,6 @@ internal static class NativeRuntime
 
 	// Functions registered with _atexit_m, run in reverse order at process exit.
 	internal static readonly List<IntPtr> AtExit = new List<IntPtr>();
-
-	internal static readonly List<string> CastWarnings = new List<string>();
 
 	// The module's static ATL object whose destructor izq is.
 	internal static readonly unsafe ATL.CAtlReleaseManagedClassFactories* ClassFactoryReleaser = (ATL.CAtlReleaseManagedClassFactories*)NativeHeap.Allocate(8uL);
@@ -149,12 +146,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void limit_cast_warning(double value, bool aboveRange, sbyte* szTarget, sbyte* file, int line)
 	{
-		string warning = value.ToString(System.Globalization.CultureInfo.InvariantCulture) + " is " + (aboveRange ? "above" : "below") + " the range of " + new string(szTarget) + " (" + new string(file) + ":" + line + ")";
-		lock (NativeRuntime.Lock)
-		{
-			NativeRuntime.CastWarnings.Add(warning);
-		}
-		Trace.TraceWarning(warning);
+		Console.Error.WriteLine(value.ToString(System.Globalization.CultureInfo.InvariantCulture) + " is " + (aboveRange ? "above" : "below") + " the range of " + new string(szTarget) + " (" + new string(file) + ":" + line + ")");
 	}
 
 	/// <summary>

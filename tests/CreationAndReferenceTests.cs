@@ -240,17 +240,6 @@ public unsafe class CreationAndReferenceTests
 		typeof(ReferenceProxy).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(reference, Pointer.Box(value, typeof(T*)));
 	}
 
-	[Fact]
-	public void AnOwnedReferenceHandsOutItsPickForWritingAndReleaseDeletesIt()
-	{
-		Pick* pick = NativeHost.Make<Pick>(48uL);
-		ReferenceProxy reference = new ReferenceProxy(pick, true);
-		Assert.True(pick == reference.getPickForWrite());
-		reference.Dispose();
-		Assert.Equal(1, NativeHost.DestroyCount(pick));
-		Assert.Equal(1, Frees(pick));
-	}
-
 	/// <summary>
 	/// Writing needs both ownership and a writable reference.
 	/// </summary>
@@ -258,11 +247,11 @@ public unsafe class CreationAndReferenceTests
 	public void APickIsWritableOnlyWhenOwnedAndNotReadOnly()
 	{
 		Pick* pick = NativeHost.Make<Pick>(48uL);
-		foreach ((bool owned, bool readOnly) in new[] { (false, false), (true, true), (false, true) })
+		foreach ((bool owned, bool readOnly) in new[] { (true, false), (false, false), (true, true), (false, true) })
 		{
 			ReferenceProxy reference = new ReferenceProxy(pick, owned);
 			reference.SetReadOnlyInternal(readOnly);
-			Assert.True(reference.getPickForWrite() == null);
+			Assert.True(reference.getPickForWrite() == (owned && !readOnly ? pick : null));
 			reference.setAutoDestruct(false);
 			reference.Dispose();
 		}

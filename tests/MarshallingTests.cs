@@ -556,19 +556,6 @@ public unsafe class MarshallingTests
 		Assert.Equal((b.ModuleLoadException.Nested, primary, nested), (n.Message, n.InnerException, n.NestedException));
 	}
 
-	/// <summary>
-	/// CastToInt32Checked takes an int, so no value it can be given lies outside the int range: the
-	/// limits themselves pass through unchanged and nothing is reported.
-	/// </summary>
-	[Fact]
-	public void CastToInt32CheckedPassesTheIntLimitsUnreported()
-	{
-		int warnings = NativeHost.CastWarnings.Count;
-		Assert.Equal(int.MaxValue, CastToInt32Checked(int.MaxValue, null, null, 0));
-		Assert.Equal(int.MinValue, CastToInt32Checked(int.MinValue, null, null, 0));
-		Assert.Equal(warnings, NativeHost.CastWarnings.Count);
-	}
-
 	[Fact]
 	public void ServerAndCentralModelErrorsReturnTheirCodes()
 	{

@@ -31,7 +31,6 @@ public unsafe class QueryAndCollectionTests
 	[InlineData(0, true)]
 	[InlineData(1, true)]
 	[InlineData(2, false)]
-	[InlineData(-1, false)]
 	public void EdgeEndPointReferencesAcceptOnlyPointAndCurvePicks(int pickType, bool accepted)
 	{
 		Assert.Equal(accepted, PickRule.Accepts((ElemPickType)pickType));

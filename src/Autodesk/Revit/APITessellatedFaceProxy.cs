@@ -125,14 +125,6 @@ namespace Autodesk.Revit.Proxy.DB
             GC.KeepAlive(this);
         }
 
-        /// <summary>
-        /// Wraps an existing native object, which this proxy owns.
-        /// </summary>
-        internal unsafe TessellatedFaceProxy(global::TessellatedFace* @object)
-            : this(@object, true)
-        {
-        }
-
         ~TessellatedFaceProxy()
         {
             this.Dispose(false);

@@ -207,14 +207,6 @@ namespace Autodesk.Revit.Proxy.DB
             GC.KeepAlive(this);
         }
 
-        /// <summary>
-        /// Wraps an existing native object, which this proxy owns.
-        /// </summary>
-        internal unsafe TessellatedShapeBuilderResultProxy(global::TessellatedShapeBuilderResult* @object)
-            : this(@object, true)
-        {
-        }
-
         ~TessellatedShapeBuilderResultProxy()
         {
             this.Dispose(false);
@@ -373,14 +365,6 @@ namespace Autodesk.Revit.Proxy.DB
                 this.m_wpRefObject.assign(@object);
             }
             GC.KeepAlive(this);
-        }
-
-        /// <summary>
-        /// Wraps an existing native object, which this proxy owns.
-        /// </summary>
-        internal unsafe MeshFromGeometryOperationResultProxy(global::MeshFromGeometryOperationResult* @object)
-            : this(@object, true)
-        {
         }
 
         ~MeshFromGeometryOperationResultProxy()

@@ -51,15 +51,6 @@ namespace Autodesk.Revit.Proxy.DB
         }
 
         /// <summary>
-        /// An internal constructor wrapping an existing native object, which it owns.
-        /// </summary>
-        /// <param name="object">Native object to wrap</param>
-        internal unsafe BRepBuilderPersistentIdsProxy( global::BRepBuilderPersistentIds* @object )
-            : this( @object, true )
-        {
-        }
-
-        /// <summary>
         /// An explicit destructor for the type
         /// </summary>
         ~BRepBuilderPersistentIdsProxy( )

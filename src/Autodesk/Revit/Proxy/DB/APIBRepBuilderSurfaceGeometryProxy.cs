@@ -386,16 +386,6 @@ namespace Autodesk.Revit
         }
 
         /// <summary>
-        /// True while the handle reaches a live native object. Never throws.
-        /// </summary>
-        internal unsafe bool isValid( )
-        {
-            bool isValid = global::ProxyLink.isLinked( ( global::ProxyLink* )m_weakPtr );
-            GC.KeepAlive( this );
-            return isValid;
-        }
-
-        /// <summary>
         /// Releases the native weak pointer, if any.
         /// </summary>
         private unsafe void deleteWeakPointer( )

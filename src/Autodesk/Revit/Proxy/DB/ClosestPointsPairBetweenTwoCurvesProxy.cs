@@ -36,14 +36,6 @@ namespace Autodesk.Revit.Proxy.DB
             GC.KeepAlive(this);
         }
 
-        /// <summary>
-        /// Wraps an existing native object, which this proxy owns.
-        /// </summary>
-        internal unsafe ClosestPointsPairBetweenTwoCurvesProxy(global::ClosestPointsPairBetweenTwoCurves* @object)
-            : this(@object, true)
-        {
-        }
-
         ~ClosestPointsPairBetweenTwoCurvesProxy()
         {
             this.Dispose(false);

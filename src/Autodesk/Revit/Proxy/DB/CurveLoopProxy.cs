@@ -38,14 +38,6 @@ namespace Autodesk.Revit.Proxy.DB
             GC.KeepAlive(this);
         }
 
-        /// <summary>
-        /// Wraps an existing native object, which this proxy owns.
-        /// </summary>
-        internal unsafe CurveLoopProxy(global::CurveLoop* @object)
-            : this(@object, true)
-        {
-        }
-
         ~CurveLoopProxy()
         {
             this.Dispose(false);

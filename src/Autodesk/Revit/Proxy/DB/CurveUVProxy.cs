@@ -39,14 +39,6 @@ namespace Autodesk.Revit.Proxy.DB
       GC.KeepAlive(this);
     }
 
-    /// <summary>
-    /// Wraps an existing native object, which this proxy owns.
-    /// </summary>
-    internal unsafe CurveUVProxy(global::SurfParamSpaceCurve* @object)
-      : this(@object, true)
-    {
-    }
-
     ~CurveUVProxy()
     {
       this.Dispose(false);

@@ -37,14 +37,6 @@ namespace Autodesk.Revit.Proxy.DB
             GC.KeepAlive(this);
         }
 
-        /// <summary>
-        /// Wraps an existing native object, which this proxy owns.
-        /// </summary>
-        internal unsafe ExtrusionAnalyzerProxy(global::ExtrusionAnalyzer* @object)
-            : this(@object, true)
-        {
-        }
-
         ~ExtrusionAnalyzerProxy()
         {
             this.Dispose(false);

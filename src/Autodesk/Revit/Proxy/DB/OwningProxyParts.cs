@@ -38,13 +38,6 @@ namespace Autodesk.Revit.Proxy.DB
 			GC.KeepAlive(this);
 		}
 
-		/// <summary>
-		/// Wraps an existing native object, which this proxy owns.
-		/// </summary>
-		internal unsafe SurfaceProxy(global::Surface* @object) : this(@object, true)
-		{
-		}
-
 		~SurfaceProxy()
 		{
 			Dispose(false);
@@ -275,13 +268,6 @@ namespace Autodesk.Revit.Proxy.DB
 			GC.KeepAlive(this);
 		}
 
-		/// <summary>
-		/// Wraps an existing native object, which this proxy owns.
-		/// </summary>
-		internal unsafe BRepBuilderEdgeGeometryProxy(global::BRepBuilderEdgeGeometry* @object) : this(@object, true)
-		{
-		}
-
 		internal virtual unsafe void ReleaseUnmanagedResources(bool disposing)
 		{
 			global::BRepBuilderEdgeGeometry* pOwnedObject = m_pOwnedObject;
@@ -328,13 +314,6 @@ namespace Autodesk.Revit.Proxy.DB
 				m_wpRefObject.assign(@object);
 			}
 			GC.KeepAlive(this);
-		}
-
-		/// <summary>
-		/// Wraps an existing native object, which this proxy owns.
-		/// </summary>
-		internal unsafe BRepBuilderSurfaceGeometryProxy(global::BRepBuilderSurfaceGeometry* @object) : this(@object, true)
-		{
 		}
 
 		internal virtual unsafe void ReleaseUnmanagedResources(bool disposing)

@@ -35,14 +35,6 @@ namespace Autodesk.Revit.Proxy.DB
       GC.KeepAlive(this);
     }
 
-    /// <summary>
-    /// Wraps an existing native object, which this proxy owns.
-    /// </summary>
-    internal unsafe PolymeshTopologyProxy(global::PolymeshTopology* @object)
-      : this(@object, true)
-    {
-    }
-
     ~PolymeshTopologyProxy()
     {
       this.Dispose(false);

@@ -38,14 +38,6 @@ namespace Autodesk.Revit.Proxy.DB
             GC.KeepAlive(this);
         }
 
-        /// <summary>
-        /// Wraps an existing native object, which this proxy owns.
-        /// </summary>
-        internal unsafe SolidCurveIntersectionProxy(global::SolidCurveIntersection* @object)
-            : this(@object, true)
-        {
-        }
-
         ~SolidCurveIntersectionProxy()
         {
             this.Dispose(false);
