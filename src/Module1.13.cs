@@ -33,8 +33,7 @@ internal partial class Module1
 
 	internal static unsafe AugmentationGeometryObject* jpi(ExternalGeometryIdProxy externalId, GeometryObjectProxy geometry)
 	{
-		GNode* node = GeometryArgument(geometry);
-		return ConstructAugmentationGeometryObject(ExternalIdArgument(externalId), &node, 1);
+		return jpi(externalId, new GeometryObjectProxy[] { geometry });
 	}
 
 	internal static unsafe ExternallyTaggedGeometryObject* CreateExternallyTaggedNonBRep(ExternalGeometryIdProxy externalId, GeometryObjectProxy geometry)
