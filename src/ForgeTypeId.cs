@@ -12,6 +12,6 @@ internal struct ForgeTypeId
 
   public static unsafe void Destroy(ForgeTypeId* typeId)
   {
-    Module1.lpv(typeId);
+    Module1.DestructForgeTypeId(typeId);
   }
 }

@@ -9,12 +9,12 @@ unsafe internal partial class Module1
 {
 	internal unsafe static void MarshalPointCloudFilter(NativePointCloudFilterHandle* nativeObj, ref PointCloudFilterProxy managedObj, _api_proxytype_tag_refclass tag)
 	{
-		jws(nativeObj, ref managedObj);
+		TakePointCloudFilter(nativeObj, ref managedObj);
 	}
 
 	internal unsafe static void MarshalOutline(NativeOutlineHandle* nativeObj, ref OutlineProxy managedObj, _api_proxytype_tag_refclass tag)
 	{
-		jwp(nativeObj, ref managedObj);
+		TakeOutline(nativeObj, ref managedObj);
 	}
 
 	internal unsafe static void MarshalSolidCurveIntersection(NativeSolidCurveIntersectionHandle* nativeObj, ref SolidCurveIntersectionProxy managedObj, _api_proxytype_tag_refclass tag)
@@ -24,7 +24,7 @@ unsafe internal partial class Module1
 
 	internal unsafe static void MarshalSolid(GeometryHandle* nativeObj, ref SolidProxy managedObj, _api_proxytype_tag_refclass tag)
 	{
-		jto(nativeObj, ref managedObj);
+		TakeSolid(nativeObj, ref managedObj);
 	}
 
 	internal unsafe static void MarshalTriangulatedSolidOrShell(NativeTriangulatedSolidHandle* nativeObj, ref TriangulatedSolidOrShellProxy managedObj, _api_proxytype_tag_refclass tag)
@@ -48,7 +48,7 @@ unsafe internal partial class Module1
 
 	internal unsafe static void MarshalBoundingBoxXYZ(BoundedSpaceHandle* nativeObj, ref BoundingBoxXYZProxy managedObj, _api_proxytype_tag_refclass tag)
 	{
-		jxp(nativeObj, ref managedObj);
+		TakeBoundingBoxXYZ(nativeObj, ref managedObj);
 	}
 
 	internal unsafe static TimerBlock8* PassThroughPointer(TimerBlock8* t)
@@ -72,12 +72,12 @@ unsafe internal partial class Module1
 
 	internal unsafe static void MarshalTessellatedBuildIssue(TessellatedBuildIssue* nativeObj, ref TessellatedBuildIssueProxy managedObj, _api_proxytype_tag_refclass tag)
 	{
-		jyq(nativeObj, ref managedObj);
+		WrapOwnedTessellatedBuildIssue(nativeObj, ref managedObj);
 	}
 
 	internal unsafe static void MarshalMesh(NativeMeshHandle* nativeObj, ref MeshProxy managedObj, _api_proxytype_tag_refclass tag)
 	{
-		jvs(nativeObj, ref managedObj);
+		TakeMesh(nativeObj, ref managedObj);
 	}
 
 	internal unsafe static void MarshalMeshFromGeometryOperationIssue(MeshFromGeometryOperationIssue.Enum* nativeObj, ref MeshFromGeometryOperationIssueProxy managedObj, _api_proxytype_tag_enum tag)
@@ -117,7 +117,7 @@ unsafe internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsDifferentNode(CoreInterop.bno* _Left, CoreInterop.bnp* _Right)
 	{
-		return !ldc(_Left, _Right);
+		return !TreeIteratorsEqual(_Left, _Right);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -161,12 +161,12 @@ unsafe internal partial class Module1
 	}
 
 	/// <summary>
-	/// The handle's raw value passes through liy before becoming the iterator position;
+	/// The handle's raw value passes through Unfancy before becoming the iterator position;
 	/// Copy...HandleToIterator stores the raw value unchanged.
 	/// </summary>
 	internal unsafe static std70.bmy* AssignFromHandleLowered(PositionBlock8* handle, std70.bmy* iterator)
 	{
-		*(long*)iterator = liy(*(long*)handle);
+		*(long*)iterator = Unfancy(*(long*)handle);
 		return iterator;
 	}
 
@@ -195,7 +195,7 @@ unsafe internal partial class Module1
 
 	internal unsafe static std70.bmx* AssignFromHandleLoweredBig(big* handle, std70.bmx* iterator)
 	{
-		*(long*)iterator = liy(*(long*)handle);
+		*(long*)iterator = Unfancy(*(long*)handle);
 		return iterator;
 	}
 
@@ -250,7 +250,7 @@ unsafe internal partial class Module1
 
 	internal unsafe static std70.bnc* AssignFromHandleLoweredBgk(NativeMeshIssueListHandle* handle, std70.bnc* iterator)
 	{
-		*(long*)iterator = liy(*(long*)handle);
+		*(long*)iterator = Unfancy(*(long*)handle);
 		return iterator;
 	}
 
@@ -262,7 +262,7 @@ unsafe internal partial class Module1
 
 	internal unsafe static std70.bnb* AssignFromHandleLoweredBhd(NativeTessellatedIssueListHandle* handle, std70.bnb* iterator)
 	{
-		*(long*)iterator = liy(*(long*)handle);
+		*(long*)iterator = Unfancy(*(long*)handle);
 		return iterator;
 	}
 
@@ -291,7 +291,7 @@ unsafe internal partial class Module1
 
 	internal unsafe static std70.bmz* AssignFromHandleLoweredBgf(NativeHandleG* handle, std70.bmz* iterator)
 	{
-		*(long*)iterator = liy(*(long*)handle);
+		*(long*)iterator = Unfancy(*(long*)handle);
 		return iterator;
 	}
 
@@ -323,7 +323,7 @@ unsafe internal partial class Module1
 
 	internal unsafe static std70.bmt* AssignFromHandleLoweredBgc(GeometryHandle2* handle, std70.bmt* iterator)
 	{
-		*(long*)iterator = liy(*(long*)handle);
+		*(long*)iterator = Unfancy(*(long*)handle);
 		return iterator;
 	}
 
@@ -357,7 +357,7 @@ unsafe internal partial class Module1
 
 	internal unsafe static std70.bms* AssignFromHandleLoweredBhf(NativeHandleSlotF* handle, std70.bms* iterator)
 	{
-		*(long*)iterator = liy(*(long*)handle);
+		*(long*)iterator = Unfancy(*(long*)handle);
 		return iterator;
 	}
 
@@ -380,8 +380,8 @@ unsafe internal partial class Module1
 	}
 
 	/// <summary>
-	/// Frees the native block held in the handle's first eight bytes: lfw runs on the block first,
-	/// then lkt releases its storage, and the handle is zeroed so a second release finds zero and
+	/// Frees the native block held in the handle's first eight bytes: DestructTree runs on the block first,
+	/// then Deallocate releases its storage, and the handle is zeroed so a second release finds zero and
 	/// does nothing.
 	/// </summary>
 	internal unsafe static void ReleaseCrsBlo(CoreInterop.blo* handle)
@@ -389,10 +389,10 @@ unsafe internal partial class Module1
 		long ptr = *(long*)handle;
 		if (ptr != 0)
 		{
-			lfw((std.boy*)ptr);
+			DestructTree((std.boy*)ptr);
 			// The handle is re-read here rather than reusing ptr; both hold the same value because
 			// nothing between them writes to the handle.
-			lkt((void*)(*(long*)handle));
+			Deallocate((void*)(*(long*)handle));
 			*(long*)handle = 0;
 		}
 	}
@@ -412,7 +412,7 @@ unsafe internal partial class Module1
 		EdgeEndPoint* edgeEndPointPtr = *(EdgeEndPoint**)handle;
 		if (edgeEndPointPtr != null)
 		{
-			lsp(edgeEndPointPtr);
+			DestroyEdgeEndPoint(edgeEndPointPtr);
 			// The size passed to delete must match the 32-byte block this pointer was allocated
 			// with.
 			delete(edgeEndPointPtr, 32ul);
@@ -422,7 +422,7 @@ unsafe internal partial class Module1
 
 	internal unsafe static std70.bmv* AssignFromHandleLoweredBgv(NativePolymeshFacetListHandle* handle, std70.bmv* iterator)
 	{
-		*(long*)iterator = liy(*(long*)handle);
+		*(long*)iterator = Unfancy(*(long*)handle);
 		return iterator;
 	}
 
@@ -451,7 +451,7 @@ unsafe internal partial class Module1
 
 	internal unsafe static std70.bmq* AssignFromHandleLoweredBfm(NativeHandleH* handle, std70.bmq* iterator)
 	{
-		*(long*)iterator = liy(*(long*)handle);
+		*(long*)iterator = Unfancy(*(long*)handle);
 		return iterator;
 	}
 
@@ -497,7 +497,7 @@ unsafe internal partial class Module1
 
 	internal unsafe static std70.bna* AssignFromHandleLoweredEo(eo* handle, std70.bna* iterator)
 	{
-		*(long*)iterator = liy(*(long*)handle);
+		*(long*)iterator = Unfancy(*(long*)handle);
 		return iterator;
 	}
 
@@ -529,7 +529,7 @@ unsafe internal partial class Module1
 
 	internal unsafe static std70.bmw* AssignFromHandleLoweredJu(FlagBlock8* handle, std70.bmw* iterator)
 	{
-		*(long*)iterator = liy(*(long*)handle);
+		*(long*)iterator = Unfancy(*(long*)handle);
 		return iterator;
 	}
 
@@ -541,7 +541,7 @@ unsafe internal partial class Module1
 
 	internal unsafe static std70.bmu* AssignFromHandleLoweredKd(NativeDoubleListHandle* handle, std70.bmu* iterator)
 	{
-		*(long*)iterator = liy(*(long*)handle);
+		*(long*)iterator = Unfancy(*(long*)handle);
 		return iterator;
 	}
 
@@ -573,7 +573,7 @@ unsafe internal partial class Module1
 
 	internal unsafe static void MarshalGeometryObjectRef(GNodeHandle* nativeObj, ref GeometryObjectProxy managedObj, _api_proxytype_tag_refclass tag)
 	{
-		jpg(PeekGNode(nativeObj), ref managedObj);
+		WrapNativeGeometryObject(PeekGNode(nativeObj), ref managedObj);
 	}
 
 	internal unsafe static GNode*** PassThroughGNodePointers(GNode*** _Arg)
@@ -588,12 +588,12 @@ unsafe internal partial class Module1
 
 	internal unsafe static void DeallocateCrsBob(CoreInterop.bob* _Al, std.boc* _Ptr)
 	{
-		lfw((std.boy*)_Ptr);
+		DestructTree((std.boy*)_Ptr);
 	}
 
 	internal unsafe static void DeallocateCrsBobCount(CoreInterop.bob* _Al, std.boc* _Ptr, ulong _Count)
 	{
-		lkt(_Ptr);
+		Deallocate(_Ptr);
 	}
 
 	internal unsafe static void NoOpCrsBop(CoreInterop.bop* handle)
@@ -727,7 +727,7 @@ unsafe internal partial class Module1
 
 	internal unsafe static std.OpaqueBlock8_08* ClearNodeIterator(std.OpaqueBlock8_08* iterator)
 	{
-		lfu((std.OpaqueBlock8_09*)iterator);
+		ConstructNullTreeIterator((std.OpaqueBlock8_09*)iterator);
 		return iterator;
 	}
 
@@ -769,13 +769,13 @@ unsafe internal partial class Module1
 	}
 
 	/// <summary>
-	/// lgo receives the destination capacity and the length to copy, both count * 8; for count 4
+	/// memcpy_s receives the destination capacity and the length to copy, both count * 8; for count 4
 	/// both are 32 bytes.
 	/// </summary>
 	internal unsafe static void CopyMemoryBlock(void* toObj, void* fromObj, ulong count)
 	{
 		ulong num = count * 8;
-		lgo(toObj, num, fromObj, num);
+		memcpy_s(toObj, num, fromObj, num);
 	}
 
 	internal unsafe static CurveLoopHandle* AssignCurveLoop(CurveLoopHandle* target, CurveLoop* curveLoop)
@@ -811,7 +811,7 @@ unsafe internal partial class Module1
 	internal unsafe static void CopyMemoryBlockAlt(void* toObj, void* fromObj, ulong count)
 	{
 		ulong num = count * 8;
-		lgo(toObj, num, fromObj, num);
+		memcpy_s(toObj, num, fromObj, num);
 	}
 
 	internal unsafe static void MoveMemoryBytesBlock(void* toObj, void* fromObj, ulong count, [MarshalAs(UnmanagedType.U1)] bool toTypeTrivial)
@@ -822,7 +822,7 @@ unsafe internal partial class Module1
 	internal unsafe static void CopyMemoryBlockBytes(void* toObj, void* fromObj, ulong count)
 	{
 		ulong num = count * 8;
-		lgo(toObj, num, fromObj, num);
+		memcpy_s(toObj, num, fromObj, num);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -863,7 +863,7 @@ unsafe internal partial class Module1
 
 	internal unsafe static void DeallocateCrsBobAlt(CoreInterop.bob* _Al, std.boc* _Ptr)
 	{
-		lfw((std.boy*)_Ptr);
+		DestructTree((std.boy*)_Ptr);
 	}
 
 	internal unsafe static std.OpaqueBlock8_09* InitializeIteratorBase(std.OpaqueBlock8_09* iterator, std.bpg* _Pnode, std.OpaqueBlock16_14* _Plist)
@@ -889,7 +889,7 @@ unsafe internal partial class Module1
 
 	internal unsafe static std.OpaqueBlock8_07* ClearIteratorBee(std.OpaqueBlock8_07* _It)
 	{
-		lfu((std.OpaqueBlock8_09*)_It);
+		ConstructNullTreeIterator((std.OpaqueBlock8_09*)_It);
 		return _It;
 	}
 
@@ -916,16 +916,16 @@ unsafe internal partial class Module1
 
 	internal unsafe static void DeallocateRawBlock(CoreInterop.bob* allocator, void* block, ulong count)
 	{
-		lkt(block);
+		Deallocate(block);
 	}
 
 	/// <summary>
-	/// Runs lfw on the block; when bit 0 of flags is set the 16-byte object is also freed. The
+	/// Runs DestructTree on the block; when bit 0 of flags is set the 16-byte object is also freed. The
 	/// handle is returned either way, so a caller that set the bit must not use it afterwards.
 	/// </summary>
 	internal unsafe static void* DeallocateStdBoc(std.boc* handle, uint flags)
 	{
-		lfw((std.boy*)handle);
+		DestructTree((std.boy*)handle);
 		if ((flags & 1) != 0)
 		{
 			delete(handle, 16ul);
@@ -935,7 +935,7 @@ unsafe internal partial class Module1
 
 	internal unsafe static void ReleaseStdBoc(std.boc* handle)
 	{
-		lfw((std.boy*)handle);
+		DestructTree((std.boy*)handle);
 	}
 
 	internal unsafe static NativePlaneHandle* PassThroughAdw(NativePlaneHandle* _Arg)
@@ -1031,7 +1031,7 @@ unsafe internal partial class Module1
 	internal unsafe static void CopyMemoryBlockEight(void* toObj, void* fromObj, ulong count)
 	{
 		ulong num = count * 8;
-		lgo(toObj, num, fromObj, num);
+		memcpy_s(toObj, num, fromObj, num);
 	}
 
 	/// <summary>
@@ -1040,7 +1040,7 @@ unsafe internal partial class Module1
 	internal unsafe static void CopyMemoryBlockTwentyFour(void* toObj, void* fromObj, ulong count)
 	{
 		ulong num = count * 24;
-		lgo(toObj, num, fromObj, num);
+		memcpy_s(toObj, num, fromObj, num);
 	}
 
 	/// <summary>
@@ -1117,7 +1117,7 @@ unsafe internal partial class Module1
 	{
 		// Pending when the first flag check is set without hvv, or when the second check is set
 		// without hwb while native startup state is still 0.
-		return (lgw() && !hvv) || (lgx() && !hwb && (int)__scrt_current_native_startup_state == 0);
+		return (IsPerProcessInitializationPending() && !hvv) || (IsNativeInitializationPending() && !hwb && (int)__scrt_current_native_startup_state == 0);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]

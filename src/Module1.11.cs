@@ -22,11 +22,6 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void jrl(ConeSurfHandle* nativeObj, ref ConicalSurfaceProxy managedObj)
-	{
-		TakeConicalSurface(nativeObj, ref managedObj);
-	}
-
 	internal unsafe static void TakeCylindricalSurface(CylSurfHandle* nativeObj, ref CylindricalSurfaceProxy managedObj)
 	{
 		if (*(long*)nativeObj == 0L)
@@ -37,11 +32,6 @@ internal partial class Module1
 		{
 			managedObj = new CylindricalSurfaceProxy(TransferCylSurf(nativeObj), true);
 		}
-	}
-
-	internal unsafe static void jsr(CylSurfHandle* nativeObj, ref CylindricalSurfaceProxy managedObj)
-	{
-		TakeCylindricalSurface(nativeObj, ref managedObj);
 	}
 
 	internal unsafe static void TakeHermiteSurface(HermiteSurfHandle* nativeObj, ref HermiteSurfaceProxy managedObj)
@@ -56,11 +46,6 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void jwa(HermiteSurfHandle* nativeObj, ref HermiteSurfaceProxy managedObj)
-	{
-		TakeHermiteSurface(nativeObj, ref managedObj);
-	}
-
 	internal unsafe static void TakePlane(NativePlaneHandle* nativeObj, ref PlaneProxy managedObj)
 	{
 		if (*(long*)nativeObj == 0L)
@@ -73,11 +58,6 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void jsf(NativePlaneHandle* nativeObj, ref PlaneProxy managedObj)
-	{
-		TakePlane(nativeObj, ref managedObj);
-	}
-
 	internal unsafe static void TakeSurface(NativeEmptyHandle* nativeObj, ref SurfaceProxy managedObj)
 	{
 		if (*(long*)nativeObj == 0L)
@@ -86,7 +66,7 @@ internal partial class Module1
 		}
 		else
 		{
-			ioz(ReleaseSurfacePointer(nativeObj), ref managedObj);
+			TakeSurface(ReleaseSurfacePointer(nativeObj), ref managedObj);
 		}
 	}
 
@@ -95,7 +75,7 @@ internal partial class Module1
 	/// surface handed over by pointer becomes the proxy's. A null pointer gives a null proxy. No
 	/// query tells a surface's subtype, so the proxy is the base SurfaceProxy.
 	/// </summary>
-	internal unsafe static void ioz(Surface* nativeObj, ref SurfaceProxy managedObj)
+	internal unsafe static void TakeSurface(Surface* nativeObj, ref SurfaceProxy managedObj)
 	{
 		if (nativeObj == null)
 		{
@@ -119,11 +99,6 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void jsc(CurveLoopHandle* nativeObj, ref CurveLoopProxy managedObj)
-	{
-		TakeCurveLoop(nativeObj, ref managedObj);
-	}
-
 	internal unsafe static void TakeOutline(NativeOutlineHandle* nativeObj, ref OutlineProxy managedObj)
 	{
 		if (*(long*)nativeObj == 0L)
@@ -136,11 +111,6 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void jwp(NativeOutlineHandle* nativeObj, ref OutlineProxy managedObj)
-	{
-		TakeOutline(nativeObj, ref managedObj);
-	}
-
 	internal unsafe static void TakePointCloudFilter(NativePointCloudFilterHandle* nativeObj, ref PointCloudFilterProxy managedObj)
 	{
 		if (*(long*)nativeObj == 0L)
@@ -151,11 +121,6 @@ internal partial class Module1
 		{
 			managedObj = new PointCloudFilterProxy(TakePointCloudFilterHandle(nativeObj));
 		}
-	}
-
-	internal unsafe static void jws(NativePointCloudFilterHandle* nativeObj, ref PointCloudFilterProxy managedObj)
-	{
-		TakePointCloudFilter(nativeObj, ref managedObj);
 	}
 
 	internal unsafe static void TakeBoundingBoxXYZ(BoundedSpaceHandle* nativeObj, ref BoundingBoxXYZProxy managedObj)
@@ -171,11 +136,6 @@ internal partial class Module1
 	}
 
 	internal unsafe static void TakeBoundingBox(BoundedSpaceHandle* nativeObj, ref BoundingBoxXYZProxy managedObj)
-	{
-		TakeBoundingBoxXYZ(nativeObj, ref managedObj);
-	}
-
-	internal unsafe static void jxp(BoundedSpaceHandle* nativeObj, ref BoundingBoxXYZProxy managedObj)
 	{
 		TakeBoundingBoxXYZ(nativeObj, ref managedObj);
 	}
@@ -196,11 +156,6 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void jvs(NativeMeshHandle* nativeObj, ref MeshProxy managedObj)
-	{
-		TakeMesh(nativeObj, ref managedObj);
-	}
-
 	/// <summary>
 	/// Solids held as Geometry: the take overload that the GeometryHandle marshallers call.
 	/// </summary>
@@ -216,16 +171,11 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void jto(GeometryHandle* nativeObj, ref SolidProxy managedObj)
-	{
-		TakeSolid(nativeObj, ref managedObj);
-	}
-
 	/// <summary>
 	/// Solids held as GBRep. TakeSolid(GBRepHandle*) makes the empty-holder check and hands a
 	/// non-empty holder here.
 	/// </summary>
-	internal unsafe static void jqq(GBRepHandle* nativeObj, ref SolidProxy managedObj)
+	internal unsafe static void TakeNonEmptySolid(GBRepHandle* nativeObj, ref SolidProxy managedObj)
 	{
 		managedObj = new SolidProxy(TransferGBRep(nativeObj), true);
 	}
@@ -235,17 +185,17 @@ internal partial class Module1
 		TakeSolid(nativeObj, ref managedObj);
 	}
 
-	internal unsafe static void jpq(EdgeGeomHandle* nativeObj, ref BRepBuilderEdgeGeometryProxy managedObj)
+	internal unsafe static void TakeNonEmptyBRepBuilderEdgeGeometry(EdgeGeomHandle* nativeObj, ref BRepBuilderEdgeGeometryProxy managedObj)
 	{
 		managedObj = new BRepBuilderEdgeGeometryProxy(TransferBRepBuilderEdgeGeometry(nativeObj), true);
 	}
 
-	internal unsafe static void jql(BRepSurfGeomHandle* nativeObj, ref BRepBuilderSurfaceGeometryProxy managedObj)
+	internal unsafe static void TakeNonEmptyBRepBuilderSurfaceGeometry(BRepSurfGeomHandle* nativeObj, ref BRepBuilderSurfaceGeometryProxy managedObj)
 	{
 		managedObj = new BRepBuilderSurfaceGeometryProxy(TransferBRepBuilderSurfaceGeometry(nativeObj), true);
 	}
 
-	internal unsafe static void jqp(JumpCell* nativeObj, ref ExternallyTaggedBRepProxy managedObj)
+	internal unsafe static void TakeNonEmptyExternallyTaggedBRep(JumpCell* nativeObj, ref ExternallyTaggedBRepProxy managedObj)
 	{
 		managedObj = new ExternallyTaggedBRepProxy(TransferExternallyTaggedSolid(nativeObj), true);
 	}
@@ -254,7 +204,7 @@ internal partial class Module1
 	/// Takes the curve out of its holder and wraps it by its node type, owned. An empty holder gives
 	/// null.
 	/// </summary>
-	internal unsafe static void iih(NativeReference* nativeObj, ref CurveProxy managedObj)
+	internal unsafe static void TakeCurve(NativeReference* nativeObj, ref CurveProxy managedObj)
 	{
 		if (*(long*)nativeObj == 0L)
 		{
@@ -266,7 +216,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void iik(DeltaWord* nativeObj, ref CurveUVProxy managedObj)
+	internal unsafe static void TakeCurveUV(DeltaWord* nativeObj, ref CurveUVProxy managedObj)
 	{
 		if (*(long*)nativeObj == 0L)
 		{
@@ -300,11 +250,6 @@ internal partial class Module1
 		WrapNativeGeometryObject(nativeObj, ref managedObj);
 	}
 
-	internal unsafe static void jpg(GNode* nativeObj, ref GeometryObjectProxy managedObj)
-	{
-		WrapNativeGeometryObject(nativeObj, ref managedObj);
-	}
-
 	/// <summary>
 	/// A borrowed face, built by the face's node type through the face creator.
 	/// </summary>
@@ -326,11 +271,6 @@ internal partial class Module1
 	}
 
 	internal unsafe static void TakeFace(GFace* nativeObj, ref FaceProxy managedObj)
-	{
-		WrapNativeFace(nativeObj, ref managedObj);
-	}
-
-	internal unsafe static void jtq(GFace* nativeObj, ref FaceProxy managedObj)
 	{
 		WrapNativeFace(nativeObj, ref managedObj);
 	}
@@ -420,7 +360,7 @@ internal partial class Module1
 		TakeTriOrQuadFacet(nativeObj, ref managedObj);
 	}
 
-	internal unsafe static void jyq(TessellatedBuildIssue* nativeObj, ref TessellatedBuildIssueProxy managedObj)
+	internal unsafe static void WrapOwnedTessellatedBuildIssue(TessellatedBuildIssue* nativeObj, ref TessellatedBuildIssueProxy managedObj)
 	{
 		if (nativeObj == null)
 		{
@@ -478,11 +418,6 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void jru(CurveIntersectResult* nativeObj, ref CurveIntersectResultProxy managedObj)
-	{
-		WrapNativeCurveIntersectResult(nativeObj, ref managedObj);
-	}
-
 	internal unsafe static void WrapNativeCurveLoopIterator(CurveLoopCIter* nativeObj, ref CurveLoopIteratorProxy managedObj)
 	{
 		if (nativeObj == null)
@@ -495,11 +430,6 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void jsa(CurveLoopCIter* nativeObj, ref CurveLoopIteratorProxy managedObj)
-	{
-		WrapNativeCurveLoopIterator(nativeObj, ref managedObj);
-	}
-
 	internal unsafe static void WrapNativeExternalGeometryId(ExternalGeometryId* nativeObj, ref ExternalGeometryIdProxy managedObj)
 	{
 		if (nativeObj == null)
@@ -510,11 +440,6 @@ internal partial class Module1
 		{
 			managedObj = new ExternalGeometryIdProxy(nativeObj);
 		}
-	}
-
-	internal unsafe static void jpc(ExternalGeometryId* nativeObj, ref ExternalGeometryIdProxy managedObj)
-	{
-		WrapNativeExternalGeometryId(nativeObj, ref managedObj);
 	}
 
 	/// <summary>
@@ -532,12 +457,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void jrn(Frame* nativeObj, ref FrameProxy managedObj)
-	{
-		WrapNativeFrame(nativeObj, ref managedObj);
-	}
-
-	internal unsafe static void jqe(BRepBuilderGeometryId* nativeObj, ref BRepBuilderGeometryIdProxy managedObj)
+	internal unsafe static void WrapNativeBRepBuilderGeometryId(BRepBuilderGeometryId* nativeObj, ref BRepBuilderGeometryIdProxy managedObj)
 	{
 		if (nativeObj == null)
 		{
@@ -554,17 +474,12 @@ internal partial class Module1
 		return ReadIntersectionResultHandle(h);
 	}
 
-	internal unsafe static EdgeProxy ihp(EdgeHandleSlot* h)
-	{
-		return GetProxyFromGcHandleSlot(h);
-	}
-
 	/// <summary>
 	/// The visitor's first word is the GC-handle slot of the geometry element it fills, the slot
 	/// the GeometryElement handle helpers manage. The slot is pointed at the new element; an empty
 	/// slot gets its handle first.
 	/// </summary>
-	internal unsafe static void ist(CoVisitorProxy* h, GeometryElementProxy result)
+	internal unsafe static void SetVisitorGeometryElement(CoVisitorProxy* h, GeometryElementProxy result)
 	{
 		if (*(long*)h == 0L)
 		{
@@ -580,7 +495,7 @@ internal partial class Module1
 	/// <summary>
 	/// Values are copied field by field: an XYZ is three doubles, a UV two, in that order.
 	/// </summary>
-	internal unsafe static void ipb(XYZProxy managedObj, XYZUtils.XYZ* nativeObj, ManagedProxyToNativeParameter convParam)
+	internal unsafe static void ConvertXYZToNative(XYZProxy managedObj, XYZUtils.XYZ* nativeObj, ManagedProxyToNativeParameter convParam)
 	{
 		double* xyz = (double*)nativeObj;
 		xyz[0] = managedObj.X;
@@ -600,7 +515,7 @@ internal partial class Module1
 		ConvertUVToNative(managedObj, nativeObj, convParam);
 	}
 
-	internal unsafe static void jqn(ElementIdProxy managedObj, ElementId* nativeObj, ManagedProxyToNativeParameter convParam)
+	internal unsafe static void MarshalElementIdToNative(ElementIdProxy managedObj, ElementId* nativeObj, ManagedProxyToNativeParameter convParam)
 	{
 		*nativeObj = managedObj.Id;
 	}
@@ -630,11 +545,6 @@ internal partial class Module1
 		*nativeObj = (Plane*)managedObj.getNativeObjectAsSurface();
 	}
 
-	internal unsafe static void jsg(PlaneProxy managedObj, Plane** nativeObj, ManagedProxyToNativeParameter convParam)
-	{
-		MarshalPlaneToNative(managedObj, nativeObj, convParam);
-	}
-
 	internal unsafe static void MarshalExternallyTaggedObjectToNative(ExternallyTaggedNonBRepProxy managedObj, ExternallyTaggedGeometryObject** nativeObj, ManagedProxyToNativeParameter convParam)
 	{
 		if (managedObj == null)
@@ -654,11 +564,6 @@ internal partial class Module1
 		}
 
 		*nativeObj = (ExternallyTaggedGeometryObject*)managedObj.getNativeObjectAsExternallyTaggedGeometryBase();
-	}
-
-	internal unsafe static void jtd(ExternallyTaggedNonBRepProxy managedObj, ExternallyTaggedGeometryObject** nativeObj, ManagedProxyToNativeParameter convParam)
-	{
-		MarshalExternallyTaggedObjectToNative(managedObj, nativeObj, convParam);
 	}
 
 	internal unsafe static void MarshalAugmentationObjectToNative(AugmentationGeometryObjectProxy managedObj, AugmentationGeometryObject** nativeObj, ManagedProxyToNativeParameter convParam)
@@ -682,12 +587,7 @@ internal partial class Module1
 		*nativeObj = (AugmentationGeometryObject*)managedObj.getNativeObjectAsExternallyTaggedGeometryBase();
 	}
 
-	internal unsafe static void jpl(AugmentationGeometryObjectProxy managedObj, AugmentationGeometryObject** nativeObj, ManagedProxyToNativeParameter convParam)
-	{
-		MarshalAugmentationObjectToNative(managedObj, nativeObj, convParam);
-	}
-
-	internal unsafe static void jqh(BRepBuilderProxy managedObj, BRepBuilder** nativeObj, ManagedProxyToNativeParameter convParam)
+	internal unsafe static void MarshalBRepBuilderToNative(BRepBuilderProxy managedObj, BRepBuilder** nativeObj, ManagedProxyToNativeParameter convParam)
 	{
 		if (managedObj == null)
 		{
@@ -723,171 +623,37 @@ internal partial class Module1
 
 			if (convParam.Option == ManagedProxyToNativeOption.AllowNull)
 			{
-				ivs((ATL.ajn*)nativeObj, string.Empty);
+				AssignString((ATL.ajn*)nativeObj, string.Empty);
 				return;
 			}
 
 			throw new ArgumentNullExceptionProxy(new FunctionIdProxy("APIAStringTypeConverter.h", 79, "APIAStringTypeConverter::ManagedToNative"), convParam.ArgName, convParam.ToString());
 		}
 
-		ivs((ATL.ajn*)nativeObj, managedObj);
-	}
-
-	internal unsafe static void jsy(string managedObj, AString* nativeObj, ManagedProxyToNativeParameter convParam)
-	{
-		MarshalStringToNative(managedObj, nativeObj, convParam);
+		AssignString((ATL.ajn*)nativeObj, managedObj);
 	}
 
 	/// <summary>
-	/// Weak proxy links: the descriptive names of the native link calls.
+	/// Teardown: second names of the native destructors and class frees.
 	/// </summary>
-	internal unsafe static ReferenceableClass* GetLinkedProxy(ProxyLink* link)
-	{
-		return lju(link);
-	}
-
-	internal unsafe static void SetLinkedProxy(ProxyLink* link, ReferenceableClass* target)
-	{
-		ljy(link, target);
-	}
-
-	internal unsafe static void ClearLinkedProxy(ProxyLink* link)
-	{
-		lks(link);
-	}
-
-	internal unsafe static ReferenceableClass* AsReferenceableClass(ReferenceableClass* obj)
-	{
-		return ljx(obj);
-	}
-
-	/// <summary>
-	/// Teardown: the destructors end an object's life and the frees release its memory; each name
-	/// here is the descriptive name of one native call.
-	/// </summary>
-	internal unsafe static void DestroyApplicationException(ApplicationException* exception)
-	{
-		lpl(exception);
-	}
-
-	internal unsafe static void DestroyBRepBuilderPersistentIdsMembers(BRepBuilderPersistentIds* ids)
-	{
-		lpy(ids);
-	}
-
-	internal unsafe static void DestroyEdgeEndPoint(EdgeEndPoint* obj)
-	{
-		lsp(obj);
-	}
-
-	internal unsafe static void DestroyExternallyTaggedSolidMembers(ExternallyTaggedSolid* solid)
-	{
-		lqa(solid);
-	}
-
-	internal unsafe static void DestructClosestPointsPair(ClosestPointsPairBetweenTwoCurves* h)
-	{
-		lqb(h);
-	}
-
-	internal unsafe static void DestructConeSurf(ConeSurf* h)
-	{
-		mdx(h);
-	}
-
-	internal unsafe static void DestructCurveIntersectResult(CurveIntersectResult* h)
-	{
-		lrb(h);
-	}
-
-	internal unsafe static void DestructCurveLoop(CurveLoop* h)
-	{
-		mdi(h);
-	}
-
 	internal unsafe static void DisposeCurveLoop(CurveLoop* h)
 	{
-		mdi(h);
-	}
-
-	internal unsafe static void DestructCylSurf(CylSurf* h)
-	{
-		mck(h);
-	}
-
-	internal unsafe static void DestructExternalGeometryId(ExternalGeometryId* h)
-	{
-		lri(h);
-	}
-
-	internal unsafe static void DestructExternallyTaggedGeometryObjects(ExternallyTaggedGeometryObjects* h)
-	{
-		lrj(h);
-	}
-
-	internal unsafe static void DestructExtrusionAnalyzer(ExtrusionAnalyzer* h)
-	{
-		lrk(h);
-	}
-
-	internal unsafe static void DestructFaceApiUtils(FaceAPIUtils* h)
-	{
-		lrl(h);
-	}
-
-	internal unsafe static void DestructPlane(Plane* h)
-	{
-		lrg(h);
+		DestructCurveLoop(h);
 	}
 
 	internal unsafe static void DisposePlane(Plane* h)
 	{
-		lrg(h);
-	}
-
-	internal unsafe static void DisposeGeometry(Geometry* h)
-	{
-		ltb(h);
-	}
-
-	internal unsafe static void FreeConeSurf(void* p)
-	{
-		lqc((ConeSurf*)p);
-	}
-
-	internal unsafe static void FreeCurveLoop(void* p)
-	{
-		lrd((CurveLoop*)p);
+		DestructPlane(h);
 	}
 
 	internal unsafe static void DeleteCurveLoop(void* p)
 	{
-		lrd((CurveLoop*)p);
-	}
-
-	internal unsafe static void FreeCylSurf(void* p)
-	{
-		lrh((CylSurf*)p);
-	}
-
-	internal unsafe static void FreeExternalGeometryId(void* p)
-	{
-		lpo((ExternalGeometryId*)p);
-	}
-
-	internal unsafe static void FreePlane(void* p)
-	{
-		lrf((Plane*)p);
+		FreeCurveLoop((CurveLoop*)p);
 	}
 
 	internal unsafe static void DeletePlane(void* p)
 	{
-		lrf((Plane*)p);
-	}
-
-	internal unsafe static void DeleteGeometry(void* p)
-	{
-		lpx((Geometry*)p);
+		FreePlane((Plane*)p);
 	}
 
 	/// <summary>
@@ -895,7 +661,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void FreeRawMemory(ExternallyTaggedSolid* p)
 	{
-		lpz(p);
+		FreeExternallyTaggedSolid(p);
 	}
 
 	internal unsafe static void FreeSizedMemory(void* p, ulong size)
@@ -910,6 +676,6 @@ internal partial class Module1
 
 	internal unsafe static void CopyMemoryChecked(void* dst, ulong dstSize, void* src, ulong count)
 	{
-		lgo(dst, dstSize, src, count);
+		memcpy_s(dst, dstSize, src, count);
 	}
 }

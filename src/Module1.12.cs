@@ -63,7 +63,7 @@ internal partial class Module1
 	/// <summary>
 	/// XYZ elements are three doubles, 24 bytes apart.
 	/// </summary>
-	internal unsafe static void hzp(TimerBlock8* nativeObj, ref IList<XYZProxy> managedObj, _api_proxytype_tag_arr tag)
+	internal unsafe static void FromNativeXyzArray(TimerBlock8* nativeObj, ref IList<XYZProxy> managedObj, _api_proxytype_tag_arr tag)
 	{
 		List<XYZProxy> list = new List<XYZProxy>();
 		long first = 0L;
@@ -88,7 +88,7 @@ internal partial class Module1
 		for (byte* element = *(byte**)nativeObj; element != last; element += 24)
 		{
 			IList<XYZProxy> points = null;
-			hzp((TimerBlock8*)element, ref points, tag);
+			FromNativeXyzArray((TimerBlock8*)element, ref points, tag);
 			list.Add(points);
 		}
 		managedObj = list;
@@ -329,7 +329,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void kbr(ref IList<double> managedObj, NativeDoubleListHandle* nativeObj, ManagedProxyToNativeParameter convParam, _api_proxytype_tag_arr tag)
+	internal unsafe static void ToNativeDoubleArray(ref IList<double> managedObj, NativeDoubleListHandle* nativeObj, ManagedProxyToNativeParameter convParam, _api_proxytype_tag_arr tag)
 	{
 		int count = managedObj.Count;
 		double* values = (double*)AllocateVectorStorage(nativeObj, count, 8uL);
@@ -387,7 +387,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void kda(ref IList<GeometryObjectProxy> managedObj, NativeBuffer* nativeObj, ManagedProxyToNativeParameter convParam, _api_proxytype_tag_arr tag)
+	internal unsafe static void ToNativeGeometryObjectArray(ref IList<GeometryObjectProxy> managedObj, NativeBuffer* nativeObj, ManagedProxyToNativeParameter convParam, _api_proxytype_tag_arr tag)
 	{
 		ToNativeGeometryObjectArray(ref managedObj, (OffsetBlock8*)nativeObj, convParam, tag);
 	}

@@ -9,16 +9,16 @@ internal partial class Module1
 	/// <summary>
 	/// A native id made from the text; the temporary native string gives its buffer back after.
 	/// </summary>
-	internal static unsafe ExternalGeometryId* jta(string externalGeometryId)
+	internal static unsafe ExternalGeometryId* CreateExternalGeometryId(string externalGeometryId)
 	{
 		long text;
 		InitStringFromText((AString*)&text, externalGeometryId);
 		ExternalGeometryId* id = ConstructExternalGeometryId((AString*)&text);
-		ivs((ATL.ajn*)&text, string.Empty);
+		AssignString((ATL.ajn*)&text, string.Empty);
 		return id;
 	}
 
-	internal static unsafe AugmentationGeometryObject* jpi(ExternalGeometryIdProxy externalId, IList<GeometryObjectProxy> geometry)
+	internal static unsafe AugmentationGeometryObject* CreateAugmentationGeometryObject(ExternalGeometryIdProxy externalId, IList<GeometryObjectProxy> geometry)
 	{
 		GNode*[] nodes = new GNode*[geometry.Count];
 		for (int i = 0; i < nodes.Length; i++)
@@ -31,9 +31,9 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe AugmentationGeometryObject* jpi(ExternalGeometryIdProxy externalId, GeometryObjectProxy geometry)
+	internal static unsafe AugmentationGeometryObject* CreateAugmentationGeometryObject(ExternalGeometryIdProxy externalId, GeometryObjectProxy geometry)
 	{
-		return jpi(externalId, new GeometryObjectProxy[] { geometry });
+		return CreateAugmentationGeometryObject(externalId, new GeometryObjectProxy[] { geometry });
 	}
 
 	internal static unsafe ExternallyTaggedGeometryObject* CreateExternallyTaggedNonBRep(ExternalGeometryIdProxy externalId, GeometryObjectProxy geometry)
@@ -45,7 +45,7 @@ internal partial class Module1
 	/// <summary>
 	/// A triangulation interface over the given proxy's triangulated solid or shell.
 	/// </summary>
-	internal static unsafe TriangulationInterfaceForTriangulatedSolidOrShell* juf(TriangulatedSolidOrShellProxy externalTriangulatedSolidOrShell)
+	internal static unsafe TriangulationInterfaceForTriangulatedSolidOrShell* CreateTriangulationInterface(TriangulatedSolidOrShellProxy externalTriangulatedSolidOrShell)
 	{
 		TriangulatedSolidOrShell* source;
 		MarshalTriangulatedSolidOrShellToNative(externalTriangulatedSolidOrShell, &source, new ManagedProxyToNativeParameter("externalTriangulatedSolidOrShell", 0));
@@ -55,7 +55,7 @@ internal partial class Module1
 	/// <summary>
 	/// A triangulation interface over the given proxy's triangulated shell component.
 	/// </summary>
-	internal static unsafe TriangulationInterfaceForTriangulatedShellComponent* jug(TriangulatedShellComponentProxy externalTriangulatedShellComponent)
+	internal static unsafe TriangulationInterfaceForTriangulatedShellComponent* CreateTriangulationInterface(TriangulatedShellComponentProxy externalTriangulatedShellComponent)
 	{
 		TriangulatedShellComponent* source;
 		MarshalTriangulatedShellComponentToNative(externalTriangulatedShellComponent, &source, new ManagedProxyToNativeParameter("externalTriangulatedShellComponent", 0));
@@ -81,7 +81,7 @@ internal partial class Module1
 	/// <summary>
 	/// Empties a vector of curve-array slots.
 	/// </summary>
-	internal static unsafe void iaq(NativeHandleA* v)
+	internal static unsafe void ClearCurveArrayArray(NativeHandleA* v)
 	{
 		for (byte* slot = *(byte**)v; slot < ((byte**)v)[1]; slot += 8)
 		{
@@ -93,7 +93,7 @@ internal partial class Module1
 	/// <summary>
 	/// Empties a vector of edge slots.
 	/// </summary>
-	internal static unsafe void ihh(NativeHandleD* v)
+	internal static unsafe void ClearEdgeArray(NativeHandleD* v)
 	{
 		for (byte* slot = *(byte**)v; slot < ((byte**)v)[1]; slot += 8)
 		{

@@ -248,7 +248,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// An empty native slot maps to null without calling iih, so iih only ever sees a non-zero
+	/// An empty native slot maps to null without calling TakeCurve, so TakeCurve only ever sees a non-zero
 	/// curve here.
 	/// </summary>
 	internal unsafe static void MarshalCurveFromNative(NativeReference* nativeObj, ref CurveProxy managedObj)
@@ -259,7 +259,7 @@ internal partial class Module1
 		}
 		else
 		{
-			Module1.iih(nativeObj, ref managedObj);
+			Module1.TakeCurve(nativeObj, ref managedObj);
 		}
 	}
 
@@ -271,7 +271,7 @@ internal partial class Module1
 		}
 		else
 		{
-			Module1.iik(nativeObj, ref managedObj);
+			Module1.TakeCurveUV(nativeObj, ref managedObj);
 		}
 	}
 
@@ -306,7 +306,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The order is ljv on the object, then delete of its 32 bytes, then the slot is zeroed. A
+	/// The order is DestructSurfParamSpaceCurve on the object, then delete of its 32 bytes, then the slot is zeroed. A
 	/// second call on the same slot therefore does nothing.
 	/// </summary>
 	internal unsafe static void DestroySurfParamSpaceCurve(DeltaWord* h)
@@ -314,7 +314,7 @@ internal partial class Module1
 		SurfParamSpaceCurve* ptr = (SurfParamSpaceCurve*)(*(long*)h);
 		if (ptr != null)
 		{
-			Module1.ljv(ptr);
+			Module1.DestructSurfParamSpaceCurve(ptr);
 			Module1.delete((void*)ptr, 32UL);
 		}
 		*(long*)h = 0L;
@@ -349,7 +349,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Same pattern as for the curve: ljp then ljm, and the zeroed slot makes repeated calls
+	/// Same pattern as for the curve: DestructPick then FreePick, and the zeroed slot makes repeated calls
 	/// harmless.
 	/// </summary>
 	internal unsafe static void DestroyPick(PickSlot* h)
@@ -357,15 +357,15 @@ internal partial class Module1
 		Pick* ptr = (Pick*)(*(long*)h);
 		if (ptr != null)
 		{
-			Module1.ljp(ptr);
-			Module1.ljm((void*)ptr);
+			Module1.DestructPick(ptr);
+			Module1.FreePick((void*)ptr);
 		}
 		*(long*)h = 0L;
 	}
 
 	internal unsafe static ElemPick* GetElemPick(ElemPickSlot* h)
 	{
-		return (ElemPick*)Module1.ljw(*(long*)h);
+		return (ElemPick*)Module1.UnfancyPointer(*(long*)h);
 	}
 
 	/// <summary>
@@ -397,12 +397,12 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The Begin variants pass the stored pointer through liy. The Copy variants take the stored
+	/// The Begin variants pass the stored pointer through Unfancy. The Copy variants take the stored
 	/// word as it is.
 	/// </summary>
 	internal unsafe static XyzIterator* AssignXyzIteratorFromBegin(TimerBlock8* h, XyzIterator* t)
 	{
-		*(long*)t = Module1.liy(*(long*)h);
+		*(long*)t = Module1.Unfancy(*(long*)h);
 		return t;
 	}
 
@@ -414,12 +414,12 @@ internal partial class Module1
 
 	internal unsafe static int* GetIntPointer(IntSlot* h)
 	{
-		return (int*)Module1.ljw(*(long*)h);
+		return (int*)Module1.UnfancyPointer(*(long*)h);
 	}
 
 	internal unsafe static void* DeleteSurfParamSpaceCurve(SurfParamSpaceCurve* h, uint A_0)
 	{
-		Module1.ljv(h);
+		Module1.DestructSurfParamSpaceCurve(h);
 		if ((1u & A_0) != 0u)
 		{
 			Module1.delete((void*)h, 32UL);
@@ -429,16 +429,16 @@ internal partial class Module1
 
 	/// <summary>
 	/// Bit 0 of A_0 decides whether memory is freed at all. Bit 2 (value 4) then chooses the
-	/// 48-byte delete over ljm. ljp always runs first.
+	/// 48-byte delete over FreePick. DestructPick always runs first.
 	/// </summary>
 	internal unsafe static void* DeletePick(Pick* h, uint A_0)
 	{
-		Module1.ljp(h);
+		Module1.DestructPick(h);
 		if ((1u & A_0) != 0u)
 		{
 			if ((A_0 & 4u) == 0u)
 			{
-				Module1.ljm((void*)h);
+				Module1.FreePick((void*)h);
 			}
 			else
 			{
@@ -460,7 +460,7 @@ internal partial class Module1
 		}
 		else
 		{
-			Module1.iih(nativeObj, ref managedObj);
+			Module1.TakeCurve(nativeObj, ref managedObj);
 		}
 	}
 
@@ -472,7 +472,7 @@ internal partial class Module1
 		}
 		else
 		{
-			Module1.iik(nativeObj, ref managedObj);
+			Module1.TakeCurveUV(nativeObj, ref managedObj);
 		}
 	}
 
@@ -506,7 +506,7 @@ internal partial class Module1
 
 	internal unsafe static XyzIterator* AssignXyzBegin(TimerBlock8* h, XyzIterator* t)
 	{
-		*(long*)t = Module1.liy(*(long*)h);
+		*(long*)t = Module1.Unfancy(*(long*)h);
 		return t;
 	}
 
@@ -518,7 +518,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteProxyLinkSlot(NativeWeakPointer* h, uint A_0)
 	{
-		Module1.lks((ProxyLink*)h);
+		Module1.ClearLinkedProxy((ProxyLink*)h);
 		if ((1u & A_0) != 0u)
 		{
 			Module1.delete((void*)h, 8UL);
@@ -528,21 +528,21 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseProxyLinkSlot(NativeWeakPointer* h)
 	{
-		Module1.lks((ProxyLink*)h);
+		Module1.ClearLinkedProxy((ProxyLink*)h);
 	}
 
 	/// <summary>
-	/// Unlike MarshalCurveFromNative, an empty slot is not mapped to null here; iih receives it as
+	/// Unlike MarshalCurveFromNative, an empty slot is not mapped to null here; TakeCurve receives it as
 	/// it is.
 	/// </summary>
 	internal unsafe static void MarshalCurveFromNativeRef(NativeReference* nativeObj, ref CurveProxy managedObj, _api_proxytype_tag_refclass __unnamed002)
 	{
-		Module1.iih(nativeObj, ref managedObj);
+		Module1.TakeCurve(nativeObj, ref managedObj);
 	}
 
 	internal unsafe static void MarshalCurveUVFromNativeRef(DeltaWord* nativeObj, ref CurveUVProxy managedObj, _api_proxytype_tag_refclass __unnamed002)
 	{
-		Module1.iik(nativeObj, ref managedObj);
+		Module1.TakeCurveUV(nativeObj, ref managedObj);
 	}
 
 	internal unsafe static RdBlock* GetRdBlockPointer(RdSlot* h)
@@ -558,17 +558,17 @@ internal partial class Module1
 
 	internal unsafe static void DeallocateRdBlock(RdAllocator* _Al, RdBlock* _Ptr)
 	{
-		Module1.imv((RdBlock*)_Ptr);
+		Module1.FreeRdBlock((RdBlock*)_Ptr);
 	}
 
 	internal unsafe static void DeallocateRdBlockArray(RdAllocator* _Al, RdBlock* _Ptr, ulong _Count)
 	{
-		Module1.lkt((void*)_Ptr);
+		Module1.Deallocate((void*)_Ptr);
 	}
 
 	internal unsafe static RdBlock* AllocateRdBlockArray(RdAllocator* _Al, ulong _Count)
 	{
-		return (RdBlock*)Module1.lku(_Count, 16UL);
+		return (RdBlock*)Module1.AllocateArray(_Count, 16UL);
 	}
 
 	internal unsafe static RdAllocator* CastToRdAllocator(RdSlot* h)
@@ -589,17 +589,17 @@ internal partial class Module1
 
 	internal unsafe static px* GetPxFromLink(oe* h)
 	{
-		return (px*)Module1.lju((ProxyLink*)h);
+		return (px*)Module1.GetLinkedProxy((ProxyLink*)h);
 	}
 
 	internal unsafe static pz* GetPzFromLink(od* h)
 	{
-		return (pz*)Module1.lju((ProxyLink*)h);
+		return (pz*)Module1.GetLinkedProxy((ProxyLink*)h);
 	}
 
 	internal unsafe static void DeallocateSingleRdBlock(RdAllocator* h, RdBlock* p)
 	{
-		Module1.imv((RdBlock*)p);
+		Module1.FreeRdBlock((RdBlock*)p);
 	}
 
 	internal unsafe static ARuntimeClass** IdentityRuntimeClassPointer(ARuntimeClass** _Arg)
@@ -635,12 +635,12 @@ internal partial class Module1
 
 	internal unsafe static void DeallocateRawVoidBlock(RdAllocator* h, void* p, ulong __unnamed001)
 	{
-		Module1.lkt((void*)p);
+		Module1.Deallocate((void*)p);
 	}
 
 	internal unsafe static RdBlock* AllocateRdCount(RdAllocator* h, ulong nObjects)
 	{
-		return (RdBlock*)Module1.lku(nObjects, 16UL);
+		return (RdBlock*)Module1.AllocateArray(nObjects, 16UL);
 	}
 
 	internal unsafe static ARuntimeClass** CastToRuntimeClassPointer(sw* _Val)
@@ -686,7 +686,7 @@ internal partial class Module1
 
 	internal unsafe static void ConstructPairNode(sk* _Al, sw* _Ptr, piecewise_construct_t* A_2, sh* A_3, NativeValueSlot* A_4)
 	{
-		Module1.imy((sk*)_Al, (sw*)_Ptr, (piecewise_construct_t*)A_2, (sh*)A_3, (NativeValueSlot*)A_4);
+		Module1.ConstructMapPair((sk*)_Al, (sw*)_Ptr, (piecewise_construct_t*)A_2, (sh*)A_3, (NativeValueSlot*)A_4);
 	}
 
 	internal unsafe static void AssignSgPointer(sg** _Obj, sg** _MyItr)
@@ -790,7 +790,7 @@ internal partial class Module1
 
 	internal unsafe static uint GetSkMaxSize(sk* _Al)
 	{
-		return Module1.inr((sk*)_Al);
+		return Module1.GetTreeNodeMaxCount((sk*)_Al);
 	}
 
 	internal unsafe static sk* CastToSk2(se* h)
@@ -816,7 +816,7 @@ internal partial class Module1
 
 	internal unsafe static void AssignSeFromSk(se* h)
 	{
-		*(long*)h = (long)Module1.ioc((sk*)h);
+		*(long*)h = (long)Module1.AllocateTreeHead((sk*)h);
 	}
 
 	internal unsafe static ARuntimeClass** GetRuntimeClassFromTuple(sh* h)
@@ -887,7 +887,7 @@ internal partial class Module1
 
 	internal unsafe static ARuntimeClass* GetBaseClass(ARuntimeClass* pClass)
 	{
-		return Module1.lkc((ARuntimeClass*)pClass);
+		return Module1.GetBaseRuntimeClass((ARuntimeClass*)pClass);
 	}
 
 	internal unsafe static void DeallocateRawBlock(ulong A_0, void* A_1)
@@ -984,7 +984,7 @@ internal partial class Module1
 
 	internal unsafe static void MarshalSurfaceFromNative(Surface* nativeObj, ref SurfaceProxy managedObj)
 	{
-		Module1.ioz(nativeObj, ref managedObj);
+		Module1.TakeSurface(nativeObj, ref managedObj);
 	}
 
 	internal unsafe static int* MinIntPointer(int* _Left, int* _Right)
@@ -998,17 +998,17 @@ internal partial class Module1
 
 	internal unsafe static void MarshalXyzToNativeRef(ref XYZProxy managedObj, XYZ* nativeObj, ManagedProxyToNativeParameter convParam)
 	{
-		Module1.ipb(managedObj, nativeObj, convParam);
+		Module1.ConvertXYZToNative(managedObj, nativeObj, convParam);
 	}
 
 	/// <summary>
-	/// A null pObject returns null before llk is called. Any object not matching the class from llj
+	/// A null pObject returns null before IsKindOf is called. Any object not matching the class from GetFaceRuntimeClass
 	/// also gives null.
 	/// </summary>
 	internal unsafe static Face* DynamicCastToFace(AObject* pObject)
 	{
 		Face* result;
-		if (pObject != null && Module1.llk(pObject, Module1.llj()))
+		if (pObject != null && Module1.IsKindOf(pObject, Module1.GetFaceRuntimeClass()))
 		{
 			result = (Face*)pObject;
 		}
@@ -1112,17 +1112,17 @@ internal partial class Module1
 
 	internal unsafe static void MarshalSurfaceFromNativeRef(Surface* nativeObj, ref SurfaceProxy managedObj, _api_proxytype_tag_refclass __unnamed002)
 	{
-		Module1.ioz(nativeObj, ref managedObj);
+		Module1.TakeSurface(nativeObj, ref managedObj);
 	}
 
 	internal unsafe static void MarshalXyzToNativeTagged(XYZProxy managedObj, XYZ* nativeObj, ManagedProxyToNativeParameter convParam, _api_proxytype_tag_xyz __unnamed003)
 	{
-		Module1.ipb(managedObj, nativeObj, convParam);
+		Module1.ConvertXYZToNative(managedObj, nativeObj, convParam);
 	}
 
 	internal unsafe static ARuntimeClass* GetRuntimeClassInstance()
 	{
-		return Module1.llj();
+		return Module1.GetFaceRuntimeClass();
 	}
 
 	internal unsafe static GFaceSlot* GetJnFromIterator(JmIterator* h)
@@ -1147,7 +1147,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteProxyLinkG(PolymeshWeakPointer* h, uint A_0)
 	{
-		Module1.lks((ProxyLink*)h);
+		Module1.ClearLinkedProxy((ProxyLink*)h);
 		if ((1u & A_0) != 0u)
 		{
 			Module1.delete((void*)h, 8UL);
@@ -1157,7 +1157,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteProxyLinkF(FaceWeakPointer* h, uint A_0)
 	{
-		Module1.lks((ProxyLink*)h);
+		Module1.ClearLinkedProxy((ProxyLink*)h);
 		if ((1u & A_0) != 0u)
 		{
 			Module1.delete((void*)h, 8UL);
@@ -1167,12 +1167,12 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseProxyLinkG(PolymeshWeakPointer* h)
 	{
-		Module1.lks((ProxyLink*)h);
+		Module1.ClearLinkedProxy((ProxyLink*)h);
 	}
 
 	internal unsafe static void ReleaseProxyLinkF(FaceWeakPointer* h)
 	{
-		Module1.lks((ProxyLink*)h);
+		Module1.ClearLinkedProxy((ProxyLink*)h);
 	}
 
 	internal unsafe static void DoNothingRawBlock(ulong A_0, void* A_1)
@@ -1262,12 +1262,12 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The default tag value carries no data; it only selects the array overload of hzp.
+	/// The default tag value carries no data; it only selects the array overload of FromNativeXyzArray.
 	/// </summary>
 	internal unsafe static void MarshalXyzListFromNative(TimerBlock8* nativeObj, ref IList<XYZProxy> managedObj)
 	{
 		_api_proxytype_tag_arr tag = default(_api_proxytype_tag_arr);
-		Module1.hzp(nativeObj, ref managedObj, tag);
+		Module1.FromNativeXyzArray(nativeObj, ref managedObj, tag);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1292,7 +1292,7 @@ internal partial class Module1
 
 	internal unsafe static AbpIterator* AssignAbpIteratorFromBegin(AboSlot* h, AbpIterator* t)
 	{
-		*(long*)t = Module1.liy(*(long*)h);
+		*(long*)t = Module1.Unfancy(*(long*)h);
 		return t;
 	}
 

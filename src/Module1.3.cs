@@ -39,12 +39,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Stores the value returned by liy for the address held in h; the raw address is not copied as
+    /// Stores the value returned by Unfancy for the address held in h; the raw address is not copied as
     /// is.
     /// </summary>
     internal static unsafe std70.abs* AssignFromLookup(TimerBlock8* h, std70.abs* n)
     {
-        *(long*)n = Module1.liy(*(IntPtr*)h);
+        *(long*)n = Module1.Unfancy(*(IntPtr*)h);
         return n;
     }
 
@@ -73,7 +73,7 @@ internal partial class Module1
     internal static unsafe void CopyBlock24(void* toObj, void* fromObj, ulong count)
     {
         ulong size = 24uL * count;
-        Module1.irz(toObj, size, fromObj, size);
+        Module1.memcpy_s(toObj, size, fromObj, size);
     }
 
     internal static unsafe void delete(void* _Block, void* _Where, be.__clr_placement_new_t tag)
@@ -95,15 +95,15 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Returns the object as Geometry only when llk accepts it against the runtime class from lmi;
+    /// Returns the object as Geometry only when IsKindOf accepts it against the runtime class from GetGeometryRuntimeClass;
     /// a null input or a failed check gives null.
     /// </summary>
     internal static unsafe Geometry* AsGeometry(AObject* pObject)
     {
         if (pObject != null)
         {
-            ARuntimeClass* runtimeClass = Module1.lmi();
-            if (Module1.llk(pObject, runtimeClass))
+            ARuntimeClass* runtimeClass = Module1.GetGeometryRuntimeClass();
+            if (Module1.IsKindOf(pObject, runtimeClass))
             {
                 return (Geometry*)pObject;
             }
@@ -113,7 +113,7 @@ internal partial class Module1
 
     internal static unsafe ARuntimeClass* GetRuntimeClass()
     {
-        return Module1.lmi();
+        return Module1.GetGeometryRuntimeClass();
     }
 
     /// <summary>
@@ -274,12 +274,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Bit 0 of flags decides whether the 80-byte block is also freed; the teardown by lmx always
+    /// Bit 0 of flags decides whether the 80-byte block is also freed; the teardown by DestructVisitor always
     /// runs first.
     /// </summary>
     internal static unsafe void* DestroyVisitor(APIGVisitor* h, uint flags)
     {
-        Module1.lmx(h);
+        Module1.DestructVisitor(h);
         if ((flags & 1u) != 0u)
         {
             Module1.delete(h, 80uL);
@@ -310,7 +310,7 @@ internal partial class Module1
         long pgnode = *(long*)holder;
         *(long*)holder = 0L;
         GeometryElementProxy result = new GeometryElementProxy((GRep*)pgnode, true);
-        Module1.ist(h, result);
+        Module1.SetVisitorGeometryElement(h, result);
         return result;
     }
 
@@ -320,7 +320,7 @@ internal partial class Module1
     internal static unsafe GeometryElementProxy AttachGeometryElementProxy(CoVisitorProxy* h, GRep* rep)
     {
         GeometryElementProxy result = (GeometryElementProxy)CoVisitorUtil.dynamicConstruct((GNode*)rep, false);
-        Module1.ist(h, result);
+        Module1.SetVisitorGeometryElement(h, result);
         return result;
     }
 
@@ -564,13 +564,13 @@ internal partial class Module1
 
     internal static unsafe std.NativeReverseIterator* AssignIteratorFromLookup(NativeHandleE* h, std.NativeReverseIterator* n)
     {
-        *(long*)n = Module1.liy(*(IntPtr*)h);
+        *(long*)n = Module1.Unfancy(*(IntPtr*)h);
         return n;
     }
 
     internal static unsafe std70.NativeForwardIterator* AssignSizeFromLookup(NativeHandleE* h, std70.NativeForwardIterator* n)
     {
-        *(long*)n = Module1.liy(*(IntPtr*)h);
+        *(long*)n = Module1.Unfancy(*(IntPtr*)h);
         return n;
     }
 
@@ -746,7 +746,7 @@ internal partial class Module1
 
     internal static unsafe void FormatString(AString* h, char* fmt, int n, int o, int p)
     {
-        Module1.lna(h, fmt, n, o, p);
+        Module1.FormatAString(h, fmt, n, o, p);
     }
 
     internal static unsafe void ConvertElementId(ElementId* nativeObj, ref ElementIdProxy managedObj)
@@ -806,12 +806,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Zeroes the string slot before ivs fills it from the managed text.
+    /// Zeroes the string slot before AssignString fills it from the managed text.
     /// </summary>
     internal static unsafe AString* InitStringFromText(AString* h, string pString)
     {
         *(long*)h = 0L;
-        Module1.ivs((ATL.ajn*)h, pString);
+        Module1.AssignString((ATL.ajn*)h, pString);
         return h;
     }
 
@@ -871,7 +871,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// A zero result from lox means failure; the last error is then mapped to an HRESULT the same
+    /// A zero result from InitializeCriticalSectionEx means failure; the last error is then mapped to an HRESULT the same
     /// way as in HRESULT_FROM_WIN32. Success returns 0.
     /// </summary>
     internal static unsafe int EnterCriticalSection2(ATL.CComCriticalSection* h)
@@ -879,7 +879,7 @@ internal partial class Module1
         uint num;
         int result;
         result = 0;
-        if (lox((_RTL_CRITICAL_SECTION*)h, 0u, 0u) == 0)
+        if (InitializeCriticalSectionEx((_RTL_CRITICAL_SECTION*)h, 0u, 0u) == 0)
         {
             num = GetLastError();
 
@@ -988,7 +988,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterAtExitCleanup()
     {
-        _atexit_m(&izq);
+        _atexit_m(&DestructClassFactoryReleaser);
     }
 
     internal static unsafe ATL.IAtlStringMgr* AsStringManager(ATL.CAtlStringMgr* h)
@@ -998,7 +998,7 @@ internal partial class Module1
 
     internal static unsafe ATL.ATLImplementationDetails.CAtlStringMgrStaticInitializer* InitStringManagerStatics(ATL.ATLImplementationDetails.CAtlStringMgrStaticInitializer* h)
     {
-        Module1.izy();
+        Module1.InitializeStringManager();
         return h;
     }
 
@@ -1009,7 +1009,7 @@ internal partial class Module1
 
     internal static unsafe void InitStringManagerStaticsNoArgs()
     {
-        Module1.izy();
+        Module1.InitializeStringManager();
     }
 
     internal static unsafe void DestroyExceptionPtr(std.exception_ptr* h)
@@ -1110,7 +1110,7 @@ internal partial class Module1
 
     internal static unsafe void ThrowNativeException(RevitServerNativeException* h)
     {
-        Module1.lpl((ApplicationException*)h);
+        Module1.DestroyApplicationException((ApplicationException*)h);
     }
 
     internal static unsafe Err GetCommunicationErrorCode(RevitServerCommunicationNativeException* h)
@@ -1120,12 +1120,12 @@ internal partial class Module1
 
     internal static unsafe void ThrowCommunicationException(RevitServerCommunicationNativeException* h)
     {
-        Module1.lpl((ApplicationException*)h);
+        Module1.DestroyApplicationException((ApplicationException*)h);
     }
 
     internal static unsafe void ThrowInternalException(RevitServerInternalNativeException* h)
     {
-        Module1.lpl((ApplicationException*)h);
+        Module1.DestroyApplicationException((ApplicationException*)h);
     }
 
     internal static unsafe Err GetLowDiskSpaceErrorCode(RevitServerLowDiskSpaceNativeException* h)

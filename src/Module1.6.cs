@@ -21,14 +21,14 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void* ReleaseHermiteSurface(HermiteSurf* nativeObj, uint flags)
     {
-        lrp(nativeObj);
-        // Bit 4 chooses how the memory is freed: clear goes through lro, set goes through sized
+        DestructHermiteSurf(nativeObj);
+        // Bit 4 chooses how the memory is freed: clear goes through FreeHermiteSurf, set goes through sized
         // delete. The two paths must not be swapped.
         if ((flags & 1u) != 0u)
         {
             if ((flags & 4u) == 0u)
             {
-                lro((void*)nativeObj);
+                FreeHermiteSurf((void*)nativeObj);
             }
             else
             {
@@ -132,12 +132,12 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Bit 1 of flags frees the memory after lsh runs. There is no bit-4 branch here, so deletion
+    /// Bit 1 of flags frees the memory after DestructNurbsSurfaceData runs. There is no bit-4 branch here, so deletion
     /// is always sized.
     /// </summary>
     internal static void* ReleaseNurbsSurfaceData(NurbsSurfaceData* nativeObj, uint flags)
     {
-        lsh(nativeObj);
+        DestructNurbsSurfaceData(nativeObj);
         if ((flags & 1u) != 0u)
         {
             delete((void*)nativeObj, 56ul);
@@ -245,16 +245,16 @@ internal unsafe partial class Module1
 
     internal static void TakePolymeshFacet(PolymeshFacet* nativeObj, ref PolymeshFacetProxy managedObj)
     {
-        PolymeshFacetProxy.pyt(nativeObj, ref managedObj);
+        PolymeshFacetProxy.FromNative(nativeObj, ref managedObj);
     }
 
     /// <summary>
-    /// Bit 1 of flags frees the memory after lsj runs. The returned pointer is dangling when bit 1
+    /// Bit 1 of flags frees the memory after DestructPolymeshTopology runs. The returned pointer is dangling when bit 1
     /// was set.
     /// </summary>
     internal static void* ReleasePolymeshTopology(PolymeshTopology* nativeObj, uint flags)
     {
-        lsj(nativeObj);
+        DestructPolymeshTopology(nativeObj);
         if ((flags & 1u) != 0u)
         {
             delete((void*)nativeObj, 24ul);
@@ -424,12 +424,12 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Bit 1 of flags frees the memory after lsl runs. The returned pointer is dangling when bit 1
+    /// Bit 1 of flags frees the memory after DestructTriangleInShellComponent runs. The returned pointer is dangling when bit 1
     /// was set.
     /// </summary>
     internal static void* ReleaseTriangleInShellComponent(TriangleInShellComponent* nativeObj, uint flags)
     {
-        lsl(nativeObj);
+        DestructTriangleInShellComponent(nativeObj);
         if ((flags & 1u) != 0u)
         {
             delete((void*)nativeObj, 32ul);
@@ -438,12 +438,12 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Bit 1 of flags frees the memory after lsm runs. The returned pointer is dangling when bit 1
+    /// Bit 1 of flags frees the memory after DestructTriangulatedShellComponent runs. The returned pointer is dangling when bit 1
     /// was set.
     /// </summary>
     internal static void* ReleaseTriangulatedShellComponent(TriangulatedShellComponent* nativeObj, uint flags)
     {
-        lsm(nativeObj);
+        DestructTriangulatedShellComponent(nativeObj);
         if ((flags & 1u) != 0u)
         {
             delete((void*)nativeObj, 40ul);
@@ -452,12 +452,12 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Bit 1 of flags frees the memory after lsn runs. The returned pointer is dangling when bit 1
+    /// Bit 1 of flags frees the memory after DestructTriangulatedSolidOrShell runs. The returned pointer is dangling when bit 1
     /// was set.
     /// </summary>
     internal static void* ReleaseTriangulatedSolidOrShell(TriangulatedSolidOrShell* nativeObj, uint flags)
     {
-        lsn(nativeObj);
+        DestructTriangulatedSolidOrShell(nativeObj);
         if ((flags & 1u) != 0u)
         {
             delete((void*)nativeObj, 24ul);
@@ -466,12 +466,12 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Bit 1 of flags frees the memory after lso runs. The returned pointer is dangling when bit 1
+    /// Bit 1 of flags frees the memory after DestructSolidCurveIntersection runs. The returned pointer is dangling when bit 1
     /// was set.
     /// </summary>
     internal static void* ReleaseSolidCurveIntersection(SolidCurveIntersection* nativeObj, uint flags)
     {
-        lso(nativeObj);
+        DestructSolidCurveIntersection(nativeObj);
         if ((flags & 1u) != 0u)
         {
             delete((void*)nativeObj, 40ul);
@@ -480,12 +480,12 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Bit 1 of flags frees the memory after lsp runs. The returned pointer is dangling when bit 1
+    /// Bit 1 of flags frees the memory after DestroyEdgeEndPoint runs. The returned pointer is dangling when bit 1
     /// was set.
     /// </summary>
     internal static void* ReleaseEdgeEndPoint(EdgeEndPoint* nativeObj, uint flags)
     {
-        lsp(nativeObj);
+        DestroyEdgeEndPoint(nativeObj);
         if ((flags & 1u) != 0u)
         {
             delete((void*)nativeObj, 32ul);
@@ -526,7 +526,7 @@ internal unsafe partial class Module1
 
     internal static void TakeTessellatedBuildIssue(TessellatedBuildIssue* nativeObj, ref TessellatedBuildIssueProxy managedObj)
     {
-        jyq(nativeObj, ref managedObj);
+        WrapOwnedTessellatedBuildIssue(nativeObj, ref managedObj);
     }
 
     /// <summary>
@@ -581,12 +581,12 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Bit 1 of flags frees the memory after lvb runs. The returned pointer is dangling when bit 1
+    /// Bit 1 of flags frees the memory after DestructTessellatedFace runs. The returned pointer is dangling when bit 1
     /// was set.
     /// </summary>
     internal static void* ReleaseTessellatedFace(TessellatedFace* nativeObj, uint flags)
     {
-        lvb(nativeObj);
+        DestructTessellatedFace(nativeObj);
         if ((flags & 1u) != 0u)
         {
             delete((void*)nativeObj, 40ul);
@@ -595,12 +595,12 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Bit 1 of flags frees the memory after luw runs. The returned pointer is dangling when bit 1
+    /// Bit 1 of flags frees the memory after DestructTessellatedShapeBuilderResult runs. The returned pointer is dangling when bit 1
     /// was set.
     /// </summary>
     internal static void* ReleaseTessellatedShapeBuilderResult(TessellatedShapeBuilderResult* nativeObj, uint flags)
     {
-        luw(nativeObj);
+        DestructTessellatedShapeBuilderResult(nativeObj);
         if ((flags & 1u) != 0u)
         {
             delete((void*)nativeObj, 48ul);
@@ -609,12 +609,12 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Bit 1 of flags frees the memory after lus runs. The returned pointer is dangling when bit 1
+    /// Bit 1 of flags frees the memory after DestructMeshFromGeometryOperationResult runs. The returned pointer is dangling when bit 1
     /// was set.
     /// </summary>
     internal static void* ReleaseMeshFromGeometryOperationResult(MeshFromGeometryOperationResult* nativeObj, uint flags)
     {
-        lus(nativeObj);
+        DestructMeshFromGeometryOperationResult(nativeObj);
         if ((flags & 1u) != 0u)
         {
             delete((void*)nativeObj, 40ul);
@@ -662,16 +662,16 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Same flag rules as ReleaseHermiteSurface: bit 1 frees the memory, and bit 4 picks sized
-    /// delete over lsr.
+    /// delete over FreeVertexPair.
     /// </summary>
     internal static void* ReleaseVertexPair(VertexPair* nativeObj, uint flags)
     {
-        lts(nativeObj);
+        DestructVertexPair(nativeObj);
         if ((flags & 1u) != 0u)
         {
             if ((flags & 4u) == 0u)
             {
-                lsr((void*)nativeObj);
+                FreeVertexPair((void*)nativeObj);
             }
             else
             {
@@ -711,7 +711,7 @@ internal unsafe partial class Module1
     internal static void ConvertGeometryObjectListToNative(ref IList<GeometryObjectProxy> managedObj, NativeBuffer* nativeObj, ManagedProxyToNativeParameter convParam)
     {
         _api_proxytype_tag_arr objTag = new _api_proxytype_tag_arr();
-        kda(ref managedObj, nativeObj, convParam, objTag);
+        ToNativeGeometryObjectArray(ref managedObj, nativeObj, convParam, objTag);
     }
 
     /// <summary>
@@ -735,7 +735,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// An empty slot yields null. Otherwise the conversion is handed to jpq with the slot as it is.
+    /// An empty slot yields null. Otherwise the conversion is handed to TakeNonEmptyBRepBuilderEdgeGeometry with the slot as it is.
     /// </summary>
     internal static void TakeBRepBuilderEdgeGeometry(EdgeGeomHandle* nativeObj, ref BRepBuilderEdgeGeometryProxy managedObj)
     {
@@ -745,13 +745,13 @@ internal unsafe partial class Module1
         }
         else
         {
-            jpq(nativeObj, ref managedObj);
+            TakeNonEmptyBRepBuilderEdgeGeometry(nativeObj, ref managedObj);
         }
     }
 
     internal static void ConvertBRepBuilderToNative(ref BRepBuilderProxy managedObj, BRepBuilder** nativeObj, ManagedProxyToNativeParameter convParam)
     {
-        jqh(managedObj, nativeObj, convParam);
+        MarshalBRepBuilderToNative(managedObj, nativeObj, convParam);
     }
 
     internal static void ConvertBRepBuilderGeometryIdToNative(ref BRepBuilderGeometryIdProxy managedObj, BRepBuilderGeometryId** nativeObj, ManagedProxyToNativeParameter convParam)
@@ -793,7 +793,7 @@ internal unsafe partial class Module1
 
     internal static void WrapBRepBuilderGeometryId(BRepBuilderGeometryId* nativeObj, ref BRepBuilderGeometryIdProxy managedObj)
     {
-        jqe(nativeObj, ref managedObj);
+        WrapNativeBRepBuilderGeometryId(nativeObj, ref managedObj);
     }
 
     /// <summary>
@@ -816,7 +816,7 @@ internal unsafe partial class Module1
 
     internal static void ConvertElementIdToNative(ref ElementIdProxy managedObj, ElementId* nativeObj, ManagedProxyToNativeParameter convParam)
     {
-        jqn(managedObj, nativeObj, convParam);
+        MarshalElementIdToNative(managedObj, nativeObj, convParam);
     }
 
     internal static void ConvertBRepBuilderEdgeGeometryToNative(ref BRepBuilderEdgeGeometryProxy managedObj, BRepBuilderEdgeGeometry** nativeObj, ManagedProxyToNativeParameter convParam)
@@ -834,7 +834,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// An empty slot yields null. Otherwise the conversion is handed to jqq.
+    /// An empty slot yields null. Otherwise the conversion is handed to TakeNonEmptySolid.
     /// </summary>
     internal static void TakeSolid(GBRepHandle* nativeObj, ref SolidProxy managedObj)
     {
@@ -844,7 +844,7 @@ internal unsafe partial class Module1
         }
         else
         {
-            jqq(nativeObj, ref managedObj);
+            TakeNonEmptySolid(nativeObj, ref managedObj);
         }
     }
 
@@ -854,7 +854,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// An empty slot yields null. Otherwise the conversion is handed to jqp.
+    /// An empty slot yields null. Otherwise the conversion is handed to TakeNonEmptyExternallyTaggedBRep.
     /// </summary>
     internal static void TakeExternallyTaggedBRep(JumpCell* nativeObj, ref ExternallyTaggedBRepProxy managedObj)
     {
@@ -864,7 +864,7 @@ internal unsafe partial class Module1
         }
         else
         {
-            jqp(nativeObj, ref managedObj);
+            TakeNonEmptyExternallyTaggedBRep(nativeObj, ref managedObj);
         }
     }
 
@@ -884,7 +884,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// An empty slot yields null. Otherwise the conversion is handed to jql.
+    /// An empty slot yields null. Otherwise the conversion is handed to TakeNonEmptyBRepBuilderSurfaceGeometry.
     /// </summary>
     internal static void TakeBRepBuilderSurfaceGeometry(BRepSurfGeomHandle* nativeObj, ref BRepBuilderSurfaceGeometryProxy managedObj)
     {
@@ -894,7 +894,7 @@ internal unsafe partial class Module1
         }
         else
         {
-            jql(nativeObj, ref managedObj);
+            TakeNonEmptyBRepBuilderSurfaceGeometry(nativeObj, ref managedObj);
         }
     }
 
@@ -904,6 +904,6 @@ internal unsafe partial class Module1
     internal static void ConvertDoubleListToNative(ref IList<double> managedObj, NativeDoubleListHandle* nativeObj, ManagedProxyToNativeParameter convParam)
     {
         _api_proxytype_tag_arr objTag = new _api_proxytype_tag_arr();
-        kbr(ref managedObj, nativeObj, convParam, objTag);
+        ToNativeDoubleArray(ref managedObj, nativeObj, convParam, objTag);
     }
 }

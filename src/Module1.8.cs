@@ -15,7 +15,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ReleaseOpaqueHandle(NativeOutlineHandle* h)
     {
-        lsi(*(long*)h);
+        DeleteOutline(*(long*)h);
         *(long*)h = 0L;
     }
 
@@ -39,7 +39,7 @@ internal partial class Module1
         {
             // Cleanup runs before the memory is freed; swapping the two would run cleanup on freed
             // memory.
-            lsh(ptr);
+            DestructNurbsSurfaceData(ptr);
             // The size passed to delete is tied to this type (56 bytes here); keep it in step with
             // the native layout.
             delete((void*)ptr, 56uL);
@@ -69,7 +69,7 @@ internal partial class Module1
         TessellatedShapeBuilderResult* ptr = (TessellatedShapeBuilderResult*)(*(long*)h);
         if (ptr != null)
         {
-            luw(ptr);
+            DestructTessellatedShapeBuilderResult(ptr);
             // 48 bytes, the size that goes with TessellatedShapeBuilderResult.
             delete((void*)ptr, 48uL);
         }
@@ -94,7 +94,7 @@ internal partial class Module1
         MeshFromGeometryOperationResult* ptr = (MeshFromGeometryOperationResult*)(*(long*)h);
         if (ptr != null)
         {
-            lus(ptr);
+            DestructMeshFromGeometryOperationResult(ptr);
             // 40 bytes, the size that goes with MeshFromGeometryOperationResult.
             delete((void*)ptr, 40uL);
         }
@@ -120,8 +120,8 @@ internal partial class Module1
         if (ptr != null)
         {
             // These two calls always run in this order and only for a non-null pointer.
-            lrp(ptr);
-            lro(ptr);
+            DestructHermiteSurf(ptr);
+            FreeHermiteSurf(ptr);
         }
 
         *(long*)h = 0L;
@@ -144,8 +144,8 @@ internal partial class Module1
         GPolyMesh* ptr = (GPolyMesh*)(*(long*)h);
         if (ptr != null)
         {
-            ltc(ptr);
-            lli(ptr);
+            DestructPolyMesh(ptr);
+            FreePolyMesh(ptr);
         }
 
         *(long*)h = 0L;
@@ -160,7 +160,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseTriOrQuadFacet(TriFacetHandle* h)
     {
-        lrm(*(long*)h);
+        DeleteTriOrQuadFacet(*(long*)h);
         *(long*)h = 0L;
     }
 
@@ -181,7 +181,7 @@ internal partial class Module1
         ExtrusionAnalyzer* ptr = (ExtrusionAnalyzer*)(*(long*)h);
         if (ptr != null)
         {
-            lrk(ptr);
+            DestructExtrusionAnalyzer(ptr);
             // 376 bytes, the size that goes with ExtrusionAnalyzer.
             delete((void*)ptr, 376uL);
         }
@@ -218,8 +218,8 @@ internal partial class Module1
         CylSurf* ptr = (CylSurf*)(*(long*)h);
         if (ptr != null)
         {
-            mck(ptr);
-            lrh(ptr);
+            DestructCylSurf(ptr);
+            FreeCylSurf(ptr);
         }
 
         *(long*)h = 0L;
@@ -256,8 +256,8 @@ internal partial class Module1
         Plane* ptr = (Plane*)(*(long*)h);
         if (ptr != null)
         {
-            lrg(ptr);
-            lrf(ptr);
+            DestructPlane(ptr);
+            FreePlane(ptr);
         }
 
         *(long*)h = 0L;
@@ -290,8 +290,8 @@ internal partial class Module1
         CurveLoop* ptr = (CurveLoop*)(*(long*)h);
         if (ptr != null)
         {
-            mdi(ptr);
-            lrd(ptr);
+            DestructCurveLoop(ptr);
+            FreeCurveLoop(ptr);
         }
 
         *(long*)h = 0L;
@@ -309,7 +309,7 @@ internal partial class Module1
         CurveIntersectResult* ptr = (CurveIntersectResult*)(*(long*)h);
         if (ptr != null)
         {
-            lrb(ptr);
+            DestructCurveIntersectResult(ptr);
             // 24 bytes, the size that goes with CurveIntersectResult.
             delete((void*)ptr, 24uL);
         }
@@ -345,7 +345,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseBoundedSpace(BoundedSpaceHandle* h)
     {
-        lsk(*(long*)h);
+        DeleteBoundedSpace(*(long*)h);
         *(long*)h = 0L;
     }
 
@@ -366,7 +366,7 @@ internal partial class Module1
         TriangulatedSolidOrShell* ptr = (TriangulatedSolidOrShell*)(*(long*)h);
         if (ptr != null)
         {
-            lsn(ptr);
+            DestructTriangulatedSolidOrShell(ptr);
             // 24 bytes, the size that goes with TriangulatedSolidOrShell.
             delete((void*)ptr, 24uL);
         }
@@ -391,7 +391,7 @@ internal partial class Module1
         SolidCurveIntersection* ptr = (SolidCurveIntersection*)(*(long*)h);
         if (ptr != null)
         {
-            lso(ptr);
+            DestructSolidCurveIntersection(ptr);
             // 40 bytes, the size that goes with SolidCurveIntersection.
             delete((void*)ptr, 40uL);
         }
@@ -458,8 +458,8 @@ internal partial class Module1
         ConeSurf* ptr = (ConeSurf*)(*(long*)h);
         if (ptr != null)
         {
-            mdx(ptr);
-            lqc(ptr);
+            DestructConeSurf(ptr);
+            FreeConeSurf(ptr);
         }
 
         *(long*)h = 0L;
@@ -517,8 +517,8 @@ internal partial class Module1
         ExternallyTaggedSolid* ptr = (ExternallyTaggedSolid*)(*(long*)h);
         if (ptr != null)
         {
-            lqa(ptr);
-            lpz(ptr);
+            DestroyExternallyTaggedSolidMembers(ptr);
+            FreeExternallyTaggedSolid(ptr);
         }
 
         *(long*)h = 0L;
@@ -553,8 +553,8 @@ internal partial class Module1
         Geometry* ptr = (Geometry*)(*(long*)h);
         if (ptr != null)
         {
-            ltb(ptr);
-            lpx(ptr);
+            DisposeGeometry(ptr);
+            DeleteGeometry(ptr);
         }
 
         *(long*)h = 0L;
@@ -612,7 +612,7 @@ internal partial class Module1
     internal static unsafe NativeBuffer* AssignCopyCopyable(NativeBuffer* h, NativeBuffer* other)
     {
         *(long*)h = 0L;
-        kug(h, other);
+        CopyConstructVector(h, other);
         return h;
     }
 
@@ -640,8 +640,8 @@ internal partial class Module1
         ExternalGeometryId* ptr = (ExternalGeometryId*)(*(long*)h);
         if (ptr != null)
         {
-            lri(ptr);
-            lpo(ptr);
+            DestructExternalGeometryId(ptr);
+            FreeExternalGeometryId(ptr);
         }
 
         *(long*)h = 0L;
@@ -665,7 +665,7 @@ internal partial class Module1
     internal static unsafe NativeDoubleListHandle* AssignCopyValueHandle(NativeDoubleListHandle* h, NativeDoubleListHandle* other)
     {
         *(long*)h = 0L;
-        kul(h, other);
+        CopyConstructVector(h, other);
         return h;
     }
 
@@ -680,10 +680,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* ReleasePolyMeshWithFlags(GPolyMesh* h, uint flags)
     {
-        ltc(h);
+        DestructPolyMesh(h);
         if ((flags & 1u) != 0)
             if ((flags & 4u) == 0)
-                lli(h);
+                FreePolyMesh(h);
             else
                 delete(h, 72uL);
 
@@ -697,10 +697,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* ReleaseGeometryWithFlags(Geometry* h, uint flags)
     {
-        ltb(h);
+        DisposeGeometry(h);
         if ((flags & 1u) != 0)
             if ((flags & 4u) == 0)
-                lpx(h);
+                DeleteGeometry(h);
             else
                 delete(h, 88uL);
 
@@ -748,13 +748,13 @@ internal partial class Module1
         if ((byte)((*(long*)nativeObj == 0L) ? 1u : 0u) != 0)
             managedObj = null;
         else
-            jpq(nativeObj, ref managedObj);
+            TakeNonEmptyBRepBuilderEdgeGeometry(nativeObj, ref managedObj);
     }
 
     internal static unsafe void ToNativeBRepBuilder(ref BRepBuilderProxy managedObj, BRepBuilder** nativeObj,
         ManagedProxyToNativeParameter convParam, _api_proxytype_tag_refclass tag)
     {
-        jqh(managedObj, nativeObj, convParam);
+        MarshalBRepBuilderToNative(managedObj, nativeObj, convParam);
     }
 
     internal static unsafe void ToNativeBRepBuilderGeometryId(ref BRepBuilderGeometryIdProxy managedObj, BRepBuilderGeometryId** nativeObj,
@@ -772,7 +772,7 @@ internal partial class Module1
     internal static unsafe void FromNativeBRepBuilderGeometryId(BRepBuilderGeometryId* nativeObj, ref BRepBuilderGeometryIdProxy managedObj,
         _api_proxytype_tag_refclass tag)
     {
-        jqe(nativeObj, ref managedObj);
+        WrapNativeBRepBuilderGeometryId(nativeObj, ref managedObj);
     }
 
     internal static unsafe void ToNativeBRepType(ref BRepTypeProxy managedObj, BRepType.Enum* nativeObj,
@@ -796,7 +796,7 @@ internal partial class Module1
     internal static unsafe void ToNativeElementId(ElementIdProxy managedObj, ElementId* nativeObj,
         ManagedProxyToNativeParameter convParam, _api_proxytype_tag_elementid tag)
     {
-        jqn(managedObj, nativeObj, convParam);
+        MarshalElementIdToNative(managedObj, nativeObj, convParam);
     }
 
     internal static unsafe void ToNativeBRepBuilderEdgeGeometry(ref BRepBuilderEdgeGeometryProxy managedObj, BRepBuilderEdgeGeometry** nativeObj,
@@ -817,7 +817,7 @@ internal partial class Module1
         if ((byte)((*(long*)nativeObj == 0L) ? 1u : 0u) != 0)
             managedObj = null;
         else
-            jqq(nativeObj, ref managedObj);
+            TakeNonEmptySolid(nativeObj, ref managedObj);
     }
 
     internal static unsafe void ToNativeBRepBuilderPersistentIds(ref BRepBuilderPersistentIdsProxy managedObj, BRepBuilderPersistentIds** nativeObj,
@@ -832,7 +832,7 @@ internal partial class Module1
         if ((byte)((*(long*)nativeObj == 0L) ? 1u : 0u) != 0)
             managedObj = null;
         else
-            jqp(nativeObj, ref managedObj);
+            TakeNonEmptyExternallyTaggedBRep(nativeObj, ref managedObj);
     }
 
     internal static unsafe void ToNativeSurface(ref SurfaceProxy managedObj, Surface** nativeObj,
@@ -859,7 +859,7 @@ internal partial class Module1
         if ((byte)((*(long*)nativeObj == 0L) ? 1u : 0u) != 0)
             managedObj = null;
         else
-            jql(nativeObj, ref managedObj);
+            TakeNonEmptyBRepBuilderSurfaceGeometry(nativeObj, ref managedObj);
     }
 
     internal static unsafe void ToNativeClosestPointsPair(ref ClosestPointsPairBetweenTwoCurvesProxy managedObj,
@@ -892,12 +892,12 @@ internal partial class Module1
         if ((byte)((*(long*)nativeObj == 0L) ? 1u : 0u) != 0)
             managedObj = null;
         else
-            jrl(nativeObj, ref managedObj);
+            TakeConicalSurface(nativeObj, ref managedObj);
     }
 
     internal static unsafe void FromNativeFrame(Frame* nativeObj, ref FrameProxy managedObj, _api_proxytype_tag_refclass tag)
     {
-        jrn(nativeObj, ref managedObj);
+        WrapNativeFrame(nativeObj, ref managedObj);
     }
 
     internal static unsafe void FromNativeCurveOverlapPointType(CurveOverlapPointType* nativeObj,
@@ -922,7 +922,7 @@ internal partial class Module1
     internal static unsafe void FromNativeCurveIntersectResult(CurveIntersectResult* nativeObj, ref CurveIntersectResultProxy managedObj,
         _api_proxytype_tag_refclass tag)
     {
-        jru(nativeObj, ref managedObj);
+        WrapNativeCurveIntersectResult(nativeObj, ref managedObj);
     }
 
     internal static unsafe void FromNativeCurveLoop(CurveLoopHandle* nativeObj, ref CurveLoopProxy managedObj, _api_proxytype_tag_owner tag)
@@ -930,7 +930,7 @@ internal partial class Module1
         if ((byte)((*(long*)nativeObj == 0L) ? 1u : 0u) != 0)
             managedObj = null;
         else
-            jsc(nativeObj, ref managedObj);
+            TakeCurveLoop(nativeObj, ref managedObj);
     }
 
     internal static unsafe void FromNativePlane(NativePlaneHandle* nativeObj, ref PlaneProxy managedObj, _api_proxytype_tag_owner tag)
@@ -938,13 +938,13 @@ internal partial class Module1
         if ((byte)((*(long*)nativeObj == 0L) ? 1u : 0u) != 0)
             managedObj = null;
         else
-            jsf(nativeObj, ref managedObj);
+            TakePlane(nativeObj, ref managedObj);
     }
 
     internal static unsafe void ToNativePlane(ref PlaneProxy managedObj, Plane** nativeObj,
         ManagedProxyToNativeParameter convParam, _api_proxytype_tag_refclass tag)
     {
-        jsg(managedObj, nativeObj, convParam);
+        MarshalPlaneToNative(managedObj, nativeObj, convParam);
     }
 
     internal static unsafe void ToNativeCurveLoop(ref CurveLoopProxy managedObj, CurveLoop** nativeObj,
@@ -962,7 +962,7 @@ internal partial class Module1
     internal static unsafe void FromNativeCurveLoopIterator(CurveLoopCIter* nativeObj, ref CurveLoopIteratorProxy managedObj,
         _api_proxytype_tag_refclass tag)
     {
-        jsa(nativeObj, ref managedObj);
+        WrapNativeCurveLoopIterator(nativeObj, ref managedObj);
     }
 
     internal static unsafe void FromNativeCylindricalSurface(CylSurfHandle* nativeObj, ref CylindricalSurfaceProxy managedObj,
@@ -971,25 +971,25 @@ internal partial class Module1
         if ((byte)((*(long*)nativeObj == 0L) ? 1u : 0u) != 0)
             managedObj = null;
         else
-            jsr(nativeObj, ref managedObj);
+            TakeCylindricalSurface(nativeObj, ref managedObj);
     }
 
     internal static unsafe void ToNativeString(string managedObj, AString* nativeObj,
         ManagedProxyToNativeParameter convParam, _api_proxytype_tag_astring tag)
     {
-        jsy(managedObj, nativeObj, convParam);
+        MarshalStringToNative(managedObj, nativeObj, convParam);
     }
 
     internal static unsafe void FromNativeString(AString* nativeObj, ref string managedObj, _api_proxytype_tag_astring tag)
     {
         // The managed string is a new copy, so it stays valid after the native AString is gone.
-        managedObj = new string(lka(nativeObj));
+        managedObj = new string(GetStringChars(nativeObj));
     }
 
     internal static unsafe void FromNativeExternalGeometryId(ExternalGeometryId* nativeObj, ref ExternalGeometryIdProxy managedObj,
         _api_proxytype_tag_refclass tag)
     {
-        jpc(nativeObj, ref managedObj);
+        WrapNativeExternalGeometryId(nativeObj, ref managedObj);
     }
 
     internal static unsafe void ToNativeGeometryObjectHandle(ref GeometryObjectProxy managedObj, GNode** nativeObj,
@@ -1002,14 +1002,14 @@ internal partial class Module1
         ExternallyTaggedGeometryObject** nativeObj,
         ManagedProxyToNativeParameter convParam, _api_proxytype_tag_refclass tag)
     {
-        jtd(managedObj, nativeObj, convParam);
+        MarshalExternallyTaggedObjectToNative(managedObj, nativeObj, convParam);
     }
 
     internal static unsafe void ToNativeAugmentationGeometryObject(ref AugmentationGeometryObjectProxy managedObj,
         AugmentationGeometryObject** nativeObj,
         ManagedProxyToNativeParameter convParam, _api_proxytype_tag_refclass tag)
     {
-        jpl(managedObj, nativeObj, convParam);
+        MarshalAugmentationObjectToNative(managedObj, nativeObj, convParam);
     }
 
     internal static unsafe void FromNativeGeometryObject(GNode* nativeObj, ref GeometryObjectProxy managedObj,
@@ -1017,7 +1017,7 @@ internal partial class Module1
     {
         // The proxy may come back null; only a non-null proxy is marked read-only, so callers
         // cannot change geometry reached this way.
-        jpg(nativeObj, ref managedObj);
+        WrapNativeGeometryObject(nativeObj, ref managedObj);
         if (managedObj != null) managedObj.SetReadOnlyInternal(true);
     }
 
@@ -1039,7 +1039,7 @@ internal partial class Module1
 
     internal static unsafe void FromNativeFace(GFace* nativeObj, ref FaceProxy managedObj, _api_proxytype_tag_refclass tag)
     {
-        jtq(nativeObj, ref managedObj);
+        WrapNativeFace(nativeObj, ref managedObj);
         if (managedObj != null) managedObj.SetReadOnlyInternal(true);
     }
 
@@ -1081,7 +1081,7 @@ internal partial class Module1
         if ((byte)((*(long*)nativeObj == 0L) ? 1u : 0u) != 0)
             managedObj = null;
         else
-            jwa(nativeObj, ref managedObj);
+            TakeHermiteSurface(nativeObj, ref managedObj);
     }
 
     internal static unsafe void ToNativeNurbsSurfaceData(ref NurbsSurfaceDataProxy managedObj, NurbsSurfaceData** nativeObj,
@@ -1114,6 +1114,6 @@ internal partial class Module1
         if ((byte)((*(long*)nativeObj == 0L) ? 1u : 0u) != 0)
             managedObj = null;
         else
-            jws(nativeObj, ref managedObj);
+            TakePointCloudFilter(nativeObj, ref managedObj);
     }
 }

@@ -191,14 +191,14 @@ internal partial class Module1
     internal static
     unsafe HandleIterator* ReadBeginHandle(NativeHandleA* h, HandleIterator* n)
     {
-        *(long*)n = liy(*(long*)h);
+        *(long*)n = Unfancy(*(long*)h);
         return n;
     }
 
     internal static
     unsafe ConstHandleIterator* ReadBeginConstHandle(NativeHandleA* h, ConstHandleIterator* n)
     {
-        *(long*)n = liy(*(long*)h);
+        *(long*)n = Unfancy(*(long*)h);
         return n;
     }
 
@@ -420,7 +420,7 @@ internal partial class Module1
     internal static
     unsafe void* DeleteNativeVector(OpaqueBlock40_01* h, uint A_0)
     {
-        icg(h);
+        DestructNativeVector(h);
         // The block is deleted as 40 bytes, and only when bit 0 of A_0 is set. The return value is
         // the same pointer either way.
         if ((A_0 & 1) != 0)
@@ -546,14 +546,14 @@ internal partial class Module1
     internal static
     unsafe CurveHandleIterator* ReadBeginCurveHandle(NativeHandleB* h, CurveHandleIterator* n)
     {
-        *(long*)n = liy(*(long*)h);
+        *(long*)n = Unfancy(*(long*)h);
         return n;
     }
 
     internal static
     unsafe ConstCurveHandleIterator* ReadBeginConstCurveHandle(NativeHandleB* h, ConstCurveHandleIterator* n)
     {
-        *(long*)n = liy(*(long*)h);
+        *(long*)n = Unfancy(*(long*)h);
         return n;
     }
 
@@ -883,14 +883,14 @@ internal partial class Module1
     internal static
     unsafe EdgeArrayHandleIterator* ReadBeginEdgeArrayHandle(NativeHandleC* h, EdgeArrayHandleIterator* n)
     {
-        *(long*)n = liy(*(long*)h);
+        *(long*)n = Unfancy(*(long*)h);
         return n;
     }
 
     internal static
     unsafe ConstEdgeArrayHandleIterator* ReadBeginConstEdgeArrayHandle(NativeHandleC* h, ConstEdgeArrayHandleIterator* n)
     {
-        *(long*)n = liy(*(long*)h);
+        *(long*)n = Unfancy(*(long*)h);
         return n;
     }
 
@@ -1087,7 +1087,7 @@ internal partial class Module1
     internal static
     unsafe UnmanagedSizeBox* AssignBoxedEdge(UnmanagedSizeBox* h, UnmanagedSizeBox* A_0)
     {
-        Autodesk.Revit.Proxy.DB.EdgeProxy edgeProxy = ihp((EdgeHandleSlot*)A_0);
+        Autodesk.Revit.Proxy.DB.EdgeProxy edgeProxy = GetProxyFromGcHandleSlot((EdgeHandleSlot*)A_0);
         IntPtr intPtr = new IntPtr(*(long*)h);
         System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)intPtr;
         // This retargets the handle already held by h. h must not be zero.
@@ -1112,13 +1112,13 @@ internal partial class Module1
     internal static
     unsafe object GetBoxedEdge(UnmanagedSizeBox* source)
     {
-        return ihp((EdgeHandleSlot*)source);
+        return GetProxyFromGcHandleSlot((EdgeHandleSlot*)source);
     }
 
     internal static
     unsafe EdgeHandleSlot* CopyEdgeSlot(EdgeHandleSlot* h, EdgeHandleSlot* r)
     {
-        Autodesk.Revit.Proxy.DB.EdgeProxy edgeProxy = ihp(r);
+        Autodesk.Revit.Proxy.DB.EdgeProxy edgeProxy = GetProxyFromGcHandleSlot(r);
         IntPtr intPtr = new IntPtr(*(long*)h);
         System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)intPtr;
         gcHandle.Target = edgeProxy;
@@ -1191,14 +1191,14 @@ internal partial class Module1
     internal static
     unsafe EdgeHandleIterator* ReadBeginEdgeHandle(NativeHandleD* h, EdgeHandleIterator* n)
     {
-        *(long*)n = liy(*(long*)h);
+        *(long*)n = Unfancy(*(long*)h);
         return n;
     }
 
     internal static
     unsafe ConstEdgeHandleIterator* ReadBeginConstEdgeHandle(NativeHandleD* h, ConstEdgeHandleIterator* n)
     {
-        *(long*)n = liy(*(long*)h);
+        *(long*)n = Unfancy(*(long*)h);
         return n;
     }
 

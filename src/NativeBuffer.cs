@@ -19,7 +19,7 @@ internal struct NativeBuffer
 		if (destination != null)
 		{
 			*(long*)destination = 0L;
-			Module1.kug(destination, source);
+			Module1.CopyConstructVector(destination, source);
 		}
 	}
 }

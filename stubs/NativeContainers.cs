@@ -8,29 +8,29 @@ internal partial class Module1
 {
 	// Vector copy constructors over 8-byte elements.
 
-	internal static unsafe void kug(NativeBuffer* h, NativeBuffer* other)
+	internal static unsafe void CopyConstructVector(NativeBuffer* h, NativeBuffer* other)
 	{
 		NativeStd.CopyVector(h, other);
 	}
 
-	internal static unsafe void kul(NativeDoubleListHandle* h, NativeDoubleListHandle* other)
+	internal static unsafe void CopyConstructVector(NativeDoubleListHandle* h, NativeDoubleListHandle* other)
 	{
 		NativeStd.CopyVector(h, other);
 	}
 
 	// Iterator unwrapping ("unfancy"): the stored address is the element address.
 
-	internal static long liy(long p)
+	internal static long Unfancy(long p)
 	{
 		return p;
 	}
 
-	internal static long liy(IntPtr p)
+	internal static long Unfancy(IntPtr p)
 	{
 		return (long)p;
 	}
 
-	internal static unsafe void* ljw(long p)
+	internal static unsafe void* UnfancyPointer(long p)
 	{
 		return (void*)p;
 	}
@@ -40,12 +40,12 @@ internal partial class Module1
 	/// <summary>
 	/// Allocates count elements of the given size.
 	/// </summary>
-	internal static unsafe void* lku(ulong count, ulong size)
+	internal static unsafe void* AllocateArray(ulong count, ulong size)
 	{
 		return @new(count * size);
 	}
 
-	internal static unsafe void lkt(void* p)
+	internal static unsafe void Deallocate(void* p)
 	{
 		delete(p);
 	}
@@ -53,7 +53,7 @@ internal partial class Module1
 	/// <summary>
 	/// Frees one 16-byte block.
 	/// </summary>
-	internal static unsafe void imv(RdBlock* p)
+	internal static unsafe void FreeRdBlock(RdBlock* p)
 	{
 		delete(p, 16uL);
 	}
@@ -82,7 +82,7 @@ internal partial class Module1
 	/// Constructs the pair in the node: the key from the tuple that points at it, the mapped
 	/// value empty.
 	/// </summary>
-	internal static unsafe void imy(sk* allocator, sw* pair, piecewise_construct_t* tag, sh* keyArgs, std.NativeValueSlot* valueArgs)
+	internal static unsafe void ConstructMapPair(sk* allocator, sw* pair, piecewise_construct_t* tag, sh* keyArgs, std.NativeValueSlot* valueArgs)
 	{
 		*(ARuntimeClass**)pair = **(ARuntimeClass***)keyArgs;
 		((long*)pair)[1] = 0L;
@@ -91,7 +91,7 @@ internal partial class Module1
 	/// <summary>
 	/// The most nodes the allocator can hand out, as the 32-bit count its caller reads.
 	/// </summary>
-	internal static unsafe uint inr(sk* allocator)
+	internal static unsafe uint GetTreeNodeMaxCount(sk* allocator)
 	{
 		return (uint)Math.Min(ulong.MaxValue / 48uL, uint.MaxValue);
 	}
@@ -99,7 +99,7 @@ internal partial class Module1
 	/// <summary>
 	/// Allocates the tree's head node: it is its own left, parent and right, black, and nil.
 	/// </summary>
-	internal static unsafe void* ioc(sk* allocator)
+	internal static unsafe void* AllocateTreeHead(sk* allocator)
 	{
 		byte* head = (byte*)@new(48uL);
 		((byte**)head)[0] = head;
@@ -113,7 +113,7 @@ internal partial class Module1
 	/// <summary>
 	/// Two tree iterators are equal when they are at the same node.
 	/// </summary>
-	internal static unsafe bool ldc(CoreInterop.bno* left, CoreInterop.bnp* right)
+	internal static unsafe bool TreeIteratorsEqual(CoreInterop.bno* left, CoreInterop.bnp* right)
 	{
 		return *(long*)left == *(long*)right;
 	}
@@ -121,7 +121,7 @@ internal partial class Module1
 	/// <summary>
 	/// Constructs an iterator at no node.
 	/// </summary>
-	internal static unsafe void lfu(std.OpaqueBlock8_09* iterator)
+	internal static unsafe void ConstructNullTreeIterator(std.OpaqueBlock8_09* iterator)
 	{
 		*(long*)iterator = 0L;
 	}
@@ -129,7 +129,7 @@ internal partial class Module1
 	/// <summary>
 	/// Destructor of a 16-byte tree (head node, size): frees every node and the head.
 	/// </summary>
-	internal static unsafe void lfw(std.boy* tree)
+	internal static unsafe void DestructTree(std.boy* tree)
 	{
 		byte* head = *(byte**)tree;
 		if (head != null)
@@ -153,7 +153,7 @@ internal partial class Module1
 	/// memcpy_s: copies count bytes when they fit in destinationSize; otherwise clears the
 	/// destination and returns ERANGE.
 	/// </summary>
-	internal static unsafe int lgo(void* destination, ulong destinationSize, void* source, ulong count)
+	internal static unsafe int memcpy_s(void* destination, ulong destinationSize, void* source, ulong count)
 	{
 		if (count > destinationSize)
 		{
@@ -164,14 +164,10 @@ internal partial class Module1
 		return 0;
 	}
 
-	internal static unsafe int irz(void* destination, ulong destinationSize, void* source, ulong count)
-	{
-		return lgo(destination, destinationSize, source, count);
-	}
 }
 
 /// <summary>
-/// The vector copy and the tree teardown behind kug, kul and lfw.
+/// The vector copy and the tree teardown behind the CopyConstructVector overloads and DestructTree.
 /// </summary>
 internal static class NativeStd
 {

@@ -8,7 +8,7 @@ using Autodesk.Revit.Proxy.DB;
 
 internal partial class Module1
 {
-	internal static unsafe BRepBuilder* jqv(BRepTypeProxy geomType)
+	internal static unsafe BRepBuilder* ConstructBRepBuilder(BRepTypeProxy geomType)
 	{
 		NativeObjects.Make("BRepBuilder", 16uL, out void* block).BRepType = geomType;
 		return (BRepBuilder*)block;
@@ -17,13 +17,13 @@ internal partial class Module1
 	/// <summary>
 	/// A new wireframe builder.
 	/// </summary>
-	internal static unsafe ShapeBuilder* jzw()
+	internal static unsafe ShapeBuilder* ConstructWireframeBuilder()
 	{
 		NativeObjects.Make("WireframeBuilder", 16uL, out void* block);
 		return (ShapeBuilder*)block;
 	}
 
-	internal static unsafe TessellatedShapeBuilder* jzf()
+	internal static unsafe TessellatedShapeBuilder* ConstructTessellatedShapeBuilder()
 	{
 		NativeObjects.Make("TessellatedShapeBuilder", 16uL, out void* block);
 		return (TessellatedShapeBuilder*)block;
@@ -32,7 +32,7 @@ internal partial class Module1
 	/// <summary>
 	/// An empty set of externally tagged geometry objects.
 	/// </summary>
-	internal static unsafe ExternallyTaggedGeometryObjects* jtg()
+	internal static unsafe ExternallyTaggedGeometryObjects* ConstructExternallyTaggedGeometryObjects()
 	{
 		NativeObjects.Make("ExternallyTaggedGeometryObjects", 8uL, out void* block);
 		return (ExternallyTaggedGeometryObjects*)block;

@@ -9,7 +9,7 @@ internal static class DiscardedObjects
 {
 	private static readonly object s_lock = new object();
 
-	// What mfx hands out: an 8-byte block whose first word holds the hospice.
+	// What GetHospiceHolder hands out: an 8-byte block whose first word holds the hospice.
 	private static unsafe void* s_holder;
 
 	private static unsafe DiscardedObjectsHospice* s_hospice;
@@ -120,12 +120,12 @@ internal partial class Module1
 	/// <summary>
 	/// The host's hospice holder, or null when the host has no hospice.
 	/// </summary>
-	internal static unsafe void* mfx()
+	internal static unsafe void* GetHospiceHolder()
 	{
 		return DiscardedObjects.Holder;
 	}
 
-	internal static unsafe DiscardedObjectsHospice* lpw(void* holder)
+	internal static unsafe DiscardedObjectsHospice* GetHospice(void* holder)
 	{
 		return *(DiscardedObjectsHospice**)holder;
 	}
@@ -133,155 +133,155 @@ internal partial class Module1
 	/// <summary>
 	/// Whether an object may be destroyed in place when there is no hospice.
 	/// </summary>
-	internal static bool mfw()
+	internal static bool IsInPlaceDeletionAllowed()
 	{
 		return DiscardedObjects.InPlaceDeletionAllowed;
 	}
 
 	// One per native type: queue the object; draining releases it the way its proxy's Dispose does.
 
-	internal static unsafe void kak(DiscardedObjectsHospice* h, BRepBuilderPersistentIds* p)
+	internal static unsafe void DiscardBRepBuilderPersistentIds(DiscardedObjectsHospice* h, BRepBuilderPersistentIds* p)
 	{
 		IntPtr o = (IntPtr)p;
-		DiscardedObjects.Queue(h, () => { lpy((BRepBuilderPersistentIds*)o); delete((void*)o, 56uL); });
+		DiscardedObjects.Queue(h, () => { DestroyBRepBuilderPersistentIdsMembers((BRepBuilderPersistentIds*)o); delete((void*)o, 56uL); });
 	}
 
-	internal static unsafe void kbo(DiscardedObjectsHospice* h, ClosestPointsPairBetweenTwoCurves* p)
+	internal static unsafe void DiscardClosestPointsPair(DiscardedObjectsHospice* h, ClosestPointsPairBetweenTwoCurves* p)
 	{
 		IntPtr o = (IntPtr)p;
-		DiscardedObjects.Queue(h, () => { lqb((ClosestPointsPairBetweenTwoCurves*)o); delete((void*)o, 104uL); });
+		DiscardedObjects.Queue(h, () => { DestructClosestPointsPair((ClosestPointsPairBetweenTwoCurves*)o); delete((void*)o, 104uL); });
 	}
 
-	internal static unsafe void kbx(DiscardedObjectsHospice* h, CurveOverlapPoint* p)
+	internal static unsafe void DiscardCurveOverlapPoint(DiscardedObjectsHospice* h, CurveOverlapPoint* p)
 	{
 		IntPtr o = (IntPtr)p;
 		DiscardedObjects.Queue(h, () => delete((void*)o, 48uL));
 	}
 
-	internal static unsafe void kbz(DiscardedObjectsHospice* h, CurveIntersectResult* p)
+	internal static unsafe void DiscardCurveIntersectResult(DiscardedObjectsHospice* h, CurveIntersectResult* p)
 	{
 		IntPtr o = (IntPtr)p;
-		DiscardedObjects.Queue(h, () => { lrb((CurveIntersectResult*)o); delete((void*)o, 24uL); });
+		DiscardedObjects.Queue(h, () => { DestructCurveIntersectResult((CurveIntersectResult*)o); delete((void*)o, 24uL); });
 	}
 
-	internal static unsafe void kci(DiscardedObjectsHospice* h, CurveLoop* p)
+	internal static unsafe void DiscardCurveLoop(DiscardedObjectsHospice* h, CurveLoop* p)
 	{
 		IntPtr o = (IntPtr)p;
-		DiscardedObjects.Queue(h, () => { mdi((CurveLoop*)o); lrd((void*)o); });
+		DiscardedObjects.Queue(h, () => { DestructCurveLoop((CurveLoop*)o); FreeCurveLoop((void*)o); });
 	}
 
-	internal static unsafe void kcq(DiscardedObjectsHospice* h, CurveLoopCIter* p)
+	internal static unsafe void DiscardCurveLoopIterator(DiscardedObjectsHospice* h, CurveLoopCIter* p)
 	{
 		IntPtr o = (IntPtr)p;
 		DiscardedObjects.Queue(h, () => delete((void*)o, 24uL));
 	}
 
-	internal static unsafe void kcv(DiscardedObjectsHospice* h, ExternalGeometryId* p)
+	internal static unsafe void DiscardExternalGeometryId(DiscardedObjectsHospice* h, ExternalGeometryId* p)
 	{
 		IntPtr o = (IntPtr)p;
-		DiscardedObjects.Queue(h, () => { lri((ExternalGeometryId*)o); lpo((void*)o); });
+		DiscardedObjects.Queue(h, () => { DestructExternalGeometryId((ExternalGeometryId*)o); FreeExternalGeometryId((void*)o); });
 	}
 
-	internal static unsafe void kdb(DiscardedObjectsHospice* h, ExternallyTaggedGeometryObjects* p)
+	internal static unsafe void DiscardExternallyTaggedGeometryObjects(DiscardedObjectsHospice* h, ExternallyTaggedGeometryObjects* p)
 	{
 		IntPtr o = (IntPtr)p;
-		DiscardedObjects.Queue(h, () => { lrj((ExternallyTaggedGeometryObjects*)o); delete((void*)o, 8uL); });
+		DiscardedObjects.Queue(h, () => { DestructExternallyTaggedGeometryObjects((ExternallyTaggedGeometryObjects*)o); delete((void*)o, 8uL); });
 	}
 
-	internal static unsafe void kdk(DiscardedObjectsHospice* h, ExtrusionAnalyzer* p)
+	internal static unsafe void DiscardExtrusionAnalyzer(DiscardedObjectsHospice* h, ExtrusionAnalyzer* p)
 	{
 		IntPtr o = (IntPtr)p;
-		DiscardedObjects.Queue(h, () => { lrk((ExtrusionAnalyzer*)o); delete((void*)o, 376uL); });
+		DiscardedObjects.Queue(h, () => { DestructExtrusionAnalyzer((ExtrusionAnalyzer*)o); delete((void*)o, 376uL); });
 	}
 
-	internal static unsafe void kdp(DiscardedObjectsHospice* h, FaceAPIUtils* p)
+	internal static unsafe void DiscardFaceApiUtils(DiscardedObjectsHospice* h, FaceAPIUtils* p)
 	{
 		IntPtr o = (IntPtr)p;
-		DiscardedObjects.Queue(h, () => { lrl((FaceAPIUtils*)o); delete((void*)o, 16uL); });
+		DiscardedObjects.Queue(h, () => { DestructFaceApiUtils((FaceAPIUtils*)o); delete((void*)o, 16uL); });
 	}
 
-	internal static unsafe void kdu(DiscardedObjectsHospice* h, TriOrQuadFacet* p)
+	internal static unsafe void DiscardTriOrQuadFacet(DiscardedObjectsHospice* h, TriOrQuadFacet* p)
 	{
 		IntPtr o = (IntPtr)p;
-		DiscardedObjects.Queue(h, () => lrm((void*)o));
+		DiscardedObjects.Queue(h, () => DeleteTriOrQuadFacet((void*)o));
 	}
 
-	internal static unsafe void kev(DiscardedObjectsHospice* h, PolymeshTopology* p)
+	internal static unsafe void DiscardPolymeshTopology(DiscardedObjectsHospice* h, PolymeshTopology* p)
 	{
 		IntPtr o = (IntPtr)p;
-		DiscardedObjects.Queue(h, () => { lsj((PolymeshTopology*)o); delete((void*)o, 24uL); });
+		DiscardedObjects.Queue(h, () => { DestructPolymeshTopology((PolymeshTopology*)o); delete((void*)o, 24uL); });
 	}
 
-	internal static unsafe void kff(DiscardedObjectsHospice* h, TriangleInShellComponent* p)
+	internal static unsafe void DiscardTriangleInShellComponent(DiscardedObjectsHospice* h, TriangleInShellComponent* p)
 	{
 		IntPtr o = (IntPtr)p;
-		DiscardedObjects.Queue(h, () => { lsl((TriangleInShellComponent*)o); delete((void*)o, 32uL); });
+		DiscardedObjects.Queue(h, () => { DestructTriangleInShellComponent((TriangleInShellComponent*)o); delete((void*)o, 32uL); });
 	}
 
-	internal static unsafe void kfh(DiscardedObjectsHospice* h, TriangulatedShellComponent* p)
+	internal static unsafe void DiscardTriangulatedShellComponent(DiscardedObjectsHospice* h, TriangulatedShellComponent* p)
 	{
 		IntPtr o = (IntPtr)p;
-		DiscardedObjects.Queue(h, () => { lsm((TriangulatedShellComponent*)o); delete((void*)o, 40uL); });
+		DiscardedObjects.Queue(h, () => { DestructTriangulatedShellComponent((TriangulatedShellComponent*)o); delete((void*)o, 40uL); });
 	}
 
-	internal static unsafe void kfj(DiscardedObjectsHospice* h, TriangulatedSolidOrShell* p)
+	internal static unsafe void DiscardTriangulatedSolidOrShell(DiscardedObjectsHospice* h, TriangulatedSolidOrShell* p)
 	{
 		IntPtr o = (IntPtr)p;
-		DiscardedObjects.Queue(h, () => { lsn((TriangulatedSolidOrShell*)o); delete((void*)o, 24uL); });
+		DiscardedObjects.Queue(h, () => { DestructTriangulatedSolidOrShell((TriangulatedSolidOrShell*)o); delete((void*)o, 24uL); });
 	}
 
-	internal static unsafe void kfp(DiscardedObjectsHospice* h, CurveExtents* p)
-	{
-		IntPtr o = (IntPtr)p;
-		DiscardedObjects.Queue(h, () => delete((void*)o, 16uL));
-	}
-
-	internal static unsafe void kfq(DiscardedObjectsHospice* h, SolidCurveIntersection* p)
-	{
-		IntPtr o = (IntPtr)p;
-		DiscardedObjects.Queue(h, () => { lso((SolidCurveIntersection*)o); delete((void*)o, 40uL); });
-	}
-
-	internal static unsafe void kft(DiscardedObjectsHospice* h, SolidCurveIntersectionEnumerator* p)
+	internal static unsafe void DiscardCurveExtents(DiscardedObjectsHospice* h, CurveExtents* p)
 	{
 		IntPtr o = (IntPtr)p;
 		DiscardedObjects.Queue(h, () => delete((void*)o, 16uL));
 	}
 
-	internal static unsafe void kfw(DiscardedObjectsHospice* h, EdgeEndPoint* p)
+	internal static unsafe void DiscardSolidCurveIntersection(DiscardedObjectsHospice* h, SolidCurveIntersection* p)
 	{
 		IntPtr o = (IntPtr)p;
-		DiscardedObjects.Queue(h, () => { lsp((EdgeEndPoint*)o); delete((void*)o, 32uL); });
+		DiscardedObjects.Queue(h, () => { DestructSolidCurveIntersection((SolidCurveIntersection*)o); delete((void*)o, 40uL); });
 	}
 
-	internal static unsafe void kgl(DiscardedObjectsHospice* h, SurfParamSpaceCurve* p)
+	internal static unsafe void DiscardSolidCurveIntersectionEnumerator(DiscardedObjectsHospice* h, SolidCurveIntersectionEnumerator* p)
 	{
 		IntPtr o = (IntPtr)p;
-		DiscardedObjects.Queue(h, () => { ljv((SurfParamSpaceCurve*)o); delete((void*)o, 32uL); });
+		DiscardedObjects.Queue(h, () => delete((void*)o, 16uL));
 	}
 
-	internal static unsafe void kgp(DiscardedObjectsHospice* h, TessellatedBuildIssue* p)
+	internal static unsafe void DiscardEdgeEndPoint(DiscardedObjectsHospice* h, EdgeEndPoint* p)
+	{
+		IntPtr o = (IntPtr)p;
+		DiscardedObjects.Queue(h, () => { DestroyEdgeEndPoint((EdgeEndPoint*)o); delete((void*)o, 32uL); });
+	}
+
+	internal static unsafe void DiscardSurfParamSpaceCurve(DiscardedObjectsHospice* h, SurfParamSpaceCurve* p)
+	{
+		IntPtr o = (IntPtr)p;
+		DiscardedObjects.Queue(h, () => { DestructSurfParamSpaceCurve((SurfParamSpaceCurve*)o); delete((void*)o, 32uL); });
+	}
+
+	internal static unsafe void DiscardTessellatedBuildIssue(DiscardedObjectsHospice* h, TessellatedBuildIssue* p)
 	{
 		IntPtr o = (IntPtr)p;
 		DiscardedObjects.Queue(h, () => delete((void*)o, 12uL));
 	}
 
-	internal static unsafe void kgr(DiscardedObjectsHospice* h, TessellatedFace* p)
+	internal static unsafe void DiscardTessellatedFace(DiscardedObjectsHospice* h, TessellatedFace* p)
 	{
 		IntPtr o = (IntPtr)p;
-		DiscardedObjects.Queue(h, () => { lvb((TessellatedFace*)o); delete((void*)o, 40uL); });
+		DiscardedObjects.Queue(h, () => { DestructTessellatedFace((TessellatedFace*)o); delete((void*)o, 40uL); });
 	}
 
-	internal static unsafe void kgu(DiscardedObjectsHospice* h, TessellatedShapeBuilderResult* p)
+	internal static unsafe void DiscardTessellatedShapeBuilderResult(DiscardedObjectsHospice* h, TessellatedShapeBuilderResult* p)
 	{
 		IntPtr o = (IntPtr)p;
-		DiscardedObjects.Queue(h, () => { luw((TessellatedShapeBuilderResult*)o); delete((void*)o, 48uL); });
+		DiscardedObjects.Queue(h, () => { DestructTessellatedShapeBuilderResult((TessellatedShapeBuilderResult*)o); delete((void*)o, 48uL); });
 	}
 
-	internal static unsafe void kgy(DiscardedObjectsHospice* h, MeshFromGeometryOperationResult* p)
+	internal static unsafe void DiscardMeshFromGeometryOperationResult(DiscardedObjectsHospice* h, MeshFromGeometryOperationResult* p)
 	{
 		IntPtr o = (IntPtr)p;
-		DiscardedObjects.Queue(h, () => { lus((MeshFromGeometryOperationResult*)o); delete((void*)o, 40uL); });
+		DiscardedObjects.Queue(h, () => { DestructMeshFromGeometryOperationResult((MeshFromGeometryOperationResult*)o); delete((void*)o, 40uL); });
 	}
 
 	// The polymorphic bases: draining runs their virtual deleting destructor.

@@ -9,108 +9,108 @@ internal partial class Module1
 {
 	// Destructors.
 
-	internal static unsafe void ljv(SurfParamSpaceCurve* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructSurfParamSpaceCurve(SurfParamSpaceCurve* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void ljp(Pick* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructPick(Pick* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void lmx(APIGVisitor* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructVisitor(APIGVisitor* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void lpl(global::ApplicationException* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestroyApplicationException(global::ApplicationException* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void lpv(ForgeTypeId* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructForgeTypeId(ForgeTypeId* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void lpy(BRepBuilderPersistentIds* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestroyBRepBuilderPersistentIdsMembers(BRepBuilderPersistentIds* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void lqa(ExternallyTaggedSolid* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestroyExternallyTaggedSolidMembers(ExternallyTaggedSolid* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void lqb(ClosestPointsPairBetweenTwoCurves* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructClosestPointsPair(ClosestPointsPairBetweenTwoCurves* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void lrb(CurveIntersectResult* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructCurveIntersectResult(CurveIntersectResult* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void lrg(Plane* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructPlane(Plane* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void lri(ExternalGeometryId* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructExternalGeometryId(ExternalGeometryId* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void lrj(ExternallyTaggedGeometryObjects* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructExternallyTaggedGeometryObjects(ExternallyTaggedGeometryObjects* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void lrk(ExtrusionAnalyzer* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructExtrusionAnalyzer(ExtrusionAnalyzer* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void lrl(FaceAPIUtils* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructFaceApiUtils(FaceAPIUtils* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void lrp(HermiteSurf* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructHermiteSurf(HermiteSurf* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void lsh(NurbsSurfaceData* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructNurbsSurfaceData(NurbsSurfaceData* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void lsj(PolymeshTopology* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructPolymeshTopology(PolymeshTopology* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void lsl(TriangleInShellComponent* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructTriangleInShellComponent(TriangleInShellComponent* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void lsm(TriangulatedShellComponent* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructTriangulatedShellComponent(TriangulatedShellComponent* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void lsn(TriangulatedSolidOrShell* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructTriangulatedSolidOrShell(TriangulatedSolidOrShell* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void lso(SolidCurveIntersection* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructSolidCurveIntersection(SolidCurveIntersection* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void lsp(EdgeEndPoint* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestroyEdgeEndPoint(EdgeEndPoint* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void ltb(Geometry* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DisposeGeometry(Geometry* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void ltc(GPolyMesh* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructPolyMesh(GPolyMesh* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void lts(VertexPair* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructVertexPair(VertexPair* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void lus(MeshFromGeometryOperationResult* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructMeshFromGeometryOperationResult(MeshFromGeometryOperationResult* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void luw(TessellatedShapeBuilderResult* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructTessellatedShapeBuilderResult(TessellatedShapeBuilderResult* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void lvb(TessellatedFace* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructTessellatedFace(TessellatedFace* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void mck(CylSurf* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructCylSurf(CylSurf* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void mdi(CurveLoop* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructCurveLoop(CurveLoop* p) => NativeObjects.Destroy(p);
 
-	internal static unsafe void mdx(ConeSurf* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructConeSurf(ConeSurf* p) => NativeObjects.Destroy(p);
 
 	/// <summary>
 	/// Destructor of the 40-byte native vector holder DeleteNativeVector deletes.
 	/// </summary>
-	internal static unsafe void icg(OpaqueBlock40_01* p) => NativeObjects.Destroy(p);
+	internal static unsafe void DestructNativeVector(OpaqueBlock40_01* p) => NativeObjects.Destroy(p);
 
 	internal static unsafe void ReleaseAtlNode(AtlNode* node) => NativeObjects.Destroy(node);
 
 	// Class-specific frees (operator delete of the class): unsized.
 
-	internal static unsafe void ljm(void* p) => NativeHeap.Free(p, null);
+	internal static unsafe void FreePick(void* p) => NativeHeap.Free(p, null);
 
-	internal static unsafe void lli(void* p) => NativeHeap.Free(p, null);
+	internal static unsafe void FreePolyMesh(void* p) => NativeHeap.Free(p, null);
 
-	internal static unsafe void lpo(void* p) => NativeHeap.Free(p, null);
+	internal static unsafe void FreeExternalGeometryId(void* p) => NativeHeap.Free(p, null);
 
-	internal static unsafe void lpx(void* p) => NativeHeap.Free(p, null);
+	internal static unsafe void DeleteGeometry(void* p) => NativeHeap.Free(p, null);
 
-	internal static unsafe void lpz(void* p) => NativeHeap.Free(p, null);
+	internal static unsafe void FreeExternallyTaggedSolid(void* p) => NativeHeap.Free(p, null);
 
-	internal static unsafe void lqc(void* p) => NativeHeap.Free(p, null);
+	internal static unsafe void FreeConeSurf(void* p) => NativeHeap.Free(p, null);
 
-	internal static unsafe void lrd(void* p) => NativeHeap.Free(p, null);
+	internal static unsafe void FreeCurveLoop(void* p) => NativeHeap.Free(p, null);
 
-	internal static unsafe void lrf(void* p) => NativeHeap.Free(p, null);
+	internal static unsafe void FreePlane(void* p) => NativeHeap.Free(p, null);
 
-	internal static unsafe void lrh(void* p) => NativeHeap.Free(p, null);
+	internal static unsafe void FreeCylSurf(void* p) => NativeHeap.Free(p, null);
 
-	internal static unsafe void lro(void* p) => NativeHeap.Free(p, null);
+	internal static unsafe void FreeHermiteSurf(void* p) => NativeHeap.Free(p, null);
 
-	internal static unsafe void lsr(void* p) => NativeHeap.Free(p, null);
+	internal static unsafe void FreeVertexPair(void* p) => NativeHeap.Free(p, null);
 
 	// Whole-object deletes (TriOrQuadFacet, Outline, BoundedSpace); a null pointer does nothing.
 
-	internal static unsafe void lrm(void* p) => NativeObjects.Delete(p);
+	internal static unsafe void DeleteTriOrQuadFacet(void* p) => NativeObjects.Delete(p);
 
-	internal static unsafe void lrm(long p) => NativeObjects.Delete((void*)p);
+	internal static unsafe void DeleteTriOrQuadFacet(long p) => NativeObjects.Delete((void*)p);
 
-	internal static unsafe void lsi(long p) => NativeObjects.Delete((void*)p);
+	internal static unsafe void DeleteOutline(long p) => NativeObjects.Delete((void*)p);
 
-	internal static unsafe void lsk(long p) => NativeObjects.Delete((void*)p);
+	internal static unsafe void DeleteBoundedSpace(long p) => NativeObjects.Delete((void*)p);
 
 	// Virtual deleting destructors of the polymorphic bases whose proxies hold them: the object is
 	// destroyed as its own type, and bit 0 of flags frees it with the size it was made with.

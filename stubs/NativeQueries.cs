@@ -10,7 +10,7 @@ internal partial class Module1
 	/// The edge's length. The stand-in's length is exact, so the second argument, a tolerance the
 	/// caller passes as 0, changes nothing.
 	/// </summary>
-	internal static unsafe double lki(GEdge* edge, long tolerance)
+	internal static unsafe double GetEdgeLength(GEdge* edge, long tolerance)
 	{
 		return NativeObjects.Get(edge).Length;
 	}
@@ -18,7 +18,7 @@ internal partial class Module1
 	/// <summary>
 	/// The cone's half angle.
 	/// </summary>
-	internal static unsafe double lit(ConeSurf* cone)
+	internal static unsafe double GetConeHalfAngle(ConeSurf* cone)
 	{
 		return NativeObjects.Get(cone).HalfAngle;
 	}
@@ -99,9 +99,9 @@ internal partial class Module1
 	/// <summary>
 	/// IsKindOf: true when the object's class is the given class or derives from it.
 	/// </summary>
-	internal static unsafe bool llk(AObject* obj, ARuntimeClass* runtimeClass)
+	internal static unsafe bool IsKindOf(AObject* obj, ARuntimeClass* runtimeClass)
 	{
-		for (ARuntimeClass* c = RuntimeClasses.Of(NativeObjects.Get(obj).Kind); c != null; c = lkc(c))
+		for (ARuntimeClass* c = RuntimeClasses.Of(NativeObjects.Get(obj).Kind); c != null; c = GetBaseRuntimeClass(c))
 		{
 			if (c == runtimeClass)
 			{
@@ -114,7 +114,7 @@ internal partial class Module1
 	/// <summary>
 	/// The Face class.
 	/// </summary>
-	internal static unsafe ARuntimeClass* llj()
+	internal static unsafe ARuntimeClass* GetFaceRuntimeClass()
 	{
 		return RuntimeClasses.Of("Face");
 	}
@@ -122,7 +122,7 @@ internal partial class Module1
 	/// <summary>
 	/// The Geometry class.
 	/// </summary>
-	internal static unsafe ARuntimeClass* lmi()
+	internal static unsafe ARuntimeClass* GetGeometryRuntimeClass()
 	{
 		return RuntimeClasses.Of("Geometry");
 	}
@@ -130,7 +130,7 @@ internal partial class Module1
 	/// <summary>
 	/// The base class, or null at the root.
 	/// </summary>
-	internal static unsafe ARuntimeClass* lkc(ARuntimeClass* runtimeClass)
+	internal static unsafe ARuntimeClass* GetBaseRuntimeClass(ARuntimeClass* runtimeClass)
 	{
 		return RuntimeClasses.BaseOf(runtimeClass);
 	}

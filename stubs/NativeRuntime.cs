@@ -16,7 +16,7 @@ internal static class NativeRuntime
 	// Functions registered with _atexit_m, run in reverse order at process exit.
 	internal static readonly List<IntPtr> AtExit = new List<IntPtr>();
 
-	// The module's static ATL object whose destructor izq is.
+	// The module's static ATL object whose destructor DestructClassFactoryReleaser is.
 	internal static readonly unsafe ATL.CAtlReleaseManagedClassFactories* ClassFactoryReleaser = (ATL.CAtlReleaseManagedClassFactories*)NativeHeap.Allocate(8uL);
 
 	[ThreadStatic]
@@ -47,7 +47,7 @@ internal partial class Module1
 	/// <summary>
 	/// InitializeCriticalSectionEx: nonzero on success.
 	/// </summary>
-	internal static unsafe int lox(_RTL_CRITICAL_SECTION* cs, uint spinCount, uint flags)
+	internal static unsafe int InitializeCriticalSectionEx(_RTL_CRITICAL_SECTION* cs, uint spinCount, uint flags)
 	{
 		lock (NativeRuntime.Lock)
 		{
@@ -136,7 +136,7 @@ internal partial class Module1
 	/// The at-exit destructor RegisterAtExitCleanup registers: ends the module's static ATL
 	/// class-factory releaser.
 	/// </summary>
-	internal static unsafe void izq()
+	internal static unsafe void DestructClassFactoryReleaser()
 	{
 		NativeObjects.Destroy(NativeRuntime.ClassFactoryReleaser);
 	}
@@ -152,7 +152,7 @@ internal partial class Module1
 	/// <summary>
 	/// Whether per-process native initialisation is still to run; the stand-in has none.
 	/// </summary>
-	internal static bool lgw()
+	internal static bool IsPerProcessInitializationPending()
 	{
 		return false;
 	}
@@ -160,7 +160,7 @@ internal partial class Module1
 	/// <summary>
 	/// Whether native initialisation is still to run; the stand-in has none.
 	/// </summary>
-	internal static bool lgx()
+	internal static bool IsNativeInitializationPending()
 	{
 		return false;
 	}

@@ -19,15 +19,10 @@ internal partial class Module1
 		return chars != null ? chars : s_emptyChars;
 	}
 
-	internal static unsafe char* lka(AString* s)
-	{
-		return GetStringChars(s);
-	}
-
 	/// <summary>
 	/// Assigns the managed text to the string, replacing its buffer.
 	/// </summary>
-	internal static unsafe void ivs(ATL.ajn* s, string text)
+	internal static unsafe void AssignString(ATL.ajn* s, string text)
 	{
 		NativeStrings.SetText((AString*)s, text);
 	}
@@ -35,7 +30,7 @@ internal partial class Module1
 	/// <summary>
 	/// Sets the string to fmt formatted printf-style with the three integer arguments.
 	/// </summary>
-	internal static unsafe void lna(AString* s, char* fmt, int a, int b, int c)
+	internal static unsafe void FormatAString(AString* s, char* fmt, int a, int b, int c)
 	{
 		int[] args = { a, b, c };
 		int next = 0;
@@ -117,7 +112,7 @@ internal partial class Module1
 	/// <summary>
 	/// Sets up the ATL string manager the module's strings allocate through.
 	/// </summary>
-	internal static unsafe void izy()
+	internal static unsafe void InitializeStringManager()
 	{
 		lock (s_stringManagerLock)
 		{
@@ -130,7 +125,7 @@ internal partial class Module1
 
 	internal static unsafe ATL.IAtlStringMgr* AfxGetStringManager()
 	{
-		izy();
+		InitializeStringManager();
 		return s_stringManager;
 	}
 

@@ -8,7 +8,7 @@ internal partial class Module1
 	/// <summary>
 	/// Constructs the link in its block, pointing at target (which may be null).
 	/// </summary>
-	internal static unsafe void ljy(ProxyLink* link, ReferenceableClass* target)
+	internal static unsafe void SetLinkedProxy(ProxyLink* link, ReferenceableClass* target)
 	{
 		NativeObjects.Link(link, target);
 	}
@@ -16,7 +16,7 @@ internal partial class Module1
 	/// <summary>
 	/// The link's target, or null once the target has been destroyed; a null link has none.
 	/// </summary>
-	internal static unsafe ReferenceableClass* lju(ProxyLink* link)
+	internal static unsafe ReferenceableClass* GetLinkedProxy(ProxyLink* link)
 	{
 		return link != null ? *(ReferenceableClass**)link : null;
 	}
@@ -25,7 +25,7 @@ internal partial class Module1
 	/// Destroys the link: it no longer points at or is registered with its target. Its block is
 	/// freed by the caller.
 	/// </summary>
-	internal static unsafe void lks(ProxyLink* link)
+	internal static unsafe void ClearLinkedProxy(ProxyLink* link)
 	{
 		NativeObjects.Unlink(link);
 	}
@@ -33,7 +33,7 @@ internal partial class Module1
 	/// <summary>
 	/// The referenceable base of an object; it sits at the object's own address.
 	/// </summary>
-	internal static unsafe ReferenceableClass* ljx(ReferenceableClass* obj)
+	internal static unsafe ReferenceableClass* AsReferenceableClass(ReferenceableClass* obj)
 	{
 		return obj;
 	}

@@ -78,7 +78,7 @@ public unsafe class MarshallingTests
 		MarshalStringToNative(ref text, (AString*)&nativeText, null);
 		MarshalStringFromNative((AString*)&nativeText, ref textBack);
 		Assert.Equal(text, textBack);
-		ivs((ATL.ajn*)&nativeText, string.Empty);
+		AssignString((ATL.ajn*)&nativeText, string.Empty);
 
 		// XYZs cross as the list converters' elements (see the xyz row); a UV has a converter of its own.
 		UVProxy uv = new UVProxy(0.25, -7);
@@ -495,7 +495,7 @@ public unsafe class MarshallingTests
 			case "edge array":
 				return new SlotFamily(() => new EdgeArrayProxy(null, false), (h, t) => AllocateEdgeArraySlot((EdgeArrayHandleSlot*)h, (EdgeArrayProxy)t), (h, r) => CopyEdgeArraySlotValue((EdgeArrayHandleSlot*)h, (EdgeArrayHandleSlot*)r), (h, r) => CopyEdgeArraySlot((EdgeArrayHandleSlot*)h, (EdgeArrayHandleSlot*)r), (h, _) => FreeEdgeArraySlot((EdgeArrayHandleSlot*)h), h => GetEdgeArraySlotTarget((EdgeArrayHandleSlot*)h));
 			case "edge":
-				return new SlotFamily(() => new EdgeProxy(null, false), (h, t) => AllocateGcHandleSlot((EdgeHandleSlot*)h, (EdgeProxy)t), (h, r) => CopyGcHandleSlot((EdgeHandleSlot*)h, (EdgeHandleSlot*)r), (h, r) => CopyEdgeSlot((EdgeHandleSlot*)h, (EdgeHandleSlot*)r), (h, _) => FreeEdgeSlot((EdgeHandleSlot*)h), h => ihp((EdgeHandleSlot*)h));
+				return new SlotFamily(() => new EdgeProxy(null, false), (h, t) => AllocateGcHandleSlot((EdgeHandleSlot*)h, (EdgeProxy)t), (h, r) => CopyGcHandleSlot((EdgeHandleSlot*)h, (EdgeHandleSlot*)r), (h, r) => CopyEdgeSlot((EdgeHandleSlot*)h, (EdgeHandleSlot*)r), (h, _) => FreeEdgeSlot((EdgeHandleSlot*)h), h => GetProxyFromGcHandleSlot((EdgeHandleSlot*)h));
 			case "intersection result":
 				return new SlotFamily(() => new IntersectionResultProxy(), (h, t) => InitIntersectionResultHandle((NativeIntersectionResult*)h, (IntersectionResultProxy)t), (h, r) => CopyIntersectionResultHandle((NativeIntersectionResult*)h, (NativeIntersectionResult*)r), (h, r) => AssignIntersectionResultHandle((NativeIntersectionResult*)h, (NativeIntersectionResult*)r), (h, _) => FreeIntersectionResultHandle((NativeIntersectionResult*)h), h => WrapIntersectionResult((NativeIntersectionResult*)h));
 			case "geometry element":

@@ -135,8 +135,8 @@ namespace Autodesk.Revit.Proxy.DB
              GC.SuppressFinalize(this);
         }
         /// <summary>
-        /// On an explicit dispose lvb runs before delete. On the finalizer path the face goes to
-        /// the hospice through kgr when mfx() yields one, is freed only when mfw() is true, and is
+        /// On an explicit dispose DestructTessellatedFace runs before delete. On the finalizer path the face goes to
+        /// the hospice through DiscardTessellatedFace when GetHospiceHolder() yields one, is freed only when IsInPlaceDeletionAllowed() is true, and is
         /// otherwise left alone. The pointer is nulled in every case.
         /// </summary>
         internal virtual unsafe void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -149,25 +149,25 @@ namespace Autodesk.Revit.Proxy.DB
                 if (disposing)
                 {
                     ptr0 = m_pOwnedObject;
-                    global::Module1.lvb(ptr0);
+                    global::Module1.DestructTessellatedFace(ptr0);
                     global::Module1.delete((void*)ptr0, 40);
                 }
                 else
                 {
-                    if (global::Module1.mfx() != null)
+                    if (global::Module1.GetHospiceHolder() != null)
                     {
-                        global::DiscardedObjectsHospice* ptr1 = global::Module1.lpw(global::Module1.mfx());
+                        global::DiscardedObjectsHospice* ptr1 = global::Module1.GetHospice(global::Module1.GetHospiceHolder());
                         global::TessellatedFace* ptr2 = m_pOwnedObject;
-                        global::Module1.kgr(ptr1, ptr2);
+                        global::Module1.DiscardTessellatedFace(ptr1, ptr2);
                     }
                     else
                     {
-                        if (global::Module1.mfw())
+                        if (global::Module1.IsInPlaceDeletionAllowed())
                         {
                             ptr0 = m_pOwnedObject;
                             if (ptr0 != null)
                             {
-                                global::Module1.lvb(ptr0);
+                                global::Module1.DestructTessellatedFace(ptr0);
                                 global::Module1.delete((void*)ptr0, 40);
                             }
                         }

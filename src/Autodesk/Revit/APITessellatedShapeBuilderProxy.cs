@@ -37,14 +37,14 @@ namespace Autodesk.Revit
             return isValid;
         }
         /// <summary>
-        /// The handle itself is validated before lju resolves it, and the resolved pointer is
+        /// The handle itself is validated before GetLinkedProxy resolves it, and the resolved pointer is
         /// validated afterward. KeepAlive keeps this handle from being finalized, and its weak
         /// pointer released, while the native pointer is read.
         /// </summary>
         internal unsafe global::TessellatedShapeBuilderResult* getValidPtr()
         {
             global::Module1.validateManagedInstance((void*)m_weakPtr);
-            global::TessellatedShapeBuilderResult* result = (global::TessellatedShapeBuilderResult*)global::Module1.lju((global::ProxyLink*)m_weakPtr);
+            global::TessellatedShapeBuilderResult* result = (global::TessellatedShapeBuilderResult*)global::Module1.GetLinkedProxy((global::ProxyLink*)m_weakPtr);
             global::Module1.validateNativeInstance((void*)result);
              GC.KeepAlive(this);
             return result;
@@ -121,13 +121,13 @@ namespace Autodesk.Revit
             return isValid;
         }
         /// <summary>
-        /// Validates the handle, resolves it through lju, then validates the result. KeepAlive
+        /// Validates the handle, resolves it through GetLinkedProxy, then validates the result. KeepAlive
         /// protects the handle during the lookup.
         /// </summary>
         internal unsafe global::MeshFromGeometryOperationResult* getValidPtr()
         {
             global::Module1.validateManagedInstance((void*)m_weakPtr);
-            global::MeshFromGeometryOperationResult* result = (global::MeshFromGeometryOperationResult*)global::Module1.lju((global::ProxyLink*)m_weakPtr);
+            global::MeshFromGeometryOperationResult* result = (global::MeshFromGeometryOperationResult*)global::Module1.GetLinkedProxy((global::ProxyLink*)m_weakPtr);
             global::Module1.validateNativeInstance((void*)result);
              GC.KeepAlive(this);
             return result;
@@ -217,8 +217,8 @@ namespace Autodesk.Revit.Proxy.DB
              GC.SuppressFinalize(this);
         }
         /// <summary>
-        /// Explicit disposal calls luw, then delete. On the finalizer path the result goes to the
-        /// hospice through kgu when mfx() yields one, is freed only if mfw() is true, and is
+        /// Explicit disposal calls DestructTessellatedShapeBuilderResult, then delete. On the finalizer path the result goes to the
+        /// hospice through DiscardTessellatedShapeBuilderResult when GetHospiceHolder() yields one, is freed only if IsInPlaceDeletionAllowed() is true, and is
         /// otherwise dropped. The pointer is always nulled.
         /// </summary>
         internal virtual unsafe void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -231,25 +231,25 @@ namespace Autodesk.Revit.Proxy.DB
                 if (disposing)
                 {
                     ptr0 = m_pOwnedObject;
-                    global::Module1.luw(ptr0);
+                    global::Module1.DestructTessellatedShapeBuilderResult(ptr0);
                     global::Module1.delete((void*)ptr0, 48);
                 }
                 else
                 {
-                    if (global::Module1.mfx() != null)
+                    if (global::Module1.GetHospiceHolder() != null)
                     {
-                        global::DiscardedObjectsHospice* ptr1 = global::Module1.lpw(global::Module1.mfx());
+                        global::DiscardedObjectsHospice* ptr1 = global::Module1.GetHospice(global::Module1.GetHospiceHolder());
                         global::TessellatedShapeBuilderResult* ptr2 = m_pOwnedObject;
-                        global::Module1.kgu(ptr1, ptr2);
+                        global::Module1.DiscardTessellatedShapeBuilderResult(ptr1, ptr2);
                     }
                     else
                     {
-                        if (global::Module1.mfw())
+                        if (global::Module1.IsInPlaceDeletionAllowed())
                         {
                             ptr0 = m_pOwnedObject;
                             if (ptr0 != null)
                             {
-                                global::Module1.luw(ptr0);
+                                global::Module1.DestructTessellatedShapeBuilderResult(ptr0);
                                 global::Module1.delete((void*)ptr0, 48);
                             }
                         }
@@ -377,8 +377,8 @@ namespace Autodesk.Revit.Proxy.DB
              GC.SuppressFinalize(this);
         }
         /// <summary>
-        /// Explicit disposal runs lus, then delete. The finalizer path defers through kgy when a
-        /// hospice is available, frees only if mfw() is true, and is otherwise a no-op.
+        /// Explicit disposal runs DestructMeshFromGeometryOperationResult, then delete. The finalizer path defers through DiscardMeshFromGeometryOperationResult when a
+        /// hospice is available, frees only if IsInPlaceDeletionAllowed() is true, and is otherwise a no-op.
         /// m_pOwnedObject is nulled afterward in all cases.
         /// </summary>
         internal virtual unsafe void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -391,25 +391,25 @@ namespace Autodesk.Revit.Proxy.DB
                 if (disposing)
                 {
                     ptr0 = m_pOwnedObject;
-                    global::Module1.lus(ptr0);
+                    global::Module1.DestructMeshFromGeometryOperationResult(ptr0);
                     global::Module1.delete((void*)ptr0, 40);
                 }
                 else
                 {
-                    if (global::Module1.mfx() != null)
+                    if (global::Module1.GetHospiceHolder() != null)
                     {
-                        global::DiscardedObjectsHospice* ptr1 = global::Module1.lpw(global::Module1.mfx());
+                        global::DiscardedObjectsHospice* ptr1 = global::Module1.GetHospice(global::Module1.GetHospiceHolder());
                         global::MeshFromGeometryOperationResult* ptr2 = m_pOwnedObject;
-                        global::Module1.kgy(ptr1, ptr2);
+                        global::Module1.DiscardMeshFromGeometryOperationResult(ptr1, ptr2);
                     }
                     else
                     {
-                        if (global::Module1.mfw())
+                        if (global::Module1.IsInPlaceDeletionAllowed())
                         {
                             ptr0 = m_pOwnedObject;
                             if (ptr0 != null)
                             {
-                                global::Module1.lus(ptr0);
+                                global::Module1.DestructMeshFromGeometryOperationResult(ptr0);
                                 global::Module1.delete((void*)ptr0, 40);
                             }
                         }

@@ -185,7 +185,7 @@ namespace Autodesk.Revit.Proxy.DB
     /// <summary>
     /// The typed constructors take the native pointer as is, with or without an owned flag. The
     /// constructor that takes a TriangulatedSolidOrShellProxy always passes owned = true, so the
-    /// object juf returns becomes owned by this proxy and is freed with it.
+    /// object CreateTriangulationInterface returns becomes owned by this proxy and is freed with it.
     /// </summary>
     internal class TriangulationInterfaceForTriangulatedSolidOrShellProxy : TriangulationInterfaceProxy
     {
@@ -199,10 +199,10 @@ namespace Autodesk.Revit.Proxy.DB
         {
         }
         /// <summary>
-        /// owned is hard-wired to true here, so the base class frees the object produced by juf.
+        /// owned is hard-wired to true here, so the base class frees the object produced by CreateTriangulationInterface.
         /// </summary>
         internal unsafe TriangulationInterfaceForTriangulatedSolidOrShellProxy(TriangulatedSolidOrShellProxy externalTriangulatedSolidOrShell) :
-            base((global::TriangulationInterface*)global::Module1.juf(externalTriangulatedSolidOrShell), true)
+            base((global::TriangulationInterface*)global::Module1.CreateTriangulationInterface(externalTriangulatedSolidOrShell), true)
         {
         }
         private void Destroy()
@@ -249,7 +249,7 @@ namespace Autodesk.Revit.Proxy.DB
     }
     /// <summary>
     /// Same pattern as the solid-or-shell variant. The constructor that takes a
-    /// TriangulatedShellComponentProxy always takes ownership of the object jug returns.
+    /// TriangulatedShellComponentProxy always takes ownership of the object CreateTriangulationInterface returns.
     /// </summary>
     internal class TriangulationInterfaceForTriangulatedShellComponentProxy : TriangulationInterfaceProxy
     {
@@ -263,10 +263,10 @@ namespace Autodesk.Revit.Proxy.DB
         {
         }
         /// <summary>
-        /// owned is true, so disposing this proxy frees the object returned by jug.
+        /// owned is true, so disposing this proxy frees the object returned by CreateTriangulationInterface.
         /// </summary>
         internal unsafe TriangulationInterfaceForTriangulatedShellComponentProxy(TriangulatedShellComponentProxy externalTriangulatedShellComponent) :
-            base((global::TriangulationInterface*)global::Module1.jug(externalTriangulatedShellComponent), true)
+            base((global::TriangulationInterface*)global::Module1.CreateTriangulationInterface(externalTriangulatedShellComponent), true)
         {
         }
         private void Destroy()

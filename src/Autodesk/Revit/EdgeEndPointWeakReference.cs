@@ -58,13 +58,13 @@ namespace Autodesk.Revit
                     ReferenceableClass* o;
                     if (pObject != null)
                     {
-                        o = Module1.ljx((ReferenceableClass*) pObject);
+                        o = Module1.AsReferenceableClass((ReferenceableClass*) pObject);
                     }
                     else
                     {
                         o = null;
                     }
-                    Module1.ljy((ProxyLink*) link, o);
+                    Module1.SetLinkedProxy((ProxyLink*) link, o);
                     h = link;
                     flag = true;
                 }
@@ -76,7 +76,7 @@ namespace Autodesk.Revit
             }
             finally
             {
-                // The flag is set only on success, so the fresh 8-byte link is freed if ljx or ljy
+                // The flag is set only on success, so the fresh 8-byte link is freed if AsReferenceableClass or SetLinkedProxy
                 // throws before being stored.
                 if (!flag)
                 {
@@ -94,7 +94,7 @@ namespace Autodesk.Revit
         internal unsafe EdgeEndPoint* getValidPtr()
         {
             Module1.validateManagedInstance(this.m_weakPtr);
-            EdgeEndPoint* pEdgeEndPoint = (EdgeEndPoint*) Module1.lju((ProxyLink*) this.m_weakPtr);
+            EdgeEndPoint* pEdgeEndPoint = (EdgeEndPoint*) Module1.GetLinkedProxy((ProxyLink*) this.m_weakPtr);
             Module1.validateNativeInstance(pEdgeEndPoint);
             GC.KeepAlive(this);
             return pEdgeEndPoint;

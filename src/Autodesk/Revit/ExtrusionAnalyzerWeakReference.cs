@@ -53,7 +53,7 @@ namespace Autodesk.Revit
         internal unsafe ExtrusionAnalyzer* getValidPtr()
         {
             Module1.validateManagedInstance(this.m_weakPtr);
-            ExtrusionAnalyzer* pExtrusionAnalyzer = (ExtrusionAnalyzer*) Module1.lju((ProxyLink*) this.m_weakPtr);
+            ExtrusionAnalyzer* pExtrusionAnalyzer = (ExtrusionAnalyzer*) Module1.GetLinkedProxy((ProxyLink*) this.m_weakPtr);
             Module1.validateNativeInstance(pExtrusionAnalyzer);
             GC.KeepAlive(this);
             return pExtrusionAnalyzer;

@@ -16,7 +16,7 @@ internal partial struct ProxyLink
 		bool linked = false;
 		try
 		{
-			Module1.ljy(link, target != null ? Module1.ljx(target) : null);
+			Module1.SetLinkedProxy(link, target != null ? Module1.AsReferenceableClass(target) : null);
 			linked = true;
 		}
 		finally
@@ -32,7 +32,7 @@ internal partial struct ProxyLink
 	/// </summary>
 	internal static unsafe bool isLinked(ProxyLink* link)
 	{
-		return link != null && Module1.lju(link) != null;
+		return link != null && Module1.GetLinkedProxy(link) != null;
 	}
 
 	/// <summary>
@@ -42,7 +42,7 @@ internal partial struct ProxyLink
 	internal static unsafe void* getValidPtr(ProxyLink* link)
 	{
 		Module1.validateManagedInstance(link);
-		void* target = Module1.lju(link);
+		void* target = Module1.GetLinkedProxy(link);
 		Module1.validateNativeInstance(target);
 		return target;
 	}
@@ -52,7 +52,7 @@ internal partial struct ProxyLink
 	/// </summary>
 	internal static unsafe void* getStrongPointer(ProxyLink* link)
 	{
-		return Module1.lju(link);
+		return Module1.GetLinkedProxy(link);
 	}
 
 	internal static unsafe void deleteWeakPtr(FaceWeakPointer* weakPtr)
@@ -72,7 +72,7 @@ internal partial struct ProxyLink
 
 	internal static unsafe void deleteWeakPtr(ProxyLink* weakPtr)
 	{
-		Module1.lks(weakPtr);
+		Module1.ClearLinkedProxy(weakPtr);
 		Module1.delete(weakPtr, 8uL);
 	}
 }

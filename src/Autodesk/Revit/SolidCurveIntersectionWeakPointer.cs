@@ -37,13 +37,13 @@ namespace Autodesk.Revit
         }
 
         /// <summary>
-        /// The handle is validated before lju uses it, and the native pointer is validated before
+        /// The handle is validated before GetLinkedProxy uses it, and the native pointer is validated before
         /// it is returned.
         /// </summary>
         internal SolidCurveIntersection* getValidPtr()
         {
             Module1.validateManagedInstance((void*)this.m_weakPtr);
-            SolidCurveIntersection* nativeObject = (SolidCurveIntersection*)Module1.lju((ProxyLink*)this.m_weakPtr);
+            SolidCurveIntersection* nativeObject = (SolidCurveIntersection*)Module1.GetLinkedProxy((ProxyLink*)this.m_weakPtr);
             Module1.validateNativeInstance((void*)nativeObject);
             GC.KeepAlive((object)this);
             return nativeObject;

@@ -40,7 +40,7 @@ namespace Autodesk.Revit
         {
             this.deleteWeakPointer();
             TriangleInShellComponentWeakHandle* weakHandle = (TriangleInShellComponentWeakHandle*)Module1.@new(8UL);
-            // flag is set only after linking succeeds. If ljx or ljy throws, the finally block
+            // flag is set only after linking succeeds. If AsReferenceableClass or SetLinkedProxy throws, the finally block
             // deletes the new handle, and m_weakPtr stays null from deleteWeakPointer.
             bool flag = false;
             TriangleInShellComponentWeakHandle* ptr;
@@ -50,10 +50,10 @@ namespace Autodesk.Revit
                 {
                     ReferenceableClass* target;
                     if (pObject != null)
-                        target = Module1.ljx((ReferenceableClass*)pObject);
+                        target = Module1.AsReferenceableClass((ReferenceableClass*)pObject);
                     else
                         target = null;
-                    Module1.ljy((ProxyLink*)weakHandle, target);
+                    Module1.SetLinkedProxy((ProxyLink*)weakHandle, target);
                     ptr = weakHandle;
                     flag = true;
                 }
@@ -73,13 +73,13 @@ namespace Autodesk.Revit
         }
 
         /// <summary>
-        /// The handle is checked before lju reads through it, and the native pointer it yields is
+        /// The handle is checked before GetLinkedProxy reads through it, and the native pointer it yields is
         /// checked before it is returned.
         /// </summary>
         internal TriangleInShellComponent* getValidPtr()
         {
             Module1.validateManagedInstance((void*)this.m_weakPtr);
-            TriangleInShellComponent* nativeObject = (TriangleInShellComponent*)Module1.lju((ProxyLink*)this.m_weakPtr);
+            TriangleInShellComponent* nativeObject = (TriangleInShellComponent*)Module1.GetLinkedProxy((ProxyLink*)this.m_weakPtr);
             Module1.validateNativeInstance((void*)nativeObject);
             GC.KeepAlive((object)this);
             return nativeObject;

@@ -37,13 +37,13 @@ namespace Autodesk.Revit
         }
 
         /// <summary>
-        /// Validates the handle before lju dereferences it, and validates the resulting native
+        /// Validates the handle before GetLinkedProxy dereferences it, and validates the resulting native
         /// pointer before returning it.
         /// </summary>
         internal TriangulatedShellComponent* getValidPtr()
         {
             Module1.validateManagedInstance((void*)this.m_weakPtr);
-            TriangulatedShellComponent* nativeObject = (TriangulatedShellComponent*)Module1.lju((ProxyLink*)this.m_weakPtr);
+            TriangulatedShellComponent* nativeObject = (TriangulatedShellComponent*)Module1.GetLinkedProxy((ProxyLink*)this.m_weakPtr);
             Module1.validateNativeInstance((void*)nativeObject);
             GC.KeepAlive((object)this);
             return nativeObject;

@@ -37,13 +37,13 @@ namespace Autodesk.Revit
         }
 
         /// <summary>
-        /// Checks the handle before lju reads it, and checks the returned native pointer before
+        /// Checks the handle before GetLinkedProxy reads it, and checks the returned native pointer before
         /// handing it out.
         /// </summary>
         internal TriangulatedSolidOrShell* getValidPtr()
         {
             Module1.validateManagedInstance((void*)this.m_weakPtr);
-            TriangulatedSolidOrShell* nativeObject = (TriangulatedSolidOrShell*)Module1.lju((ProxyLink*)this.m_weakPtr);
+            TriangulatedSolidOrShell* nativeObject = (TriangulatedSolidOrShell*)Module1.GetLinkedProxy((ProxyLink*)this.m_weakPtr);
             Module1.validateNativeInstance((void*)nativeObject);
             GC.KeepAlive((object)this);
             return nativeObject;

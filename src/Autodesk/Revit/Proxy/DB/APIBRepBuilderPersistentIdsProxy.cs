@@ -130,38 +130,38 @@ namespace Autodesk.Revit.Proxy.DB
             // A null pointer means already released or not owned, so repeated calls do nothing.
             if( m_pOwnedObject != null )
             {
-                // On an explicit Dispose, the ids are destroyed with Module1.lpy and then their
+                // On an explicit Dispose, the ids are destroyed with Module1.DestroyBRepBuilderPersistentIdsMembers and then their
                 // 56-byte block is freed.
                 if( bDisposing )
                 {
                     // this is a heap allocation -- delete the wrapper if this object owns it
                     global::BRepBuilderPersistentIds* pOwned = m_pOwnedObject;
                     // Destroys the ids before their memory is freed below.
-                    global::Module1.lpy( pOwned );
+                    global::Module1.DestroyBRepBuilderPersistentIdsMembers( pOwned );
                     // The size must match the native allocation of 56 bytes for this type.
                     global::Module1.delete( ( void* )( pOwned ), 56uL );
                 }
-                else if( global::Module1.mfx( ) != null )
+                else if( global::Module1.GetHospiceHolder( ) != null )
                 {
                     // During finalization with a hospice available, deletion is handed off instead
                     // of done on the finalizer thread.
-                    global::DiscardedObjectsHospice* pHospice = global::Module1.lpw( global::Module1.mfx( ) );
+                    global::DiscardedObjectsHospice* pHospice = global::Module1.GetHospice( global::Module1.GetHospiceHolder( ) );
                     global::BRepBuilderPersistentIds* pOwnedObject = m_pOwnedObject;
                     // After this call the hospice owns the ids.
-                    global::Module1.kak( pHospice, pOwnedObject );
+                    global::Module1.DiscardBRepBuilderPersistentIds( pHospice, pOwnedObject );
                 }
-                else if( global::Module1.mfw( ) )
+                else if( global::Module1.IsInPlaceDeletionAllowed( ) )
                 {
                     // scoped deletion on main thread does not need hospice, no debug checks
                     // happens only at home base exit since we (dotnet) might have used the memory directly from c#
                     var pPtr = m_pOwnedObject;
                     // This repeats the outer null check. Deletion in place happens only when
-                    // Module1.mfw returns true.
+                    // Module1.IsInPlaceDeletionAllowed returns true.
                     if( pPtr != null )
                     {
                         // Same destroy-then-free order as the explicit path, with the same 56-byte
                         // size.
-                        global::Module1.lpy( pPtr );
+                        global::Module1.DestroyBRepBuilderPersistentIdsMembers( pPtr );
                         global::Module1.delete( ( void* )( pPtr ), 56uL );
                     }
                 }
@@ -299,7 +299,7 @@ namespace Autodesk.Revit
                     if( pObject != null )
                     {
                         // Gets the referenceable form of the ids that the link tracks.
-                        pReferenceable = global::Module1.ljx( ( global::ReferenceableClass* )pObject );
+                        pReferenceable = global::Module1.AsReferenceableClass( ( global::ReferenceableClass* )pObject );
                     }
                     else
                     {
@@ -307,7 +307,7 @@ namespace Autodesk.Revit
                     }
                     // Builds the link in place inside the raw block, pointing at the target or at
                     // nothing.
-                    global::Module1.ljy( ( global::ProxyLink* )pLink, pReferenceable );
+                    global::Module1.SetLinkedProxy( ( global::ProxyLink* )pLink, pReferenceable );
                     pResult = pLink;
                 }
                 else
@@ -354,7 +354,7 @@ namespace Autodesk.Revit
             // Checks the link before reading through it.
             global::Module1.validateManagedInstance( ( void* )m_weakPtr );
             // Reads the current target of the link. It is null if the target has been destroyed.
-            global::BRepBuilderPersistentIds* pObject = ( global::BRepBuilderPersistentIds* )global::Module1.lju( ( global::ProxyLink* )m_weakPtr );
+            global::BRepBuilderPersistentIds* pObject = ( global::BRepBuilderPersistentIds* )global::Module1.GetLinkedProxy( ( global::ProxyLink* )m_weakPtr );
             // Checks the native target before returning it.
             global::Module1.validateNativeInstance( ( void* )pObject );
             // Keeps the weak reference alive until the pointer has been read.

@@ -41,9 +41,9 @@ namespace Autodesk.Revit.Proxy.DB
         /// </summary>
         internal unsafe ExternallyTaggedNonBRepsProxy( )
         {
-            // This instance owns the object returned by Module1.jtg, and ReleaseUnmanagedResources
+            // This instance owns the object returned by Module1.ConstructExternallyTaggedGeometryObjects, and ReleaseUnmanagedResources
             // frees it later.
-            m_pOwnedObject = Module1.jtg( );
+            m_pOwnedObject = Module1.ConstructExternallyTaggedGeometryObjects( );
             // Keeps this wrapper reachable until the native pointer has been stored, so the
             // finalizer cannot run on a half-built instance.
             GC.KeepAlive( this );
@@ -124,7 +124,7 @@ namespace Autodesk.Revit.Proxy.DB
             // this a second time does nothing.
             if( null != m_pOwnedObject )
             {
-                // On an explicit Dispose, the native object is destroyed with Module1.lrj and its
+                // On an explicit Dispose, the native object is destroyed with Module1.DestructExternallyTaggedGeometryObjects and its
                 // 8-byte block is then freed. The order matters: destroy first, free second.
                 if( bDisposing )
                 {
@@ -132,37 +132,37 @@ namespace Autodesk.Revit.Proxy.DB
                     global::ExternallyTaggedGeometryObjects* pOwned = m_pOwnedObject;
                     // Runs before the memory below is freed, so the object is never touched after
                     // its storage is gone.
-                    global::Module1.lrj( pOwned );
+                    global::Module1.DestructExternallyTaggedGeometryObjects( pOwned );
                     // The size passed here must match the native object's allocation size of 8
                     // bytes.
                     global::Module1.delete( ( void* )( pOwned ), 8uL );
                 }
-                else if( global::Module1.mfx( ) != null )
+                else if( global::Module1.GetHospiceHolder( ) != null )
                 {
-                    // When finalizing and Module1.mfx returns a non-null result, the object is not
+                    // When finalizing and Module1.GetHospiceHolder returns a non-null result, the object is not
                     // deleted here. It is handed to a DiscardedObjectsHospice for later deletion.
-                    global::DiscardedObjectsHospice* pHospice = global::Module1.lpw( global::Module1.mfx( ) );
+                    global::DiscardedObjectsHospice* pHospice = global::Module1.GetHospice( global::Module1.GetHospiceHolder( ) );
                     global::ExternallyTaggedGeometryObjects* pOwnedObject = m_pOwnedObject;
                     // After this hand-off the hospice owns the object, and this wrapper only
                     // clears its own pointer.
-                    global::Module1.kdb( pHospice, pOwnedObject );
+                    global::Module1.DiscardExternallyTaggedGeometryObjects( pHospice, pOwnedObject );
                 }
-                else if( global::Module1.mfw( ) )
+                else if( global::Module1.IsInPlaceDeletionAllowed( ) )
                 {
                     // scoped deletion on main thread does not need hospice, no debug checks
                     // happens only at home base exit since we (dotnet) might have used the memory directly from c#
                     var pPtr = m_pOwnedObject;
                     // This repeats the outer null check. The object is deleted in place only on
-                    // the route where Module1.mfw returns true.
+                    // the route where Module1.IsInPlaceDeletionAllowed returns true.
                     if( pPtr != null )
                     {
-                        global::Module1.lrj( pPtr );
+                        global::Module1.DestructExternallyTaggedGeometryObjects( pPtr );
                         global::Module1.delete( ( void* )( pPtr ), 8uL );
                     }
                 }
                 
 
-                // Cleared on every route, including when neither mfx nor mfw applies. In that case
+                // Cleared on every route, including when neither GetHospiceHolder nor IsInPlaceDeletionAllowed applies. In that case
                 // the native object is neither deleted nor handed over, but this wrapper will not
                 // free it again.
                 m_pOwnedObject = null;
@@ -224,7 +224,7 @@ namespace Autodesk.Revit.Proxy.DB
         /// <param name="externalId">External id for the geometry</param>
         /// <param name="geometry">Set of geometry for the proxy to encompass</param>
         internal unsafe AugmentationGeometryObjectProxy( ExternalGeometryIdProxy externalId, IList<GeometryObjectProxy> geometry )
-            : base( ( ExternallyTaggedGeometryBase* )( global::Module1.jpi( externalId, geometry ) ), true )
+            : base( ( ExternallyTaggedGeometryBase* )( global::Module1.CreateAugmentationGeometryObject( externalId, geometry ) ), true )
         {
         }
 
@@ -234,7 +234,7 @@ namespace Autodesk.Revit.Proxy.DB
         /// <param name="externalId">External id for the geometry</param>
         /// <param name="geometry">Geometry for the proxy to encompass</param>
         internal unsafe AugmentationGeometryObjectProxy( ExternalGeometryIdProxy externalId, GeometryObjectProxy geometry )
-            : base( ( ExternallyTaggedGeometryBase* )( global::Module1.jpi( externalId, geometry ) ), true )
+            : base( ( ExternallyTaggedGeometryBase* )( global::Module1.CreateAugmentationGeometryObject( externalId, geometry ) ), true )
         {
         }
 

@@ -197,7 +197,7 @@ namespace Autodesk.Revit.Proxy.DB
         /// </summary>
         /// <param name="geomType">The type of geometry to be built.</param>
         internal unsafe BRepBuilderProxy( BRepTypeProxy geomType )
-            : base( ( global::ShapeBuilder* )( global::Module1.jqv( geomType ) ), true )
+            : base( ( global::ShapeBuilder* )( global::Module1.ConstructBRepBuilder( geomType ) ), true )
         {
         }
 

@@ -53,22 +53,22 @@ namespace Autodesk.Revit.Proxy.DB
             {
                 if (disposing)
                 {
-                    // On Dispose the object goes through lqb and is then deleted with its
+                    // On Dispose the object goes through DestructClosestPointsPair and is then deleted with its
                     // 0x68-byte size.
                     ClosestPointsPairBetweenTwoCurves* ptr = pOwnedObject;
-                    Module1.lqb(ptr);
+                    Module1.DestructClosestPointsPair(ptr);
                     Module1.delete((void*)ptr, 0x68UL);
                 }
-                else if (Module1.mfx() != null)
-                    Module1.kbo(Module1.lpw(Module1.mfx()), this.m_pOwnedObject);
-                else if (Module1.mfw())
+                else if (Module1.GetHospiceHolder() != null)
+                    Module1.DiscardClosestPointsPair(Module1.GetHospice(Module1.GetHospiceHolder()), this.m_pOwnedObject);
+                else if (Module1.IsInPlaceDeletionAllowed())
                 {
-                    // Only reached from the finalizer path when mfx() is null. If mfw() is also
+                    // Only reached from the finalizer path when GetHospiceHolder() is null. If IsInPlaceDeletionAllowed() is also
                     // false, no release call is made, though the pointer is still cleared below.
                     ClosestPointsPairBetweenTwoCurves* ptr = this.m_pOwnedObject;
                     if (ptr != null)
                     {
-                        Module1.lqb(ptr);
+                        Module1.DestructClosestPointsPair(ptr);
                         Module1.delete((void*)ptr, 0x68UL);
                     }
                 }

@@ -54,7 +54,7 @@ namespace Autodesk.Revit.Proxy.DB
 
                 if (apcc != null)
                 {
-                    angle = Module1.lit(apcc);
+                    angle = Module1.GetConeHalfAngle(apcc);
                 }
 
                 // Keeps this proxy reachable until the native read finishes, so finalization

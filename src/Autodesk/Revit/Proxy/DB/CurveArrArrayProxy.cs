@@ -58,7 +58,7 @@ namespace Autodesk.Revit.Proxy.DB
 			{
 				throw new InvalidOperationExceptionProxy(new FunctionIdProxy("F:\\Ship_4_0\\2027_px64\\Source\\Foundation\\GeomUtilAPI\\Source\\APIGeometryCurveArrArrayProxy.cpp", 30, "Autodesk::Revit::Proxy::DB::CurveArrArrayProxy::Clear"), "Collection is read-only");
 			}
-			Module1.iaq(container());
+			Module1.ClearCurveArrayArray(container());
 			GC.KeepAlive(this);
 		}
 

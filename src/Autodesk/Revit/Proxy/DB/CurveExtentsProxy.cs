@@ -39,9 +39,9 @@ namespace Autodesk.Revit.Proxy.DB
                 // with no teardown call first.
                 if (disposing)
                     Module1.delete((void*)curveExtents, 16UL);
-                else if (Module1.mfx() != null)
-                    Module1.kfp(Module1.lpw(Module1.mfx()), this.m_pOwnedObject);
-                else if (Module1.mfw())
+                else if (Module1.GetHospiceHolder() != null)
+                    Module1.DiscardCurveExtents(Module1.GetHospice(Module1.GetHospiceHolder()), this.m_pOwnedObject);
+                else if (Module1.IsInPlaceDeletionAllowed())
                     Module1.delete((void*)this.m_pOwnedObject, 16UL);
                 // Nulling makes repeated release calls no-ops and makes getValidObject throw from
                 // then on.

@@ -55,9 +55,9 @@ namespace Autodesk.Revit.Proxy.DB
         }
 
         /// <summary>
-        /// An owned loop goes through mdi and is then freed by lrd, not sized delete. On the
-        /// finalizer path it is passed to the mfx object when one exists, and freed in place only
-        /// when mfw allows. The pointer is nulled afterwards.
+        /// An owned loop goes through DestructCurveLoop and is then freed by FreeCurveLoop, not sized delete. On the
+        /// finalizer path it is passed to the GetHospiceHolder object when one exists, and freed in place only
+        /// when IsInPlaceDeletionAllowed allows. The pointer is nulled afterwards.
         /// </summary>
         internal unsafe virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
@@ -65,19 +65,19 @@ namespace Autodesk.Revit.Proxy.DB
             {
                 if (disposing)
                 {
-                    Module1.mdi(this.m_pOwnedObject);
-                    Module1.lrd((void*) this.m_pOwnedObject);
+                    Module1.DestructCurveLoop(this.m_pOwnedObject);
+                    Module1.FreeCurveLoop((void*) this.m_pOwnedObject);
                 }
-                else if (Module1.mfx() != null)
+                else if (Module1.GetHospiceHolder() != null)
                 {
-                    Module1.kci(Module1.lpw(Module1.mfx()), this.m_pOwnedObject);
+                    Module1.DiscardCurveLoop(Module1.GetHospice(Module1.GetHospiceHolder()), this.m_pOwnedObject);
                 }
-                else if (Module1.mfw())
+                else if (Module1.IsInPlaceDeletionAllowed())
                 {
                     if (this.m_pOwnedObject != null)
                     {
-                        Module1.mdi(this.m_pOwnedObject);
-                        Module1.lrd((void*) this.m_pOwnedObject);
+                        Module1.DestructCurveLoop(this.m_pOwnedObject);
+                        Module1.FreeCurveLoop((void*) this.m_pOwnedObject);
                     }
                 }
                 this.m_pOwnedObject = null;
@@ -200,8 +200,8 @@ namespace Autodesk.Revit.Proxy.DB
         }
 
         /// <summary>
-        /// Disposing deletes directly; the finalizer path hands off to mfx when present, or else
-        /// frees only when mfw holds.
+        /// Disposing deletes directly; the finalizer path hands off to GetHospiceHolder when present, or else
+        /// frees only when IsInPlaceDeletionAllowed holds.
         /// </summary>
         internal unsafe virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
@@ -211,11 +211,11 @@ namespace Autodesk.Revit.Proxy.DB
                 {
                     Module1.delete((void*) this.m_pOwnedObject, 0x18);
                 }
-                else if (Module1.mfx() != null)
+                else if (Module1.GetHospiceHolder() != null)
                 {
-                    Module1.kcq(Module1.lpw(Module1.mfx()), this.m_pOwnedObject);
+                    Module1.DiscardCurveLoopIterator(Module1.GetHospice(Module1.GetHospiceHolder()), this.m_pOwnedObject);
                 }
-                else if (Module1.mfw())
+                else if (Module1.IsInPlaceDeletionAllowed())
                 {
                     Module1.delete((void*) this.m_pOwnedObject, 0x18);
                 }

@@ -65,28 +65,28 @@ namespace Autodesk.Revit.Proxy.DB
       if (pOwnedObject != null)
       {
         // On dispose the native curve is destroyed right away. On finalization it is handed to the
-        // discarded-objects hospice when one exists, is destroyed directly only if mfw allows it,
+        // discarded-objects hospice when one exists, is destroyed directly only if IsInPlaceDeletionAllowed allows it,
         // and otherwise is not freed here.
         if (disposing)
         {
           SurfParamSpaceCurve* pAPIObject = ((SurfParamSpaceCurve*)pOwnedObject);
-          Module1.ljv(pAPIObject);
+          Module1.DestructSurfParamSpaceCurve(pAPIObject);
           Module1.delete(pAPIObject, 32ul);
         }
         else
         {
 
-          if (Module1.mfx() != null)
+          if (Module1.GetHospiceHolder() != null)
           {
-            DiscardedObjectsHospice* discardedObjectsHospice = Module1.lpw(Module1.mfx());
-            Module1.kgl(discardedObjectsHospice, m_pOwnedObject);
+            DiscardedObjectsHospice* discardedObjectsHospice = Module1.GetHospice(Module1.GetHospiceHolder());
+            Module1.DiscardSurfParamSpaceCurve(discardedObjectsHospice, m_pOwnedObject);
           }
-          else if (Module1.mfw())
+          else if (Module1.IsInPlaceDeletionAllowed())
           {
             SurfParamSpaceCurve* pAPIObject = ((SurfParamSpaceCurve*)m_pOwnedObject);
             if (pAPIObject != null)
             {
-              Module1.ljv(pAPIObject);
+              Module1.DestructSurfParamSpaceCurve(pAPIObject);
               Module1.delete(pAPIObject, 32ul);
             }
           }

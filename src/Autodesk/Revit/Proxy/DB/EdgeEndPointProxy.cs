@@ -56,8 +56,8 @@ namespace Autodesk.Revit.Proxy.DB
 
         /// <summary>
         /// Only an owned pointer is released here; the weak target belongs to native code.
-        /// Disposing runs lsp and then frees 0x20 bytes. The finalizer path defers to the mfx
-        /// object when present, and otherwise frees in place only when mfw allows. The pointer is
+        /// Disposing runs DestroyEdgeEndPoint and then frees 0x20 bytes. The finalizer path defers to the GetHospiceHolder
+        /// object when present, and otherwise frees in place only when IsInPlaceDeletionAllowed allows. The pointer is
         /// cleared afterwards, so later calls do nothing.
         /// </summary>
         internal unsafe virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -66,19 +66,19 @@ namespace Autodesk.Revit.Proxy.DB
             {
                 if (disposing)
                 {
-                    Module1.lsp(this.m_pOwnedObject);
+                    Module1.DestroyEdgeEndPoint(this.m_pOwnedObject);
                     // The size 0x20 has to match the native allocation size of EdgeEndPoint.
                     Module1.delete((void*) this.m_pOwnedObject, 0x20);
                 }
-                else if (Module1.mfx() != null)
+                else if (Module1.GetHospiceHolder() != null)
                 {
-                    Module1.kfw(Module1.lpw(Module1.mfx()), this.m_pOwnedObject);
+                    Module1.DiscardEdgeEndPoint(Module1.GetHospice(Module1.GetHospiceHolder()), this.m_pOwnedObject);
                 }
-                else if (Module1.mfw())
+                else if (Module1.IsInPlaceDeletionAllowed())
                 {
                     if (this.m_pOwnedObject != null)
                     {
-                        Module1.lsp(this.m_pOwnedObject);
+                        Module1.DestroyEdgeEndPoint(this.m_pOwnedObject);
                         Module1.delete((void*) this.m_pOwnedObject, 0x20);
                     }
                 }
@@ -204,8 +204,8 @@ namespace Autodesk.Revit.Proxy.DB
         }
 
         /// <summary>
-        /// Disposing frees 0x30 bytes directly, while the finalizer path hands off to the mfx
-        /// object or frees in place only when mfw holds. The pointer is nulled afterwards.
+        /// Disposing frees 0x30 bytes directly, while the finalizer path hands off to the GetHospiceHolder
+        /// object or frees in place only when IsInPlaceDeletionAllowed holds. The pointer is nulled afterwards.
         /// </summary>
         internal unsafe virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
@@ -215,11 +215,11 @@ namespace Autodesk.Revit.Proxy.DB
                 {
                     Module1.delete((void*) this.m_pOwnedObject, 0x30);
                 }
-                else if (Module1.mfx() != null)
+                else if (Module1.GetHospiceHolder() != null)
                 {
-                    Module1.kbx(Module1.lpw(Module1.mfx()), this.m_pOwnedObject);
+                    Module1.DiscardCurveOverlapPoint(Module1.GetHospice(Module1.GetHospiceHolder()), this.m_pOwnedObject);
                 }
-                else if (Module1.mfw())
+                else if (Module1.IsInPlaceDeletionAllowed())
                 {
                     Module1.delete((void*) this.m_pOwnedObject, 0x30);
                 }
@@ -265,7 +265,7 @@ namespace Autodesk.Revit.Proxy.DB
     }
 
     /// <summary>
-    /// Solely owns a native CurveIntersectResult; lrb runs before the memory is freed.
+    /// Solely owns a native CurveIntersectResult; DestructCurveIntersectResult runs before the memory is freed.
     /// </summary>
     internal class CurveIntersectResultProxy : IDisposable
     {
@@ -301,8 +301,8 @@ namespace Autodesk.Revit.Proxy.DB
         }
 
         /// <summary>
-        /// The release order must stay lrb and then delete; on the finalizer path the object goes
-        /// to mfx when one exists. The cleared pointer makes repeat calls do nothing.
+        /// The release order must stay DestructCurveIntersectResult and then delete; on the finalizer path the object goes
+        /// to GetHospiceHolder when one exists. The cleared pointer makes repeat calls do nothing.
         /// </summary>
         internal unsafe virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
@@ -310,18 +310,18 @@ namespace Autodesk.Revit.Proxy.DB
             {
                 if (disposing)
                 {
-                    Module1.lrb(this.m_pOwnedObject);
+                    Module1.DestructCurveIntersectResult(this.m_pOwnedObject);
                     Module1.delete((void*) this.m_pOwnedObject, 0x18);
                 }
-                else if (Module1.mfx() != null)
+                else if (Module1.GetHospiceHolder() != null)
                 {
-                    Module1.kbz(Module1.lpw(Module1.mfx()), this.m_pOwnedObject);
+                    Module1.DiscardCurveIntersectResult(Module1.GetHospice(Module1.GetHospiceHolder()), this.m_pOwnedObject);
                 }
-                else if (Module1.mfw())
+                else if (Module1.IsInPlaceDeletionAllowed())
                 {
                     if (this.m_pOwnedObject != null)
                     {
-                        Module1.lrb(this.m_pOwnedObject);
+                        Module1.DestructCurveIntersectResult(this.m_pOwnedObject);
                         Module1.delete((void*) this.m_pOwnedObject, 0x18);
                     }
                 }

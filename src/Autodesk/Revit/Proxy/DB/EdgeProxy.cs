@@ -38,7 +38,7 @@ namespace Autodesk.Revit.Proxy.DB
             get
             {
                 // The native call is made with 0 as its second argument.
-                double result = Module1.lki(getGEdge(), 0L);
+                double result = Module1.GetEdgeLength(getGEdge(), 0L);
                 // Keeps this wrapper alive until the native call returns.
                 GC.KeepAlive(this);
                 return result;

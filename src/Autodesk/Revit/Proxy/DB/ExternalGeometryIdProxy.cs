@@ -28,7 +28,7 @@ namespace Autodesk.Revit.Proxy.DB
             // The native id is built from the given string, and this wrapper owns it. Nothing here
             // checks for a null string or a null result, so a null result makes the first access
             // through getValidObject throw.
-            m_pOwnedObject = global::Module1.jta( externalGeometryId );
+            m_pOwnedObject = global::Module1.CreateExternalGeometryId( externalGeometryId );
             // Keeps this wrapper reachable until the pointer has been stored, so the finalizer
             // cannot run on a half-built instance.
             GC.KeepAlive( this );
@@ -131,34 +131,34 @@ namespace Autodesk.Revit.Proxy.DB
                 {
                     // this is a heap allocation -- delete the wrapper if this object owns it
                     global::ExternalGeometryId* pOwned = m_pOwnedObject;
-                    // Destroys the id with Module1.lri before Module1.lpo frees its memory.
+                    // Destroys the id with Module1.DestructExternalGeometryId before Module1.FreeExternalGeometryId frees its memory.
                     // Reversing the order would destroy freed memory.
-                    global::Module1.lri( pOwned );
-                    // This type is freed with Module1.lpo, not with a sized delete as in the other
+                    global::Module1.DestructExternalGeometryId( pOwned );
+                    // This type is freed with Module1.FreeExternalGeometryId, not with a sized delete as in the other
                     // wrappers. Keep the two calls paired.
-                    global::Module1.lpo( ( void* )( pOwned ) );
+                    global::Module1.FreeExternalGeometryId( ( void* )( pOwned ) );
                 }
-                else if( global::Module1.mfx( ) != null )
+                else if( global::Module1.GetHospiceHolder( ) != null )
                 {
                     // During finalization with a hospice available, deletion is deferred to the
                     // hospice rather than done on the finalizer thread.
-                    global::DiscardedObjectsHospice* pHospice = global::Module1.lpw( global::Module1.mfx( ) );
+                    global::DiscardedObjectsHospice* pHospice = global::Module1.GetHospice( global::Module1.GetHospiceHolder( ) );
                     global::ExternalGeometryId* pOwnedObject = m_pOwnedObject;
                     // After this call the hospice owns the id. This wrapper only forgets the
                     // pointer.
-                    global::Module1.kcv( pHospice, pOwnedObject );
+                    global::Module1.DiscardExternalGeometryId( pHospice, pOwnedObject );
                 }
-                else if( global::Module1.mfw( ) )
+                else if( global::Module1.IsInPlaceDeletionAllowed( ) )
                 {
                     // scoped deletion on main thread does not need hospice, no debug checks
                     // happens only at home base exit since we (dotnet) might have used the memory directly from c#
                     var pPtr = m_pOwnedObject;
                     // This repeats the outer null check. Deletion in place happens only when
-                    // Module1.mfw returns true.
+                    // Module1.IsInPlaceDeletionAllowed returns true.
                     if( pPtr != null )
                     {
-                        global::Module1.lri( pPtr );
-                        global::Module1.lpo( ( void* )( pPtr ) );
+                        global::Module1.DestructExternalGeometryId( pPtr );
+                        global::Module1.FreeExternalGeometryId( ( void* )( pPtr ) );
                     }
                 }
 

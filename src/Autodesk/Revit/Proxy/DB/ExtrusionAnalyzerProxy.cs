@@ -49,7 +49,7 @@ namespace Autodesk.Revit.Proxy.DB
         /// <summary>
         /// disposing is true on an explicit Dispose and false on the finalizer path. Every branch
         /// ends by nulling m_pOwnedObject, so a second call finds null and does nothing. On the
-        /// finalizer path, if mfx() is null and mfw() is false, the pointer is dropped without lrk
+        /// finalizer path, if GetHospiceHolder() is null and IsInPlaceDeletionAllowed() is false, the pointer is dropped without DestructExtrusionAnalyzer
         /// or delete being called.
         /// </summary>
         internal virtual unsafe void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -62,28 +62,28 @@ namespace Autodesk.Revit.Proxy.DB
                 if (disposing)
                 {
                     ptr0 = m_pOwnedObject;
-                    global::Module1.lrk(ptr0);
+                    global::Module1.DestructExtrusionAnalyzer(ptr0);
                     global::Module1.delete((void*)ptr0, 376);
                 }
                 else
                 {
                     // On the finalizer path the object is handed to a DiscardedObjectsHospice
-                    // through kdk when mfx() yields one, instead of being freed directly on this
+                    // through DiscardExtrusionAnalyzer when GetHospiceHolder() yields one, instead of being freed directly on this
                     // thread.
-                    if (global::Module1.mfx() != null)
+                    if (global::Module1.GetHospiceHolder() != null)
                     {
-                        global::DiscardedObjectsHospice* ptr1 = global::Module1.lpw(global::Module1.mfx());
+                        global::DiscardedObjectsHospice* ptr1 = global::Module1.GetHospice(global::Module1.GetHospiceHolder());
                         global::ExtrusionAnalyzer* ptr2 = m_pOwnedObject;
-                        global::Module1.kdk(ptr1, ptr2);
+                        global::Module1.DiscardExtrusionAnalyzer(ptr1, ptr2);
                     }
                     else
                     {
-                        if (global::Module1.mfw())
+                        if (global::Module1.IsInPlaceDeletionAllowed())
                         {
                             ptr0 = m_pOwnedObject;
                             if (ptr0 != null)
                             {
-                                global::Module1.lrk(ptr0);
+                                global::Module1.DestructExtrusionAnalyzer(ptr0);
                                 global::Module1.delete((void*)ptr0, 376);
                             }
                         }

@@ -61,27 +61,27 @@ namespace Autodesk.Revit.Proxy.DB
       if (pOwnedObject != null)
       {
         // Dispose destroys the native utilities at once. Finalization goes through the hospice
-        // when it exists, otherwise deletes only if mfw allows, and otherwise skips freeing.
+        // when it exists, otherwise deletes only if IsInPlaceDeletionAllowed allows, and otherwise skips freeing.
         if (disposing)
         {
           FaceAPIUtils* pAPIObject = ((FaceAPIUtils*)pOwnedObject);
-          Module1.lrl(pAPIObject);
+          Module1.DestructFaceApiUtils(pAPIObject);
           Module1.delete(pAPIObject, 16ul);
         }
         else
         {
 
-          if (Module1.mfx() != null)
+          if (Module1.GetHospiceHolder() != null)
           {
-            DiscardedObjectsHospice* discardedObjectsHospice = Module1.lpw(Module1.mfx());
-            Module1.kdp(discardedObjectsHospice, m_pOwnedObject);
+            DiscardedObjectsHospice* discardedObjectsHospice = Module1.GetHospice(Module1.GetHospiceHolder());
+            Module1.DiscardFaceApiUtils(discardedObjectsHospice, m_pOwnedObject);
           }
-          else if (Module1.mfw())
+          else if (Module1.IsInPlaceDeletionAllowed())
           {
             FaceAPIUtils* pAPIObject = ((FaceAPIUtils*)m_pOwnedObject);
             if (pAPIObject != null)
             {
-              Module1.lrl(pAPIObject);
+              Module1.DestructFaceApiUtils(pAPIObject);
               Module1.delete(pAPIObject, 16ul);
             }
           }

@@ -4,7 +4,7 @@ using Autodesk.Revit.Proxy.Exceptions;
 // The missing parts of the owning proxies over polymorphic native objects: their constructors and
 // the release of an owned object. These objects are deleted as their dynamic type by the native
 // deleting destructor (Destroy*(object, 1)); the finalizer route hands them to the hospice when
-// there is one (Discard*), deletes them in place when mfw allows, and otherwise leaves them to
+// there is one (Discard*), deletes them in place when IsInPlaceDeletionAllowed allows, and otherwise leaves them to
 // the host.
 
 namespace Autodesk.Revit.Proxy.DB
@@ -52,11 +52,11 @@ namespace Autodesk.Revit.Proxy.DB
 				{
 					global::Module1.DestroySurface(pOwnedObject, 1u);
 				}
-				else if (global::Module1.mfx() != null)
+				else if (global::Module1.GetHospiceHolder() != null)
 				{
-					global::Module1.DiscardSurface(global::Module1.lpw(global::Module1.mfx()), m_pOwnedObject);
+					global::Module1.DiscardSurface(global::Module1.GetHospice(global::Module1.GetHospiceHolder()), m_pOwnedObject);
 				}
-				else if (global::Module1.mfw())
+				else if (global::Module1.IsInPlaceDeletionAllowed())
 				{
 					global::Module1.DestroySurface(m_pOwnedObject, 1u);
 				}
@@ -109,11 +109,11 @@ namespace Autodesk.Revit.Proxy.DB
 				{
 					global::Module1.DestroyShapeBuilder(pOwnedObject, 1u);
 				}
-				else if (global::Module1.mfx() != null)
+				else if (global::Module1.GetHospiceHolder() != null)
 				{
-					global::Module1.DiscardShapeBuilder(global::Module1.lpw(global::Module1.mfx()), m_pOwnedObject);
+					global::Module1.DiscardShapeBuilder(global::Module1.GetHospice(global::Module1.GetHospiceHolder()), m_pOwnedObject);
 				}
-				else if (global::Module1.mfw())
+				else if (global::Module1.IsInPlaceDeletionAllowed())
 				{
 					global::Module1.DestroyShapeBuilder(m_pOwnedObject, 1u);
 				}
@@ -169,11 +169,11 @@ namespace Autodesk.Revit.Proxy.DB
 				{
 					global::Module1.DestroyTriangulationInterface(pOwnedObject, 1u);
 				}
-				else if (global::Module1.mfx() != null)
+				else if (global::Module1.GetHospiceHolder() != null)
 				{
-					global::Module1.DiscardTriangulationInterface(global::Module1.lpw(global::Module1.mfx()), m_pOwnedObject);
+					global::Module1.DiscardTriangulationInterface(global::Module1.GetHospice(global::Module1.GetHospiceHolder()), m_pOwnedObject);
 				}
-				else if (global::Module1.mfw())
+				else if (global::Module1.IsInPlaceDeletionAllowed())
 				{
 					global::Module1.DestroyTriangulationInterface(m_pOwnedObject, 1u);
 				}
@@ -229,11 +229,11 @@ namespace Autodesk.Revit.Proxy.DB
 				{
 					global::Module1.DestroyExternallyTaggedGeometryBase(pOwnedObject, 1u);
 				}
-				else if (global::Module1.mfx() != null)
+				else if (global::Module1.GetHospiceHolder() != null)
 				{
-					global::Module1.DiscardExternallyTaggedGeometryBase(global::Module1.lpw(global::Module1.mfx()), m_pOwnedObject);
+					global::Module1.DiscardExternallyTaggedGeometryBase(global::Module1.GetHospice(global::Module1.GetHospiceHolder()), m_pOwnedObject);
 				}
-				else if (global::Module1.mfw())
+				else if (global::Module1.IsInPlaceDeletionAllowed())
 				{
 					global::Module1.DestroyExternallyTaggedGeometryBase(m_pOwnedObject, 1u);
 				}
@@ -277,11 +277,11 @@ namespace Autodesk.Revit.Proxy.DB
 				{
 					global::Module1.DestroyBRepBuilderEdgeGeometry(pOwnedObject, 1u);
 				}
-				else if (global::Module1.mfx() != null)
+				else if (global::Module1.GetHospiceHolder() != null)
 				{
-					global::Module1.DiscardBRepBuilderEdgeGeometry(global::Module1.lpw(global::Module1.mfx()), m_pOwnedObject);
+					global::Module1.DiscardBRepBuilderEdgeGeometry(global::Module1.GetHospice(global::Module1.GetHospiceHolder()), m_pOwnedObject);
 				}
-				else if (global::Module1.mfw())
+				else if (global::Module1.IsInPlaceDeletionAllowed())
 				{
 					global::Module1.DestroyBRepBuilderEdgeGeometry(m_pOwnedObject, 1u);
 				}
@@ -325,11 +325,11 @@ namespace Autodesk.Revit.Proxy.DB
 				{
 					global::Module1.DestroyBRepBuilderSurfaceGeometry(pOwnedObject, 1u);
 				}
-				else if (global::Module1.mfx() != null)
+				else if (global::Module1.GetHospiceHolder() != null)
 				{
-					global::Module1.DiscardBRepBuilderSurfaceGeometry(global::Module1.lpw(global::Module1.mfx()), m_pOwnedObject);
+					global::Module1.DiscardBRepBuilderSurfaceGeometry(global::Module1.GetHospice(global::Module1.GetHospiceHolder()), m_pOwnedObject);
 				}
-				else if (global::Module1.mfw())
+				else if (global::Module1.IsInPlaceDeletionAllowed())
 				{
 					global::Module1.DestroyBRepBuilderSurfaceGeometry(m_pOwnedObject, 1u);
 				}

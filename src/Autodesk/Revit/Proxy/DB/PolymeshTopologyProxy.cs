@@ -61,27 +61,27 @@ namespace Autodesk.Revit.Proxy.DB
       if (pOwnedObject != null)
       {
         // Dispose destroys the native topology now. During finalization it is passed to the
-        // hospice if there is one, deleted directly only when mfw allows it, and otherwise left
+        // hospice if there is one, deleted directly only when IsInPlaceDeletionAllowed allows it, and otherwise left
         // alone.
         if (disposing)
         {
           PolymeshTopology* pAPIObject = ((PolymeshTopology*)pOwnedObject);
-          Module1.lsj(pAPIObject);
+          Module1.DestructPolymeshTopology(pAPIObject);
           Module1.delete(pAPIObject, 24ul);
         }
         else
         {
-          if (Module1.mfx() != null)
+          if (Module1.GetHospiceHolder() != null)
           {
-            DiscardedObjectsHospice* discardedObjectsHospice = Module1.lpw(Module1.mfx());
-            Module1.kev(discardedObjectsHospice, m_pOwnedObject);
+            DiscardedObjectsHospice* discardedObjectsHospice = Module1.GetHospice(Module1.GetHospiceHolder());
+            Module1.DiscardPolymeshTopology(discardedObjectsHospice, m_pOwnedObject);
           }
-          else if (Module1.mfw())
+          else if (Module1.IsInPlaceDeletionAllowed())
           {
             PolymeshTopology* pAPIObject = ((PolymeshTopology*)m_pOwnedObject);
             if (pAPIObject != null)
             {
-              Module1.lsj(pAPIObject);
+              Module1.DestructPolymeshTopology(pAPIObject);
               Module1.delete(pAPIObject, 24ul);
             }
           }

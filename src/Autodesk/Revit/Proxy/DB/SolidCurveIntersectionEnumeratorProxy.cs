@@ -43,8 +43,8 @@ namespace Autodesk.Revit.Proxy.DB
         }
 
         /// <summary>
-        /// Disposing deletes directly; on the finalizer path deletion goes through the mfx object
-        /// when it exists, or happens in place only when mfw holds. The pointer is nulled
+        /// Disposing deletes directly; on the finalizer path deletion goes through the GetHospiceHolder object
+        /// when it exists, or happens in place only when IsInPlaceDeletionAllowed holds. The pointer is nulled
         /// afterwards, making repeated calls harmless.
         /// </summary>
         internal unsafe virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -55,11 +55,11 @@ namespace Autodesk.Revit.Proxy.DB
                 {
                     Module1.delete((void*) this.m_pOwnedObject, 0x10);
                 }
-                else if (Module1.mfx() != null)
+                else if (Module1.GetHospiceHolder() != null)
                 {
-                    Module1.kft(Module1.lpw(Module1.mfx()), this.m_pOwnedObject);
+                    Module1.DiscardSolidCurveIntersectionEnumerator(Module1.GetHospice(Module1.GetHospiceHolder()), this.m_pOwnedObject);
                 }
-                else if (Module1.mfw())
+                else if (Module1.IsInPlaceDeletionAllowed())
                 {
                     Module1.delete((void*) this.m_pOwnedObject, 0x10);
                 }

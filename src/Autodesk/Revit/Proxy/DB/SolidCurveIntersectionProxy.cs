@@ -56,7 +56,7 @@ namespace Autodesk.Revit.Proxy.DB
 
         /// <summary>
         /// With disposing true the native object is destroyed here; on the finalizer path it is
-        /// handed to the object returned by mfx when one exists, and deleted in place only when mfw
+        /// handed to the object returned by GetHospiceHolder when one exists, and deleted in place only when IsInPlaceDeletionAllowed
         /// allows it. The pointer is cleared in every case, so a second call does nothing.
         /// </summary>
         internal unsafe virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -65,20 +65,20 @@ namespace Autodesk.Revit.Proxy.DB
             {
                 if (disposing)
                 {
-                    Module1.lso(this.m_pOwnedObject);
+                    Module1.DestructSolidCurveIntersection(this.m_pOwnedObject);
                     // The size passed to delete must match the native allocation; change it only
                     // together with the native type.
                     Module1.delete((void*) this.m_pOwnedObject, 40);
                 }
-                else if (Module1.mfx() != null)
+                else if (Module1.GetHospiceHolder() != null)
                 {
-                    Module1.kfq(Module1.lpw(Module1.mfx()), this.m_pOwnedObject);
+                    Module1.DiscardSolidCurveIntersection(Module1.GetHospice(Module1.GetHospiceHolder()), this.m_pOwnedObject);
                 }
-                else if (Module1.mfw())
+                else if (Module1.IsInPlaceDeletionAllowed())
                 {
                     if (this.m_pOwnedObject != null)
                     {
-                        Module1.lso(this.m_pOwnedObject);
+                        Module1.DestructSolidCurveIntersection(this.m_pOwnedObject);
                         Module1.delete((void*) this.m_pOwnedObject, 40);
                     }
                 }

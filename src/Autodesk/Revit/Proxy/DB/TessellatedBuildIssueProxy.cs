@@ -33,8 +33,8 @@ namespace Autodesk.Revit.Proxy.DB
         }
         /// <summary>
         /// Unlike the other owners, explicit disposal calls delete directly with no preceding
-        /// native call. The finalizer path hands the object to the hospice through kgp when one
-        /// exists, otherwise deletes it only if mfw() is true. The pointer is always nulled
+        /// native call. The finalizer path hands the object to the hospice through DiscardTessellatedBuildIssue when one
+        /// exists, otherwise deletes it only if IsInPlaceDeletionAllowed() is true. The pointer is always nulled
         /// afterward.
         /// </summary>
         internal virtual unsafe void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -48,13 +48,13 @@ namespace Autodesk.Revit.Proxy.DB
                 }
                 else
                 {
-                    if (global::Module1.mfx() != null)
+                    if (global::Module1.GetHospiceHolder() != null)
                     {
-                        global::Module1.kgp(global::Module1.lpw(global::Module1.mfx()), m_pOwnedObject);
+                        global::Module1.DiscardTessellatedBuildIssue(global::Module1.GetHospice(global::Module1.GetHospiceHolder()), m_pOwnedObject);
                     }
                     else
                     {
-                        if (global::Module1.mfw())
+                        if (global::Module1.IsInPlaceDeletionAllowed())
                         {
                             global::Module1.delete((void*)m_pOwnedObject, 12);
                         }

@@ -23,11 +23,11 @@ namespace Autodesk.Revit.Proxy.DB
 		}
 
 		/// <summary>
-		/// The builder comes from Module1.jzf() and is created with owned set to true, so this
+		/// The builder comes from Module1.ConstructTessellatedShapeBuilder() and is created with owned set to true, so this
 		/// proxy is responsible for it.
 		/// </summary>
 		internal unsafe TessellatedShapeBuilderProxy()
-			: base((global::ShapeBuilder*)Module1.jzf(), true)
+			: base((global::ShapeBuilder*)Module1.ConstructTessellatedShapeBuilder(), true)
 		{
 		}
 

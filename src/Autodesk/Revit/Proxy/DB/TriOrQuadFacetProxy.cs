@@ -30,8 +30,8 @@ namespace Autodesk.Revit.Proxy.DB
             this.Dispose(false);
         }
         /// <summary>
-        /// Explicit disposal frees the facet through lrm. The finalizer path routes it to the
-        /// hospice through kdu when mfx() yields one, and otherwise frees it only if mfw() is true.
+        /// Explicit disposal frees the facet through DeleteTriOrQuadFacet. The finalizer path routes it to the
+        /// hospice through DiscardTriOrQuadFacet when GetHospiceHolder() yields one, and otherwise frees it only if IsInPlaceDeletionAllowed() is true.
         /// The pointer is nulled in every case, so repeated calls are no-ops.
         /// </summary>
         internal virtual unsafe void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -41,19 +41,19 @@ namespace Autodesk.Revit.Proxy.DB
             {
                 if (disposing)
                 {
-                    global::Module1.lrm((void*)ptr0);
+                    global::Module1.DeleteTriOrQuadFacet((void*)ptr0);
                 }
                 else
                 {
-                    if (global::Module1.mfx() != null)
+                    if (global::Module1.GetHospiceHolder() != null)
                     {
-                        global::Module1.kdu(global::Module1.lpw(global::Module1.mfx()), m_pOwnedObject);
+                        global::Module1.DiscardTriOrQuadFacet(global::Module1.GetHospice(global::Module1.GetHospiceHolder()), m_pOwnedObject);
                     }
                     else
                     {
-                        if (global::Module1.mfw())
+                        if (global::Module1.IsInPlaceDeletionAllowed())
                         {
-                            global::Module1.lrm((void*)m_pOwnedObject);
+                            global::Module1.DeleteTriOrQuadFacet((void*)m_pOwnedObject);
                         }
                     }
                 }

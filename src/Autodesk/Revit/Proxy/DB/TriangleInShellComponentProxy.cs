@@ -53,22 +53,22 @@ namespace Autodesk.Revit.Proxy.DB
             {
                 if (disposing)
                 {
-                    // On Dispose the component goes through lsl and is then deleted with its
+                    // On Dispose the component goes through DestructTriangleInShellComponent and is then deleted with its
                     // 0x20-byte size.
                     TriangleInShellComponent* ptr = triangleInShellComponent;
-                    Module1.lsl(ptr);
+                    Module1.DestructTriangleInShellComponent(ptr);
                     Module1.delete((void*)ptr, 0x20UL);
                 }
-                else if (Module1.mfx() != null)
-                    Module1.kff(Module1.lpw(Module1.mfx()), this.m_pOwnedObject);
-                else if (Module1.mfw())
+                else if (Module1.GetHospiceHolder() != null)
+                    Module1.DiscardTriangleInShellComponent(Module1.GetHospice(Module1.GetHospiceHolder()), this.m_pOwnedObject);
+                else if (Module1.IsInPlaceDeletionAllowed())
                 {
-                    // Only reached from the finalizer path when mfx() is null. If mfw() is false,
+                    // Only reached from the finalizer path when GetHospiceHolder() is null. If IsInPlaceDeletionAllowed() is false,
                     // nothing is released, but the pointer is still nulled.
                     TriangleInShellComponent* ptr = this.m_pOwnedObject;
                     if (ptr != null)
                     {
-                        Module1.lsl(ptr);
+                        Module1.DestructTriangleInShellComponent(ptr);
                         Module1.delete((void*)ptr, 0x20UL);
                     }
                 }

@@ -53,22 +53,22 @@ namespace Autodesk.Revit.Proxy.DB
             {
                 if (disposing)
                 {
-                    // On Dispose the component goes through lsm and is then deleted with its
+                    // On Dispose the component goes through DestructTriangulatedShellComponent and is then deleted with its
                     // 40-byte size.
                     TriangulatedShellComponent* ptr = shellComponent;
-                    Module1.lsm(ptr);
+                    Module1.DestructTriangulatedShellComponent(ptr);
                     Module1.delete((void*)ptr, 40UL);
                 }
-                else if (Module1.mfx() != null)
-                    Module1.kfh(Module1.lpw(Module1.mfx()), this.m_pOwnedObject);
-                else if (Module1.mfw())
+                else if (Module1.GetHospiceHolder() != null)
+                    Module1.DiscardTriangulatedShellComponent(Module1.GetHospice(Module1.GetHospiceHolder()), this.m_pOwnedObject);
+                else if (Module1.IsInPlaceDeletionAllowed())
                 {
-                    // Only reached from the finalizer path when mfx() is null. When mfw() is
+                    // Only reached from the finalizer path when GetHospiceHolder() is null. When IsInPlaceDeletionAllowed() is
                     // false, no release happens, but the pointer is still cleared.
                     TriangulatedShellComponent* ptr = this.m_pOwnedObject;
                     if (ptr != null)
                     {
-                        Module1.lsm(ptr);
+                        Module1.DestructTriangulatedShellComponent(ptr);
                         Module1.delete((void*)ptr, 40UL);
                     }
                 }

@@ -53,22 +53,22 @@ namespace Autodesk.Revit.Proxy.DB
             {
                 if (disposing)
                 {
-                    // On Dispose the object goes through lsn and is then deleted with its 24-byte
+                    // On Dispose the object goes through DestructTriangulatedSolidOrShell and is then deleted with its 24-byte
                     // size.
                     TriangulatedSolidOrShell* ptr = orShell;
-                    Module1.lsn(ptr);
+                    Module1.DestructTriangulatedSolidOrShell(ptr);
                     Module1.delete((void*)ptr, 24UL);
                 }
-                else if (Module1.mfx() != null)
-                    Module1.kfj(Module1.lpw(Module1.mfx()), this.m_pOwnedObject);
-                else if (Module1.mfw())
+                else if (Module1.GetHospiceHolder() != null)
+                    Module1.DiscardTriangulatedSolidOrShell(Module1.GetHospice(Module1.GetHospiceHolder()), this.m_pOwnedObject);
+                else if (Module1.IsInPlaceDeletionAllowed())
                 {
-                    // Only reached from the finalizer path when mfx() is null. If mfw() is false,
+                    // Only reached from the finalizer path when GetHospiceHolder() is null. If IsInPlaceDeletionAllowed() is false,
                     // no release call is made, but the field is still cleared.
                     TriangulatedSolidOrShell* ptr = this.m_pOwnedObject;
                     if (ptr != null)
                     {
-                        Module1.lsn(ptr);
+                        Module1.DestructTriangulatedSolidOrShell(ptr);
                         Module1.delete((void*)ptr, 24UL);
                     }
                 }

@@ -77,10 +77,6 @@ namespace Autodesk.Revit.Proxy.DB
 			FromNative(nativeObj, ref managedObj);
 		}
 
-		internal static unsafe void pyt(PolymeshFacet* nativeObj, ref PolymeshFacetProxy managedObj)
-		{
-			FromNative(nativeObj, ref managedObj);
-		}
 	}
 
 	/// <summary>

@@ -23,11 +23,11 @@ namespace Autodesk.Revit.Proxy.DB
 		}
 
 		/// <summary>
-		/// The builder comes from Module1.jzw() and is created with owned set to true, so this
+		/// The builder comes from Module1.ConstructWireframeBuilder() and is created with owned set to true, so this
 		/// proxy is responsible for it.
 		/// </summary>
 		internal unsafe WireframeBuilderProxy()
-			: base((global::ShapeBuilder*)Module1.jzw(), true)
+			: base((global::ShapeBuilder*)Module1.ConstructWireframeBuilder(), true)
 		{
 		}
 
