@@ -85,7 +85,7 @@ internal enum __scrt_native_startup_state
 	initialized
 }
 
-namespace b
+namespace CrtImplementationDetails
 {
 	/// <summary>
 	/// The module's start-up progress.

@@ -549,11 +549,11 @@ public unsafe class MarshallingTests
 	public void ModuleLoadFailuresThrowWithTheirMessageAndInnerExceptions()
 	{
 		Exception primary = new InvalidOperationException("primary"), nested = new ArgumentException("nested");
-		Assert.Equal("no load", Assert.Throws<b.ModuleLoadException>(() => ThrowModuleLoadException("no load")).Message);
-		b.ModuleLoadException e = Assert.Throws<b.ModuleLoadException>(() => ThrowModuleLoadException("no load", primary));
+		Assert.Equal("no load", Assert.Throws<CrtImplementationDetails.ModuleLoadException>(() => ThrowModuleLoadException("no load")).Message);
+		CrtImplementationDetails.ModuleLoadException e = Assert.Throws<CrtImplementationDetails.ModuleLoadException>(() => ThrowModuleLoadException("no load", primary));
 		Assert.Equal(("no load", primary), (e.Message, e.InnerException));
-		b.ModuleLoadExceptionHandlerException n = Assert.Throws<b.ModuleLoadExceptionHandlerException>(() => ThrowNestedLoadFailure(primary, nested));
-		Assert.Equal((b.ModuleLoadException.Nested, primary, nested), (n.Message, n.InnerException, n.NestedException));
+		CrtImplementationDetails.ModuleLoadExceptionHandlerException n = Assert.Throws<CrtImplementationDetails.ModuleLoadExceptionHandlerException>(() => ThrowNestedLoadFailure(primary, nested));
+		Assert.Equal((CrtImplementationDetails.ModuleLoadException.Nested, primary, nested), (n.Message, n.InnerException, n.NestedException));
 	}
 
 	[Fact]

@@ -24,7 +24,7 @@ internal partial class Module1
 
 	internal static int ExitGuard;
 
-	internal static b.Progress hwa;
+	internal static CrtImplementationDetails.Progress hwa;
 
 	/// <summary>
 	/// The array converters read a native std::vector: its first word is the begin pointer and its
