@@ -12,7 +12,7 @@ namespace Autodesk.Revit.Proxy.DB
     /// The object is either owned, through m_pOwnedObject, or only referenced through this weak
     /// handle; a non-null owned pointer takes precedence.
     /// </summary>
-    protected readonly Autodesk.Revit.WeakPointerHandle2 m_wpRefObject;
+    protected readonly Autodesk.Revit.CurveUVWeakPointerHandle m_wpRefObject;
 
     protected unsafe SurfParamSpaceCurve* m_pOwnedObject;
 
@@ -23,7 +23,7 @@ namespace Autodesk.Revit.Proxy.DB
     internal unsafe CurveUVProxy(global::SurfParamSpaceCurve* @object, bool owned)
     {
       // The weak reference exists on both paths, since IsValidObject and Dispose use it.
-      this.m_wpRefObject = new global::Autodesk.Revit.WeakPointerHandle2();
+      this.m_wpRefObject = new global::Autodesk.Revit.CurveUVWeakPointerHandle();
       if (@object == null)
       {
         throw new global::Autodesk.Revit.Proxy.Exceptions.ArgumentNullExceptionProxy(new global::Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("APISurfParamSpaceCurveProxy.cpp", 30, "CurveUVProxy::CurveUVProxy"), "object");

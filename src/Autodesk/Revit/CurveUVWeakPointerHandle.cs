@@ -5,11 +5,11 @@ namespace Autodesk.Revit
   /// <summary>
   /// This class provides support for weak pointers used in proxy wrappers.
   /// </summary>
-  internal class WeakPointerHandle2 : IDisposable
+  internal class CurveUVWeakPointerHandle : IDisposable
   {
     private unsafe NativeWeakPointer* m_weakPtr;
 
-    ~WeakPointerHandle2()
+    ~CurveUVWeakPointerHandle()
     {
       Dispose(false);
     }
