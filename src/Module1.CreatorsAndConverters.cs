@@ -19,10 +19,10 @@ internal unsafe partial class Module1
         {
             // The size passed to delete is the fixed native object size, 104 bytes; it has to
             // match the allocated type or sized deallocation gets a wrong size.
-            delete((void*)h, 104UL);
+            delete(h, 104UL);
         }
 
-        return (void*)h;
+        return h;
     }
 
     internal static unsafe void MarshalClosestPointsPairToNative(ClosestPointsPairBetweenTwoCurvesProxy managedObj, ClosestPointsPairBetweenTwoCurves** nativeObj, ManagedProxyToNativeParameter convParam)
@@ -69,15 +69,15 @@ internal unsafe partial class Module1
             // object was allocated.
             if ((A_0 & 4) == 0)
             {
-                FreeConeSurf((void*)h);
+                FreeConeSurf(h);
             }
             else
             {
-                delete((void*)h, 248UL);
+                delete(h, 248UL);
             }
         }
 
-        return (void*)h;
+        return h;
     }
 
     internal static unsafe void MarshalFrameToNative(FrameProxy managedObj, Frame** nativeObj, ManagedProxyToNativeParameter convParam)
@@ -123,10 +123,10 @@ internal unsafe partial class Module1
         DestructCurveIntersectResult(h);
         if ((A_0 & 1) != 0)
         {
-            delete((void*)h, 24UL);
+            delete(h, 24UL);
         }
 
-        return (void*)h;
+        return h;
     }
 
     internal static unsafe void MarshalCurveLoopToNative(CurveLoopProxy managedObj, CurveLoop** nativeObj, ManagedProxyToNativeParameter convParam)
@@ -158,15 +158,15 @@ internal unsafe partial class Module1
         {
             if ((A_0 & 4) == 0)
             {
-                FreePlane((void*)h);
+                FreePlane(h);
             }
             else
             {
-                delete((void*)h, 216UL);
+                delete(h, 216UL);
             }
         }
 
-        return (void*)h;
+        return h;
     }
 
     internal static unsafe void MarshalTransformToNative(TransformProxy managedObj, Trf** nativeObj, ManagedProxyToNativeParameter convParam)
@@ -198,15 +198,15 @@ internal unsafe partial class Module1
         {
             if ((A_0 & 4) == 0)
             {
-                FreeCurveLoop((void*)h);
+                FreeCurveLoop(h);
             }
             else
             {
-                delete((void*)h, 40UL);
+                delete(h, 40UL);
             }
         }
 
-        return (void*)h;
+        return h;
     }
 
     internal static unsafe NativeCurveListHandle* ClearNativeHandle(NativeCurveListHandle* h)
@@ -227,15 +227,15 @@ internal unsafe partial class Module1
         {
             if ((A_0 & 4) == 0)
             {
-                FreeCylSurf((void*)h);
+                FreeCylSurf(h);
             }
             else
             {
-                delete((void*)h, 248UL);
+                delete(h, 248UL);
             }
         }
 
-        return (void*)h;
+        return h;
     }
 
     internal static unsafe object CylindricalSurfaceProxy_CylSurf_Creator(CylSurf* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned)
@@ -302,15 +302,15 @@ internal unsafe partial class Module1
         {
             if ((A_0 & 4) == 0)
             {
-                FreeExternalGeometryId((void*)h);
+                FreeExternalGeometryId(h);
             }
             else
             {
-                delete((void*)h, 8UL);
+                delete(h, 8UL);
             }
         }
 
-        return (void*)h;
+        return h;
     }
 
     internal static unsafe object ExternallyTaggedGeometryObjectProxy_ExternallyTaggedGeometryBase_Creator(ExternallyTaggedGeometryBase* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned)
@@ -323,10 +323,10 @@ internal unsafe partial class Module1
         DestructExternallyTaggedGeometryObjects(h);
         if ((A_0 & 1) != 0)
         {
-            delete((void*)h, 8UL);
+            delete(h, 8UL);
         }
 
-        return (void*)h;
+        return h;
     }
 
     internal static unsafe object ExternallyTaggedNonBRepProxy_ExternallyTaggedGeometryObject_Creator(ExternallyTaggedGeometryObject* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned)
@@ -449,10 +449,10 @@ internal unsafe partial class Module1
         DestructExtrusionAnalyzer(h);
         if ((A_0 & 1) != 0)
         {
-            delete((void*)h, 376UL);
+            delete(h, 376UL);
         }
 
-        return (void*)h;
+        return h;
     }
 
     internal static unsafe void* DestroyFaceApiUtils(FaceAPIUtils* h, uint A_0)
@@ -460,10 +460,10 @@ internal unsafe partial class Module1
         DestructFaceApiUtils(h);
         if ((A_0 & 1) != 0)
         {
-            delete((void*)h, 16UL);
+            delete(h, 16UL);
         }
 
-        return (void*)h;
+        return h;
     }
 
     internal static unsafe NativeReference* ClearNativeReference(NativeReference* h)

@@ -28,17 +28,17 @@ internal unsafe partial class Module1
         {
             if ((flags & 4u) == 0u)
             {
-                FreeHermiteSurf((void*)nativeObj);
+                FreeHermiteSurf(nativeObj);
             }
             else
             {
                 // The size passed here must match the size the object was allocated with.
-                delete((void*)nativeObj, 264ul);
+                delete(nativeObj, 264ul);
             }
         }
         // The same pointer is returned even when it has just been freed, so callers may compare it
         // but must not dereference it.
-        return (void*)nativeObj;
+        return nativeObj;
     }
 
     /// <summary>
@@ -140,9 +140,9 @@ internal unsafe partial class Module1
         DestructNurbsSurfaceData(nativeObj);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)nativeObj, 56ul);
+            delete(nativeObj, 56ul);
         }
-        return (void*)nativeObj;
+        return nativeObj;
     }
 
     /// <summary>
@@ -257,9 +257,9 @@ internal unsafe partial class Module1
         DestructPolymeshTopology(nativeObj);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)nativeObj, 24ul);
+            delete(nativeObj, 24ul);
         }
-        return (void*)nativeObj;
+        return nativeObj;
     }
 
     /// <summary>
@@ -432,9 +432,9 @@ internal unsafe partial class Module1
         DestructTriangleInShellComponent(nativeObj);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)nativeObj, 32ul);
+            delete(nativeObj, 32ul);
         }
-        return (void*)nativeObj;
+        return nativeObj;
     }
 
     /// <summary>
@@ -446,9 +446,9 @@ internal unsafe partial class Module1
         DestructTriangulatedShellComponent(nativeObj);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)nativeObj, 40ul);
+            delete(nativeObj, 40ul);
         }
-        return (void*)nativeObj;
+        return nativeObj;
     }
 
     /// <summary>
@@ -460,9 +460,9 @@ internal unsafe partial class Module1
         DestructTriangulatedSolidOrShell(nativeObj);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)nativeObj, 24ul);
+            delete(nativeObj, 24ul);
         }
-        return (void*)nativeObj;
+        return nativeObj;
     }
 
     /// <summary>
@@ -474,9 +474,9 @@ internal unsafe partial class Module1
         DestructSolidCurveIntersection(nativeObj);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)nativeObj, 40ul);
+            delete(nativeObj, 40ul);
         }
-        return (void*)nativeObj;
+        return nativeObj;
     }
 
     /// <summary>
@@ -488,9 +488,9 @@ internal unsafe partial class Module1
         DestroyEdgeEndPoint(nativeObj);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)nativeObj, 32ul);
+            delete(nativeObj, 32ul);
         }
-        return (void*)nativeObj;
+        return nativeObj;
     }
 
     internal static object CurveUVProxy_SurfParamSpaceCurve_Creator(SurfParamSpaceCurve* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned)
@@ -589,9 +589,9 @@ internal unsafe partial class Module1
         DestructTessellatedFace(nativeObj);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)nativeObj, 40ul);
+            delete(nativeObj, 40ul);
         }
-        return (void*)nativeObj;
+        return nativeObj;
     }
 
     /// <summary>
@@ -603,9 +603,9 @@ internal unsafe partial class Module1
         DestructTessellatedShapeBuilderResult(nativeObj);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)nativeObj, 48ul);
+            delete(nativeObj, 48ul);
         }
-        return (void*)nativeObj;
+        return nativeObj;
     }
 
     /// <summary>
@@ -617,9 +617,9 @@ internal unsafe partial class Module1
         DestructMeshFromGeometryOperationResult(nativeObj);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)nativeObj, 40ul);
+            delete(nativeObj, 40ul);
         }
-        return (void*)nativeObj;
+        return nativeObj;
     }
 
     internal static NativeCurveLoopListRefHandle* ClearNativeHandleG(NativeCurveLoopListRefHandle* handle)
@@ -671,14 +671,14 @@ internal unsafe partial class Module1
         {
             if ((flags & 4u) == 0u)
             {
-                FreeVertexPair((void*)nativeObj);
+                FreeVertexPair(nativeObj);
             }
             else
             {
-                delete((void*)nativeObj, 8ul);
+                delete(nativeObj, 8ul);
             }
         }
-        return (void*)nativeObj;
+        return nativeObj;
     }
 
     internal static object WireframeBuilderProxy_WireframeBuilder_Creator(WireframeBuilder* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned)

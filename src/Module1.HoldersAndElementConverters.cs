@@ -42,7 +42,7 @@ internal partial class Module1
             DestructNurbsSurfaceData(ptr);
             // The size passed to delete is tied to this type (56 bytes here); keep it in step with
             // the native layout.
-            delete((void*)ptr, 56uL);
+            delete(ptr, 56uL);
         }
 
         *(long*)h = 0L;
@@ -71,7 +71,7 @@ internal partial class Module1
         {
             DestructTessellatedShapeBuilderResult(ptr);
             // 48 bytes, the size that goes with TessellatedShapeBuilderResult.
-            delete((void*)ptr, 48uL);
+            delete(ptr, 48uL);
         }
 
         *(long*)h = 0L;
@@ -96,7 +96,7 @@ internal partial class Module1
         {
             DestructMeshFromGeometryOperationResult(ptr);
             // 40 bytes, the size that goes with MeshFromGeometryOperationResult.
-            delete((void*)ptr, 40uL);
+            delete(ptr, 40uL);
         }
 
         *(long*)h = 0L;
@@ -183,7 +183,7 @@ internal partial class Module1
         {
             DestructExtrusionAnalyzer(ptr);
             // 376 bytes, the size that goes with ExtrusionAnalyzer.
-            delete((void*)ptr, 376uL);
+            delete(ptr, 376uL);
         }
 
         *(long*)h = 0L;
@@ -311,7 +311,7 @@ internal partial class Module1
         {
             DestructCurveIntersectResult(ptr);
             // 24 bytes, the size that goes with CurveIntersectResult.
-            delete((void*)ptr, 24uL);
+            delete(ptr, 24uL);
         }
 
         *(long*)h = 0L;
@@ -368,7 +368,7 @@ internal partial class Module1
         {
             DestructTriangulatedSolidOrShell(ptr);
             // 24 bytes, the size that goes with TriangulatedSolidOrShell.
-            delete((void*)ptr, 24uL);
+            delete(ptr, 24uL);
         }
 
         *(long*)h = 0L;
@@ -393,7 +393,7 @@ internal partial class Module1
         {
             DestructSolidCurveIntersection(ptr);
             // 40 bytes, the size that goes with SolidCurveIntersection.
-            delete((void*)ptr, 40uL);
+            delete(ptr, 40uL);
         }
 
         *(long*)h = 0L;

@@ -1115,9 +1115,9 @@ unsafe internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsNativeStartupPending()
 	{
-		// Pending when the first flag check is set without hvv, or when the second check is set
-		// without hwb while native startup state is still 0.
-		return (IsPerProcessInitializationPending() && !hvv) || (IsNativeInitializationPending() && !hwb && (int)__scrt_current_native_startup_state == 0);
+		// Pending when per-process initialization is pending without hvv, or when native
+		// initialization is pending without hwb while native startup is still uninitialized.
+		return (IsPerProcessInitializationPending() && !hvv) || (IsNativeInitializationPending() && !hwb && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]

@@ -37,12 +37,12 @@ internal partial class Module1
 
     internal static unsafe void ReadDoubleFromNative(double* nativeObj, ref double managedObj)
     {
-        managedObj = *(double*)nativeObj;
+        managedObj = *nativeObj;
     }
 
     internal static unsafe void WriteDoubleToNative(ref double managedObj, double* nativeObj, ManagedProxyToNativeParameter convParam)
     {
-        *(double*)nativeObj = managedObj;
+        *nativeObj = managedObj;
     }
 
     /// <summary>
@@ -53,7 +53,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsNullHandle1(ConeSurfHandle* x, void* __unnamed001)
     {
-        return *(long*)(ConeSurfHandle*)x == 0L;
+        return *(long*)x == 0L;
     }
 
     internal static unsafe void MarshalFrameToNative(ref Autodesk.Revit.Proxy.DB.FrameProxy managedObj, Frame** nativeObj, ManagedProxyToNativeParameter convParam)
@@ -119,13 +119,13 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsNullHandle2(CurveLoopHandle* x, void* __unnamed001)
     {
-        return *(long*)(CurveLoopHandle*)x == 0L;
+        return *(long*)x == 0L;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsNullHandle3(NativePlaneHandle* x, void* __unnamed001)
     {
-        return *(long*)(NativePlaneHandle*)x == 0L;
+        return *(long*)x == 0L;
     }
 
     internal static unsafe void MarshalCurveListToNative(ref IList<Autodesk.Revit.Proxy.DB.CurveProxy> managedObj, NativeCurveListHandle* nativeObj, ManagedProxyToNativeParameter convParam)
@@ -187,7 +187,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsNullHandle4(CylSurfHandle* x, void* __unnamed001)
     {
-        return *(long*)(CylSurfHandle*)x == 0L;
+        return *(long*)x == 0L;
     }
 
     /// <summary>
@@ -209,7 +209,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsNullHandle5(NativeBlock8H* x, void* __unnamed001)
     {
-        return *(long*)(NativeBlock8H*)x == 0L;
+        return *(long*)x == 0L;
     }
 
     internal static unsafe void MarshalStringToNative(ref string managedObj, AString* nativeObj, ManagedProxyToNativeParameter convParam)
@@ -269,13 +269,13 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsNullHandle6(ExtrusionAnalyzerHandle* x, void* __unnamed001)
     {
-        return *(long*)(ExtrusionAnalyzerHandle*)x == 0L;
+        return *(long*)x == 0L;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsNullHandle7(GeometryHandle* x, void* __unnamed001)
     {
-        return *(long*)(GeometryHandle*)x == 0L;
+        return *(long*)x == 0L;
     }
 
     /// <summary>
@@ -342,7 +342,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsNullHandle8(NativeTriangulatedSolidHandle* x, void* __unnamed001)
     {
-        return *(long*)(NativeTriangulatedSolidHandle*)x == 0L;
+        return *(long*)x == 0L;
     }
 
     internal static unsafe void MarshalTriangulatedSolidToNative(ref Autodesk.Revit.Proxy.DB.TriangulatedSolidOrShellProxy managedObj, TriangulatedSolidOrShell** nativeObj, ManagedProxyToNativeParameter convParam)
@@ -369,13 +369,13 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsNullHandle9(NativeMeshHandle* x, void* __unnamed001)
     {
-        return *(long*)(NativeMeshHandle*)x == 0L;
+        return *(long*)x == 0L;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsNullHandle10(HermiteSurfHandle* x, void* __unnamed001)
     {
-        return *(long*)(HermiteSurfHandle*)x == 0L;
+        return *(long*)x == 0L;
     }
 
     /// <summary>
@@ -397,13 +397,13 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsNullHandle11(NativeMeshResultHandle* x, void* __unnamed001)
     {
-        return *(long*)(NativeMeshResultHandle*)x == 0L;
+        return *(long*)x == 0L;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsNullHandle12(NativeNurbsDataHandle* x, void* __unnamed001)
     {
-        return *(long*)(NativeNurbsDataHandle*)x == 0L;
+        return *(long*)x == 0L;
     }
 
     internal static unsafe void MarshalNurbsSurfaceDataToNative(ref Autodesk.Revit.Proxy.DB.NurbsSurfaceDataProxy managedObj, NurbsSurfaceData** nativeObj, ManagedProxyToNativeParameter convParam)
@@ -450,13 +450,13 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsNullHandle13(NativeOutlineHandle* x, void* __unnamed001)
     {
-        return *(long*)(NativeOutlineHandle*)x == 0L;
+        return *(long*)x == 0L;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsNullHandle14(NativePointCloudFilterHandle* x, void* __unnamed001)
     {
-        return *(long*)(NativePointCloudFilterHandle*)x == 0L;
+        return *(long*)x == 0L;
     }
 
     /// <summary>
@@ -542,13 +542,13 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsNullHandle15(NativeSolidCurveIntersectionHandle* x, void* __unnamed001)
     {
-        return *(long*)(NativeSolidCurveIntersectionHandle*)x == 0L;
+        return *(long*)x == 0L;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsNullHandle16(BoundedSpaceHandle* x, void* __unnamed001)
     {
-        return *(long*)(BoundedSpaceHandle*)x == 0L;
+        return *(long*)x == 0L;
     }
 
     internal static unsafe void MarshalTriangleInShellToNative(ref Autodesk.Revit.Proxy.DB.TriangleInShellComponentProxy managedObj, TriangleInShellComponent** nativeObj, ManagedProxyToNativeParameter convParam)
@@ -732,7 +732,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void WriteIntPtrToNative(ref IntPtr managedObj, void** nativeObj, ManagedProxyToNativeParameter convParam)
     {
-        *(long*)nativeObj = (long)(void*)(IntPtr)managedObj;
+        *(long*)nativeObj = (long)(void*)managedObj;
     }
 
     internal static unsafe void MarshalUVToNative(ref Autodesk.Revit.Proxy.DB.UVProxy managedObj, UVUtils.UV* nativeObj, ManagedProxyToNativeParameter convParam)
@@ -743,7 +743,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsNullHandle17(NativeTessellatedResultHandle* x, void* __unnamed001)
     {
-        return *(long*)(NativeTessellatedResultHandle*)x == 0L;
+        return *(long*)x == 0L;
     }
 
     internal static unsafe void MarshalXyzListListToNative(ref IList<IList<Autodesk.Revit.Proxy.DB.XYZProxy>> managedObj, NativeHandleG* nativeObj, ManagedProxyToNativeParameter convParam)
@@ -897,7 +897,7 @@ internal partial class Module1
     internal static unsafe NativeTessellatedIssueHandle* SetNativeTessellatedIssueHandle(NativeTessellatedIssueHandle* h, TessellatedBuildIssue* p)
     {
         *(long*)h = (long)p;
-        return (NativeTessellatedIssueHandle*)h;
+        return h;
     }
 
     /// <summary>

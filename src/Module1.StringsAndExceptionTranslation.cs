@@ -578,7 +578,7 @@ internal partial class Module1
 
     internal static unsafe ulong GetVoidSlotMaxSize(VoidSlot* slot)
     {
-        return 9223372036854775807ul;
+        return long.MaxValue;
     }
 
     internal static unsafe void CopySbyte(sbyte* left, sbyte* right)
@@ -646,7 +646,7 @@ internal partial class Module1
 
     internal static unsafe ulong GetAtgMaxSize(AllocatorRef* allocator)
     {
-        return 9223372036854775807ul;
+        return long.MaxValue;
     }
 
     /// <summary>
@@ -663,7 +663,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe char* AllocateCharStorage(AllocatorRef* allocator, ulong count)
     {
-        if (count > 9223372036854775807ul)
+        if (count > long.MaxValue)
         {
             ThrowLengthError();
         }
@@ -732,7 +732,7 @@ internal partial class Module1
     /// </summary>
     internal static ulong GetDoubledCount(ulong count)
     {
-        if (count > 9223372036854775807ul)
+        if (count > long.MaxValue)
         {
             ThrowLengthError();
         }

@@ -34,7 +34,7 @@ internal partial class Module1
         // TakeMesh may leave the proxy null, so the read-only flag is applied only when a wrapper
         // was produced.
         TakeMesh(nativeObj, ref managedObj);
-        if (managedObj != (Autodesk.Revit.Proxy.DB.MeshProxy)null)
+        if (managedObj != null)
         {
             // A mesh taken from a raw native pointer is exposed as read-only, so managed callers
             // cannot modify the native mesh through this wrapper.
@@ -99,7 +99,7 @@ internal partial class Module1
     {
         TakeEdge(nativeObj, ref managedObj);
         // Same rule as for meshes: only a non-null edge proxy is marked read-only.
-        if (managedObj != (Autodesk.Revit.Proxy.DB.EdgeProxy)null)
+        if (managedObj != null)
         {
             managedObj.SetReadOnlyInternal(true);
         }
@@ -272,7 +272,7 @@ internal partial class Module1
         // A null input stays null, so the link can be cleared through the setter. A non-null
         // pointer is converted to its ReferenceableClass view, because that is the form
         // GetLinkedProxy returns and the getter casts back from.
-        if ((void*)ptr != (void*)0) {p = AsReferenceableClass((ReferenceableClass*)ptr);} else {p = null;}
+        if (ptr != (void*)0) {p = AsReferenceableClass((ReferenceableClass*)ptr);} else {p = null;}
         SetLinkedProxy((ProxyLink*)h, p);
         // Returns the same handle so calls can be chained.
         result = h;
@@ -290,7 +290,7 @@ internal partial class Module1
     {
         TessellatedShapeBuilderResultNativePointer* result;
         ReferenceableClass* p;
-        if ((void*)ptr != (void*)0) {p = AsReferenceableClass((ReferenceableClass*)ptr);} else {p = null;}
+        if (ptr != (void*)0) {p = AsReferenceableClass((ReferenceableClass*)ptr);} else {p = null;}
         SetLinkedProxy((ProxyLink*)h, p);
         result = h;
         return result;
@@ -330,7 +330,7 @@ internal partial class Module1
     {
         FaceWeakPointer* result;
         ReferenceableClass* p;
-        if ((void*)ptr != (void*)0) {p = AsReferenceableClass((ReferenceableClass*)ptr);} else {p = null;}
+        if (ptr != (void*)0) {p = AsReferenceableClass((ReferenceableClass*)ptr);} else {p = null;}
         SetLinkedProxy((ProxyLink*)h, p);
         result = h;
         return result;
@@ -347,7 +347,7 @@ internal partial class Module1
     {
         ExtrusionAnalyzerLink* result;
         ReferenceableClass* p;
-        if ((void*)ptr != (void*)0) {p = AsReferenceableClass((ReferenceableClass*)ptr);} else {p = null;}
+        if (ptr != (void*)0) {p = AsReferenceableClass((ReferenceableClass*)ptr);} else {p = null;}
         SetLinkedProxy((ProxyLink*)h, p);
         result = h;
         return result;
@@ -364,7 +364,7 @@ internal partial class Module1
     {
         PolymeshWeakPointer* result;
         ReferenceableClass* p;
-        if ((void*)ptr != (void*)0) {p = AsReferenceableClass((ReferenceableClass*)ptr);} else {p = null;}
+        if (ptr != (void*)0) {p = AsReferenceableClass((ReferenceableClass*)ptr);} else {p = null;}
         SetLinkedProxy((ProxyLink*)h, p);
         result = h;
         return result;
@@ -396,7 +396,7 @@ internal partial class Module1
     {
         EdgeEndPointLink* result;
         ReferenceableClass* p;
-        if ((void*)ptr != (void*)0) {p = AsReferenceableClass((ReferenceableClass*)ptr);} else {p = null;}
+        if (ptr != (void*)0) {p = AsReferenceableClass((ReferenceableClass*)ptr);} else {p = null;}
         SetLinkedProxy((ProxyLink*)h, p);
         result = h;
         return result;
@@ -413,7 +413,7 @@ internal partial class Module1
     {
         SolidCurveIntersectionLink* result;
         ReferenceableClass* p;
-        if ((void*)ptr != (void*)0) {p = AsReferenceableClass((ReferenceableClass*)ptr);} else {p = null;}
+        if (ptr != (void*)0) {p = AsReferenceableClass((ReferenceableClass*)ptr);} else {p = null;}
         SetLinkedProxy((ProxyLink*)h, p);
         result = h;
         return result;
@@ -430,7 +430,7 @@ internal partial class Module1
     {
         TriangulatedSolidOrShellLink* result;
         ReferenceableClass* p;
-        if ((void*)ptr != (void*)0) {p = AsReferenceableClass((ReferenceableClass*)ptr);} else {p = null;}
+        if (ptr != (void*)0) {p = AsReferenceableClass((ReferenceableClass*)ptr);} else {p = null;}
         SetLinkedProxy((ProxyLink*)h, p);
         result = h;
         return result;
@@ -447,7 +447,7 @@ internal partial class Module1
     {
         TriangulatedShellComponentLink* result;
         ReferenceableClass* p;
-        if ((void*)ptr != (void*)0) {p = AsReferenceableClass((ReferenceableClass*)ptr);} else {p = null;}
+        if (ptr != (void*)0) {p = AsReferenceableClass((ReferenceableClass*)ptr);} else {p = null;}
         SetLinkedProxy((ProxyLink*)h, p);
         result = h;
         return result;
@@ -464,7 +464,7 @@ internal partial class Module1
     {
         TriangleInShellComponentLink* result;
         ReferenceableClass* p;
-        if ((void*)ptr != (void*)0) {p = AsReferenceableClass((ReferenceableClass*)ptr);} else {p = null;}
+        if (ptr != (void*)0) {p = AsReferenceableClass((ReferenceableClass*)ptr);} else {p = null;}
         SetLinkedProxy((ProxyLink*)h, p);
         result = h;
         return result;
@@ -481,7 +481,7 @@ internal partial class Module1
     {
         BRepBuilderPersistentIdsLink* result;
         ReferenceableClass* p;
-        if ((void*)ptr != (void*)0) {p = AsReferenceableClass((ReferenceableClass*)ptr);} else {p = null;}
+        if (ptr != (void*)0) {p = AsReferenceableClass((ReferenceableClass*)ptr);} else {p = null;}
         SetLinkedProxy((ProxyLink*)h, p);
         result = h;
         return result;
@@ -499,7 +499,7 @@ internal partial class Module1
         // GCHandle.Alloc creates a normal handle that keeps the Type reachable until that handle
         // is freed. The raw IntPtr stored in the slot must later go back through
         // GCHandle.FromIntPtr(...).Free(), or the Type is never collected.
-        IntPtr handle = GCHandle.ToIntPtr(GCHandle.Alloc((object)t));
+        IntPtr handle = GCHandle.ToIntPtr(GCHandle.Alloc(t));
         *(void**)h = handle.ToPointer();
         // Returns the holder it was given, so callers can treat this like a constructor that
         // yields its target.
@@ -535,21 +535,21 @@ internal partial class Module1
         // The holder owns the EdgeEndPoint. The object's teardown runs before its 32-byte block is
         // freed, so the object is never torn down after its memory is gone.
         obj = *(EdgeEndPoint**)h;
-        if ((void*)obj != (void*)0)
+        if (obj != (void*)0)
         {
             DestroyEdgeEndPoint(obj);
-            DeleteNative((void*)obj, 32ul);
+            DeleteNative(obj, 32ul);
         }
         *(long*)h = 0L;
         // Bit 0 of flags means the 8-byte holder itself was heap-allocated and must be freed as
         // well. Without that bit only the contents are released.
         if ((flags & 1u) != 0u)
         {
-            DeleteNative((void*)h, 8ul);
+            DeleteNative(h, 8ul);
         }
         // When bit 0 is set, the returned pointer refers to freed memory and must not be
         // dereferenced.
-        result = (void*)h;
+        result = h;
         return result;
     }
 
@@ -561,17 +561,17 @@ internal partial class Module1
         // DeleteGeometry. The order matters, because the object must not be torn down after its
         // storage is released.
         obj = *(Geometry**)h;
-        if ((void*)obj != (void*)0)
+        if (obj != (void*)0)
         {
             DisposeGeometry(obj);
-            DeleteGeometry((void*)obj);
+            DeleteGeometry(obj);
         }
         *(long*)h = 0L;
         if ((flags & 1u) != 0u)
         {
-            DeleteNative((void*)h, 8ul);
+            DeleteNative(h, 8ul);
         }
-        result = (void*)h;
+        result = h;
         return result;
     }
 
@@ -582,17 +582,17 @@ internal partial class Module1
         // Same pattern as the geometry handle: tear down, free, zero the slot, then free the
         // holder only when bit 0 is set.
         obj = *(Plane**)h;
-        if ((void*)obj != (void*)0)
+        if (obj != (void*)0)
         {
             DisposePlane(obj);
-            DeletePlane((void*)obj);
+            DeletePlane(obj);
         }
         *(long*)h = 0L;
         if ((flags & 1u) != 0u)
         {
-            DeleteNative((void*)h, 8ul);
+            DeleteNative(h, 8ul);
         }
-        result = (void*)h;
+        result = h;
         return result;
     }
 
@@ -604,9 +604,9 @@ internal partial class Module1
         ClearLinkedProxy((ProxyLink*)h);
         if ((flags & 1u) != 0u)
         {
-            DeleteNative((void*)h, 8ul);
+            DeleteNative(h, 8ul);
         }
-        result = (void*)h;
+        result = h;
         return result;
     }
 
@@ -616,9 +616,9 @@ internal partial class Module1
         ClearLinkedProxy((ProxyLink*)h);
         if ((flags & 1u) != 0u)
         {
-            DeleteNative((void*)h, 8ul);
+            DeleteNative(h, 8ul);
         }
-        result = (void*)h;
+        result = h;
         return result;
     }
 
@@ -628,9 +628,9 @@ internal partial class Module1
         ClearLinkedProxy((ProxyLink*)h);
         if ((flags & 1u) != 0u)
         {
-            DeleteNative((void*)h, 8ul);
+            DeleteNative(h, 8ul);
         }
-        result = (void*)h;
+        result = h;
         return result;
     }
 
@@ -640,9 +640,9 @@ internal partial class Module1
         ClearLinkedProxy((ProxyLink*)h);
         if ((flags & 1u) != 0u)
         {
-            DeleteNative((void*)h, 8ul);
+            DeleteNative(h, 8ul);
         }
-        result = (void*)h;
+        result = h;
         return result;
     }
 
@@ -652,17 +652,17 @@ internal partial class Module1
         CurveLoop* obj;
         // Same pattern for curve loops. The slot is zeroed whether or not it held an object.
         obj = *(CurveLoop**)h;
-        if ((void*)obj != (void*)0)
+        if (obj != (void*)0)
         {
             DisposeCurveLoop(obj);
-            DeleteCurveLoop((void*)obj);
+            DeleteCurveLoop(obj);
         }
         *(long*)h = 0L;
         if ((flags & 1u) != 0u)
         {
-            DeleteNative((void*)h, 8ul);
+            DeleteNative(h, 8ul);
         }
-        result = (void*)h;
+        result = h;
         return result;
     }
 
@@ -672,9 +672,9 @@ internal partial class Module1
         ClearLinkedProxy((ProxyLink*)h);
         if ((flags & 1u) != 0u)
         {
-            DeleteNative((void*)h, 8ul);
+            DeleteNative(h, 8ul);
         }
-        result = (void*)h;
+        result = h;
         return result;
     }
 
@@ -684,9 +684,9 @@ internal partial class Module1
         ClearLinkedProxy((ProxyLink*)h);
         if ((flags & 1u) != 0u)
         {
-            DeleteNative((void*)h, 8ul);
+            DeleteNative(h, 8ul);
         }
-        result = (void*)h;
+        result = h;
         return result;
     }
 
@@ -696,9 +696,9 @@ internal partial class Module1
         ClearLinkedProxy((ProxyLink*)h);
         if ((flags & 1u) != 0u)
         {
-            DeleteNative((void*)h, 8ul);
+            DeleteNative(h, 8ul);
         }
-        result = (void*)h;
+        result = h;
         return result;
     }
 
@@ -708,9 +708,9 @@ internal partial class Module1
         ClearLinkedProxy((ProxyLink*)h);
         if ((flags & 1u) != 0u)
         {
-            DeleteNative((void*)h, 8ul);
+            DeleteNative(h, 8ul);
         }
-        result = (void*)h;
+        result = h;
         return result;
     }
 
@@ -720,9 +720,9 @@ internal partial class Module1
         ClearLinkedProxy((ProxyLink*)h);
         if ((flags & 1u) != 0u)
         {
-            DeleteNative((void*)h, 8ul);
+            DeleteNative(h, 8ul);
         }
-        result = (void*)h;
+        result = h;
         return result;
     }
 
@@ -732,9 +732,9 @@ internal partial class Module1
         ClearLinkedProxy((ProxyLink*)h);
         if ((flags & 1u) != 0u)
         {
-            DeleteNative((void*)h, 8ul);
+            DeleteNative(h, 8ul);
         }
-        result = (void*)h;
+        result = h;
         return result;
     }
 
@@ -744,9 +744,9 @@ internal partial class Module1
         ClearLinkedProxy((ProxyLink*)h);
         if ((flags & 1u) != 0u)
         {
-            DeleteNative((void*)h, 8ul);
+            DeleteNative(h, 8ul);
         }
-        result = (void*)h;
+        result = h;
         return result;
     }
 
@@ -756,9 +756,9 @@ internal partial class Module1
         ClearLinkedProxy((ProxyLink*)h);
         if ((flags & 1u) != 0u)
         {
-            DeleteNative((void*)h, 8ul);
+            DeleteNative(h, 8ul);
         }
-        result = (void*)h;
+        result = h;
         return result;
     }
 
@@ -768,9 +768,9 @@ internal partial class Module1
         ClearLinkedProxy((ProxyLink*)h);
         if ((flags & 1u) != 0u)
         {
-            DeleteNative((void*)h, 8ul);
+            DeleteNative(h, 8ul);
         }
-        result = (void*)h;
+        result = h;
         return result;
     }
 
@@ -780,9 +780,9 @@ internal partial class Module1
         ClearLinkedProxy((ProxyLink*)h);
         if ((flags & 1u) != 0u)
         {
-            DeleteNative((void*)h, 8ul);
+            DeleteNative(h, 8ul);
         }
-        result = (void*)h;
+        result = h;
         return result;
     }
 
@@ -792,9 +792,9 @@ internal partial class Module1
         ClearLinkedProxy((ProxyLink*)h);
         if ((flags & 1u) != 0u)
         {
-            DeleteNative((void*)h, 8ul);
+            DeleteNative(h, 8ul);
         }
-        result = (void*)h;
+        result = h;
         return result;
     }
 
@@ -804,9 +804,9 @@ internal partial class Module1
         ClearLinkedProxy((ProxyLink*)h);
         if ((flags & 1u) != 0u)
         {
-            DeleteNative((void*)h, 8ul);
+            DeleteNative(h, 8ul);
         }
-        result = (void*)h;
+        result = h;
         return result;
     }
 
@@ -816,9 +816,9 @@ internal partial class Module1
         ClearLinkedProxy((ProxyLink*)h);
         if ((flags & 1u) != 0u)
         {
-            DeleteNative((void*)h, 8ul);
+            DeleteNative(h, 8ul);
         }
-        result = (void*)h;
+        result = h;
         return result;
     }
 
@@ -1002,7 +1002,7 @@ internal partial class Module1
         // A face taken here is marked read-only, as edges and meshes are, but only when the proxy
         // is non-null.
         TakeFace(nativeObj, ref managedObj);
-        if (managedObj != (Autodesk.Revit.Proxy.DB.FaceProxy)null)
+        if (managedObj != null)
         {
             managedObj.SetReadOnlyInternal(true);
         }

@@ -68,7 +68,7 @@ internal partial class Module1
 
 	internal unsafe static ConstEdgeHandleIterator* AssignIteratorFromHandle(ConstEdgeHandleIterator* h, UnmanagedSizeBox* _Ptr)
 	{
-		*(long*)h = (long)((IntPtr)_Ptr);
+		*(long*)h = (IntPtr)_Ptr;
 		return h;
 	}
 
@@ -79,7 +79,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void CopyMemoryBlock(void* toObj, void* fromObj, ulong count, [MarshalAs(UnmanagedType.U1)] bool __unnamed003)
 	{
-		Buffer.MemoryCopy((void*)fromObj, (void*)toObj, count * 8UL, count * 8UL);
+		Buffer.MemoryCopy(fromObj, toObj, count * 8UL, count * 8UL);
 	}
 
 	internal unsafe static UnmanagedSizeBox* ReadNativeValuePointer(NativeHandleD* h)
@@ -115,9 +115,9 @@ internal partial class Module1
 		Module1.FreeEdgeSlot((EdgeHandleSlot*)h);
 		if ((1u & A_0) != 0u)
 		{
-			Module1.delete((void*)h, 8UL);
+			Module1.delete(h, 8UL);
 		}
-		return (void*)h;
+		return h;
 	}
 
 	internal unsafe static UnmanagedSizeBox* CopyHandle(UnmanagedSizeBox* h, UnmanagedSizeBox* A_0)
@@ -286,7 +286,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static EdgePnt* GetEdgePntAt(EdgePntSlot* h, int n)
 	{
-		return (EdgePnt*)((long)n * 32L + *(long*)h);
+		return (EdgePnt*)(n * 32L + *(long*)h);
 	}
 
 	/// <summary>
@@ -315,7 +315,7 @@ internal partial class Module1
 		if (ptr != null)
 		{
 			Module1.DestructSurfParamSpaceCurve(ptr);
-			Module1.delete((void*)ptr, 32UL);
+			Module1.delete(ptr, 32UL);
 		}
 		*(long*)h = 0L;
 	}
@@ -358,7 +358,7 @@ internal partial class Module1
 		if (ptr != null)
 		{
 			Module1.DestructPick(ptr);
-			Module1.FreePick((void*)ptr);
+			Module1.FreePick(ptr);
 		}
 		*(long*)h = 0L;
 	}
@@ -373,7 +373,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static ElemPick* GetElemPickAt(ElemPickSlot* h, int i)
 	{
-		return (ElemPick*)((long)i * 40L + *(long*)h);
+		return (ElemPick*)(i * 40L + *(long*)h);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -422,9 +422,9 @@ internal partial class Module1
 		Module1.DestructSurfParamSpaceCurve(h);
 		if ((1u & A_0) != 0u)
 		{
-			Module1.delete((void*)h, 32UL);
+			Module1.delete(h, 32UL);
 		}
-		return (void*)h;
+		return h;
 	}
 
 	/// <summary>
@@ -438,14 +438,14 @@ internal partial class Module1
 		{
 			if ((A_0 & 4u) == 0u)
 			{
-				Module1.FreePick((void*)h);
+				Module1.FreePick(h);
 			}
 			else
 			{
-				Module1.delete((void*)h, 48UL);
+				Module1.delete(h, 48UL);
 			}
 		}
-		return (void*)h;
+		return h;
 	}
 
 	/// <summary>
@@ -521,9 +521,9 @@ internal partial class Module1
 		Module1.ClearLinkedProxy((ProxyLink*)h);
 		if ((1u & A_0) != 0u)
 		{
-			Module1.delete((void*)h, 8UL);
+			Module1.delete(h, 8UL);
 		}
-		return (void*)h;
+		return h;
 	}
 
 	internal unsafe static void ReleaseProxyLinkSlot(NativeWeakPointer* h)
@@ -552,18 +552,18 @@ internal partial class Module1
 
 	internal unsafe static XyzIterator* AssignXyzPointer(XyzIterator* h, XYZ* _Ptr)
 	{
-		*(long*)h = (long)((IntPtr)_Ptr);
+		*(long*)h = (IntPtr)_Ptr;
 		return h;
 	}
 
 	internal unsafe static void DeallocateRdBlock(RdAllocator* _Al, RdBlock* _Ptr)
 	{
-		Module1.FreeRdBlock((RdBlock*)_Ptr);
+		Module1.FreeRdBlock(_Ptr);
 	}
 
 	internal unsafe static void DeallocateRdBlockArray(RdAllocator* _Al, RdBlock* _Ptr, ulong _Count)
 	{
-		Module1.Deallocate((void*)_Ptr);
+		Module1.Deallocate(_Ptr);
 	}
 
 	internal unsafe static RdBlock* AllocateRdBlockArray(RdAllocator* _Al, ulong _Count)
@@ -599,7 +599,7 @@ internal partial class Module1
 
 	internal unsafe static void DeallocateSingleRdBlock(RdAllocator* h, RdBlock* p)
 	{
-		Module1.FreeRdBlock((RdBlock*)p);
+		Module1.FreeRdBlock(p);
 	}
 
 	internal unsafe static ARuntimeClass** IdentityRuntimeClassPointer(ARuntimeClass** _Arg)
@@ -635,7 +635,7 @@ internal partial class Module1
 
 	internal unsafe static void DeallocateRawVoidBlock(RdAllocator* h, void* p, ulong __unnamed001)
 	{
-		Module1.Deallocate((void*)p);
+		Module1.Deallocate(p);
 	}
 
 	internal unsafe static RdBlock* AllocateRdCount(RdAllocator* h, ulong nObjects)
@@ -660,7 +660,7 @@ internal partial class Module1
 
 	internal unsafe static sh* AssignRuntimeClassFromThis(sh* h, ARuntimeClass** _This_arg)
 	{
-		*(long*)h = (long)((IntPtr)_This_arg);
+		*(long*)h = (IntPtr)_This_arg;
 		return h;
 	}
 
@@ -686,7 +686,7 @@ internal partial class Module1
 
 	internal unsafe static void ConstructPairNode(sk* _Al, sw* _Ptr, piecewise_construct_t* A_2, sh* A_3, NativeValueSlot* A_4)
 	{
-		Module1.ConstructMapPair((sk*)_Al, (sw*)_Ptr, (piecewise_construct_t*)A_2, (sh*)A_3, (NativeValueSlot*)A_4);
+		Module1.ConstructMapPair(_Al, _Ptr, A_2, A_3, A_4);
 	}
 
 	internal unsafe static void AssignSgPointer(sg** _Obj, sg** _MyItr)
@@ -747,7 +747,7 @@ internal partial class Module1
 
 	internal unsafe static sh* ConstructFromExactArgs(sh* h, _Exact_args_t __unnamed000, ARuntimeClass** _This_arg)
 	{
-		*(long*)h = (long)((IntPtr)_This_arg);
+		*(long*)h = (IntPtr)_This_arg;
 		return h;
 	}
 
@@ -790,7 +790,7 @@ internal partial class Module1
 
 	internal unsafe static uint GetSkMaxSize(sk* _Al)
 	{
-		return Module1.GetTreeNodeMaxCount((sk*)_Al);
+		return Module1.GetTreeNodeMaxCount(_Al);
 	}
 
 	internal unsafe static sk* CastToSk2(se* h)
@@ -887,7 +887,7 @@ internal partial class Module1
 
 	internal unsafe static ARuntimeClass* GetBaseClass(ARuntimeClass* pClass)
 	{
-		return Module1.GetBaseRuntimeClass((ARuntimeClass*)pClass);
+		return Module1.GetBaseRuntimeClass(pClass);
 	}
 
 	internal unsafe static void DeallocateRawBlock(ulong A_0, void* A_1)
@@ -1091,7 +1091,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static UV* GetUvAt(FlagBlock8* h, int n)
 	{
-		return (UV*)((long)n * 16L + *(long*)h);
+		return (UV*)(n * 16L + *(long*)h);
 	}
 
 	/// <summary>
@@ -1099,7 +1099,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static XYZ* GetXyzAt(TimerBlock8* h, int n)
 	{
-		return (XYZ*)((long)n * 24L + *(long*)h);
+		return (XYZ*)(n * 24L + *(long*)h);
 	}
 
 	/// <summary>
@@ -1107,7 +1107,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static double* GetDoubleAt(NativeDoubleListHandle* h, int n)
 	{
-		return (double*)((long)n * 8L + *(long*)h);
+		return (double*)(n * 8L + *(long*)h);
 	}
 
 	internal unsafe static void MarshalSurfaceFromNativeRef(Surface* nativeObj, ref SurfaceProxy managedObj, _api_proxytype_tag_refclass __unnamed002)
@@ -1150,9 +1150,9 @@ internal partial class Module1
 		Module1.ClearLinkedProxy((ProxyLink*)h);
 		if ((1u & A_0) != 0u)
 		{
-			Module1.delete((void*)h, 8UL);
+			Module1.delete(h, 8UL);
 		}
-		return (void*)h;
+		return h;
 	}
 
 	internal unsafe static void* DeleteProxyLinkF(FaceWeakPointer* h, uint A_0)
@@ -1160,9 +1160,9 @@ internal partial class Module1
 		Module1.ClearLinkedProxy((ProxyLink*)h);
 		if ((1u & A_0) != 0u)
 		{
-			Module1.delete((void*)h, 8UL);
+			Module1.delete(h, 8UL);
 		}
-		return (void*)h;
+		return h;
 	}
 
 	internal unsafe static void ReleaseProxyLinkG(PolymeshWeakPointer* h)
@@ -1325,7 +1325,7 @@ internal partial class Module1
 
 	internal unsafe static AbpIterator* AssignAbpFromIv(AbpIterator* h, a.IvPointer* _Ptr)
 	{
-		*(long*)h = (long)((IntPtr)_Ptr);
+		*(long*)h = (IntPtr)_Ptr;
 		return h;
 	}
 

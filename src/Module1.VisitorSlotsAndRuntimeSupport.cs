@@ -353,7 +353,7 @@ internal partial class Module1
     {
         // A handle to null is still a live allocation; it must later be freed like any other.
         IntPtr ptr = (IntPtr)GCHandle.Alloc(null, GCHandleType.Normal);
-        *(long*)h = (long)ptr;
+        *(long*)h = ptr;
         return h;
     }
 
@@ -365,7 +365,7 @@ internal partial class Module1
     internal static unsafe APIUnmanagedBoxes.UnmanagedOffsetBox* InitGeometryElementHandle(APIUnmanagedBoxes.UnmanagedOffsetBox* h, GeometryElementProxy pObject)
     {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(pObject, GCHandleType.Normal);
-        *(long*)h = (long)ptr;
+        *(long*)h = ptr;
         return h;
     }
 
@@ -387,7 +387,7 @@ internal partial class Module1
     internal static unsafe APIUnmanagedBoxes.UnmanagedTokenBox* InitOptionsHandle(APIUnmanagedBoxes.UnmanagedTokenBox* h, OptionsProxy pObject)
     {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(pObject, GCHandleType.Normal);
-        *(long*)h = (long)ptr;
+        *(long*)h = ptr;
         return h;
     }
 
@@ -425,7 +425,7 @@ internal partial class Module1
     internal static unsafe agu* InitGeometryElementHandleWithTarget(agu* h, GeometryElementProxy t)
     {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(t, GCHandleType.Normal);
-        *(long*)h = (long)ptr;
+        *(long*)h = ptr;
         return h;
     }
 
@@ -443,7 +443,7 @@ internal partial class Module1
     internal static unsafe agv* SetOptionsHandleTarget(agv* h, OptionsProxy t)
     {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(t, GCHandleType.Normal);
-        *(long*)h = (long)ptr;
+        *(long*)h = ptr;
         return h;
     }
 
@@ -646,7 +646,7 @@ internal partial class Module1
     internal static unsafe APIUnmanagedBoxes.UnmanagedCookieBox* InitIntersectionHandle(APIUnmanagedBoxes.UnmanagedCookieBox* h, IntersectionResultProxy pObject)
     {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(pObject, GCHandleType.Normal);
-        *(long*)h = (long)ptr;
+        *(long*)h = ptr;
         return h;
     }
 
@@ -696,14 +696,14 @@ internal partial class Module1
         GCHandle gcHandle = (GCHandle)ptr;
         IntPtr ptr2;
         ptr2 = (IntPtr)GCHandle.Alloc(gcHandle.Target, GCHandleType.Normal);
-        *(long*)h = (long)ptr2;
+        *(long*)h = ptr2;
         return h;
     }
 
     internal static unsafe NativeIntersectionResult* InitIntersectionResultHandle(NativeIntersectionResult* h, IntersectionResultProxy t)
     {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(t, GCHandleType.Normal);
-        *(long*)h = (long)ptr;
+        *(long*)h = ptr;
         return h;
     }
 
@@ -712,7 +712,7 @@ internal partial class Module1
     internal static unsafe NativeIntersectionResult* InitNullIntersectionResultHandle(NativeIntersectionResult* h)
     {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(null, GCHandleType.Normal);
-        *(long*)h = (long)ptr;
+        *(long*)h = ptr;
         return h;
     }
 

@@ -23,7 +23,7 @@ internal partial class Module1
     {
         // Placement form: no memory is allocated, and the given location is returned unchanged
         // with the size ignored.
-        return (void*)_Where;
+        return _Where;
     }
 
     internal static
@@ -34,7 +34,7 @@ internal partial class Module1
     internal static
     unsafe void* PlacementNew(ulong __unnamed000, void* _Where, m.__clr_placement_new_t __unnamed002)
     {
-        return (void*)_Where;
+        return _Where;
     }
 
     internal static
@@ -69,13 +69,13 @@ internal partial class Module1
         // value is reported to limit_cast_warning, with true for above the range and false for
         // below it, and 0 is returned instead of a wrapped value.
         double num = src;
-        if (num > 2147483647.0)
+        if (num > int.MaxValue)
         {
             limit_cast_warning(num, true, szTarget, file, line);
             return 0;
         }
 
-        if (num < -2147483648.0)
+        if (num < int.MinValue)
         {
             limit_cast_warning(num, false, szTarget, file, line);
             return 0;
@@ -178,7 +178,7 @@ internal partial class Module1
         // The index is widened to long before the multiply, so large n cannot overflow 32 bits.
         // For example, n = 3 over a base of 0x2000 gives 0x2018. No bounds check is made, so n
         // must lie within the vector.
-        return (UnmanagedHandleBox*)((long)n * 8L + *(long*)h);
+        return (UnmanagedHandleBox*)(n * 8L + *(long*)h);
     }
 
     internal static
@@ -291,7 +291,7 @@ internal partial class Module1
         // The new handle keeps pObject reachable until it is freed through FreeHandleSlot. Any
         // value previously in h is overwritten without being freed.
         IntPtr intPtr = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(pObject);
-        *(long*)h = (long)intPtr;
+        *(long*)h = intPtr;
         return h;
     }
 
@@ -302,8 +302,8 @@ internal partial class Module1
         // when bit 0 of A_0 is set. Otherwise the caller keeps ownership of the storage.
         FreeHandleSlot((HandleSlot*)h);
         if ((A_0 & 1) != 0)
-            delete((void*)h, 8UL);
-        return (void*)h;
+            delete(h, 8UL);
+        return h;
     }
 
     internal static
@@ -340,7 +340,7 @@ internal partial class Module1
         // This allocates a second, independent GCHandle to the same target, so h and r must each
         // be freed once. Freeing one leaves the other valid.
         IntPtr intPtr = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(((System.Runtime.InteropServices.GCHandle)pObject).Target);
-        *(long*)h = (long)intPtr;
+        *(long*)h = intPtr;
         return h;
     }
 
@@ -348,7 +348,7 @@ internal partial class Module1
     unsafe HandleSlot* AllocateSlotFromTarget(HandleSlot* h, Autodesk.Revit.Proxy.DB.CurveArrayProxy t)
     {
         IntPtr intPtr = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(t);
-        *(long*)h = (long)intPtr;
+        *(long*)h = intPtr;
         return h;
     }
 
@@ -359,8 +359,8 @@ internal partial class Module1
     {
         // This allocates a handle whose target is null, so that later Target assignments on this
         // slot have a live handle to write through.
-        IntPtr intPtr = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(long*)h = (long)intPtr;
+        IntPtr intPtr = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
+        *(long*)h = intPtr;
         return h;
     }
 
@@ -390,7 +390,7 @@ internal partial class Module1
     internal static
     unsafe void* PlacementNew(ulong __unnamed000, void* _Where, k.__clr_placement_new_t __unnamed002)
     {
-        return (void*)_Where;
+        return _Where;
     }
 
     internal static
@@ -424,8 +424,8 @@ internal partial class Module1
         // The block is deleted as 40 bytes, and only when bit 0 of A_0 is set. The return value is
         // the same pointer either way.
         if ((A_0 & 1) != 0)
-            delete((void*)h, 40UL);
-        return (void*)h;
+            delete(h, 40UL);
+        return h;
     }
 
     internal static
@@ -533,7 +533,7 @@ internal partial class Module1
     {
         // As with GetElementAt, widening first avoids 32-bit overflow. Index 2 gives base plus 16,
         // and no bounds check is made.
-        return (UnmanagedLongBox*)((long)n * 8L + *(long*)h);
+        return (UnmanagedLongBox*)(n * 8L + *(long*)h);
     }
 
     internal static
@@ -639,7 +639,7 @@ internal partial class Module1
     unsafe UnmanagedLongBox* AllocateBoxedCurve(UnmanagedLongBox* h, Autodesk.Revit.Proxy.DB.CurveProxy pObject)
     {
         IntPtr intPtr = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(pObject);
-        *(long*)h = (long)intPtr;
+        *(long*)h = intPtr;
         return h;
     }
 
@@ -649,8 +649,8 @@ internal partial class Module1
         // The handle is freed first. The 8 bytes are deleted only when bit 0 of A_0 is set.
         FreeCurveSlot((CurveHandleSlot*)h);
         if ((A_0 & 1) != 0)
-            delete((void*)h, 8UL);
-        return (void*)h;
+            delete(h, 8UL);
+        return h;
     }
 
     internal static
@@ -687,7 +687,7 @@ internal partial class Module1
         // This allocates a fresh handle to the same curve target. Each slot then owns one handle
         // and must be freed separately.
         IntPtr intPtr = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(((System.Runtime.InteropServices.GCHandle)pObject).Target);
-        *(long*)h = (long)intPtr;
+        *(long*)h = intPtr;
         return h;
     }
 
@@ -695,7 +695,7 @@ internal partial class Module1
     unsafe CurveHandleSlot* AllocateCurveSlot(CurveHandleSlot* h, Autodesk.Revit.Proxy.DB.CurveProxy t)
     {
         IntPtr intPtr = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(t);
-        *(long*)h = (long)intPtr;
+        *(long*)h = intPtr;
         return h;
     }
 
@@ -706,8 +706,8 @@ internal partial class Module1
     {
         // A null-target handle is allocated so that later assignments retarget it rather than
         // needing an allocation.
-        IntPtr intPtr = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(long*)h = (long)intPtr;
+        IntPtr intPtr = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
+        *(long*)h = intPtr;
         return h;
     }
 
@@ -731,7 +731,7 @@ internal partial class Module1
     internal static
     unsafe void* PlacementNew(ulong __unnamed000, void* _Where, ax.__clr_placement_new_t __unnamed002)
     {
-        return (void*)_Where;
+        return _Where;
     }
 
     internal static
@@ -742,7 +742,7 @@ internal partial class Module1
     internal static
     unsafe void* PlacementNew(ulong __unnamed000, void* _Where, ag.__clr_placement_new_t __unnamed002)
     {
-        return (void*)_Where;
+        return _Where;
     }
 
     internal static
@@ -753,7 +753,7 @@ internal partial class Module1
     internal static
     unsafe void* PlacementNew(ulong __unnamed000, void* _Where, am.__clr_placement_new_t __unnamed002)
     {
-        return (void*)_Where;
+        return _Where;
     }
 
     internal static
@@ -764,7 +764,7 @@ internal partial class Module1
     internal static
     unsafe void* PlacementNew(ulong __unnamed000, void* _Where, aw.__clr_placement_new_t __unnamed002)
     {
-        return (void*)_Where;
+        return _Where;
     }
 
     internal static
@@ -870,7 +870,7 @@ internal partial class Module1
     unsafe UnmanagedPointerBox* GetEdgeArrayAt(NativeHandleC* h, int n)
     {
         // For example, n = 4 reads the slot at base plus 32. The index is not checked.
-        return (UnmanagedPointerBox*)((long)n * 8L + *(long*)h);
+        return (UnmanagedPointerBox*)(n * 8L + *(long*)h);
     }
 
     internal static
@@ -976,7 +976,7 @@ internal partial class Module1
     unsafe UnmanagedPointerBox* AllocateBoxedEdgeArray(UnmanagedPointerBox* h, Autodesk.Revit.Proxy.DB.EdgeArrayProxy pObject)
     {
         IntPtr intPtr = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(pObject);
-        *(long*)h = (long)intPtr;
+        *(long*)h = intPtr;
         return h;
     }
 
@@ -987,8 +987,8 @@ internal partial class Module1
         // of A_0.
         FreeEdgeArraySlot((EdgeArrayHandleSlot*)h);
         if ((A_0 & 1) != 0)
-            delete((void*)h, 8UL);
-        return (void*)h;
+            delete(h, 8UL);
+        return h;
     }
 
     internal static
@@ -1025,7 +1025,7 @@ internal partial class Module1
         // This creates a second handle to the same edge-array target, so each slot must be freed
         // once.
         IntPtr intPtr = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(((System.Runtime.InteropServices.GCHandle)pObject).Target);
-        *(long*)h = (long)intPtr;
+        *(long*)h = intPtr;
         return h;
     }
 
@@ -1033,7 +1033,7 @@ internal partial class Module1
     unsafe EdgeArrayHandleSlot* AllocateEdgeArraySlot(EdgeArrayHandleSlot* h, Autodesk.Revit.Proxy.DB.EdgeArrayProxy t)
     {
         IntPtr intPtr = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(t);
-        *(long*)h = (long)intPtr;
+        *(long*)h = intPtr;
         return h;
     }
 
@@ -1043,8 +1043,8 @@ internal partial class Module1
     unsafe EdgeArrayHandleSlot* AllocateNullEdgeArraySlot(EdgeArrayHandleSlot* h)
     {
         // A live handle with a null target is allocated for later retargeting.
-        IntPtr intPtr = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)null);
-        *(long*)h = (long)intPtr;
+        IntPtr intPtr = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
+        *(long*)h = intPtr;
         return h;
     }
 
@@ -1068,7 +1068,7 @@ internal partial class Module1
     internal static
     unsafe void* PlacementNew(ulong __unnamed000, void* _Where, bc.__clr_placement_new_t __unnamed002)
     {
-        return (void*)_Where;
+        return _Where;
     }
 
     internal static
@@ -1178,7 +1178,7 @@ internal partial class Module1
     {
         // The multiply is done in long, for example n = 1 gives base plus 8. There is no bounds
         // check.
-        return (UnmanagedSizeBox*)((long)n * 8L + *(long*)h);
+        return (UnmanagedSizeBox*)(n * 8L + *(long*)h);
     }
 
     internal static
