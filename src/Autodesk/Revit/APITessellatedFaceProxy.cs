@@ -150,7 +150,7 @@ namespace Autodesk.Revit.Proxy.DB
                 {
                     ptr0 = m_pOwnedObject;
                     global::Module1.DestructTessellatedFace(ptr0);
-                    global::Module1.delete((void*)ptr0, 40);
+                    global::Module1.delete(ptr0, 40);
                 }
                 else
                 {
@@ -168,7 +168,7 @@ namespace Autodesk.Revit.Proxy.DB
                             if (ptr0 != null)
                             {
                                 global::Module1.DestructTessellatedFace(ptr0);
-                                global::Module1.delete((void*)ptr0, 40);
+                                global::Module1.delete(ptr0, 40);
                             }
                         }
                     }

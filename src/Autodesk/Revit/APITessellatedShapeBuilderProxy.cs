@@ -43,9 +43,9 @@ namespace Autodesk.Revit
         /// </summary>
         internal unsafe global::TessellatedShapeBuilderResult* getValidPtr()
         {
-            global::Module1.validateManagedInstance((void*)m_weakPtr);
+            global::Module1.validateManagedInstance(m_weakPtr);
             global::TessellatedShapeBuilderResult* result = (global::TessellatedShapeBuilderResult*)global::Module1.GetLinkedProxy((global::ProxyLink*)m_weakPtr);
-            global::Module1.validateNativeInstance((void*)result);
+            global::Module1.validateNativeInstance(result);
              GC.KeepAlive(this);
             return result;
         }
@@ -126,9 +126,9 @@ namespace Autodesk.Revit
         /// </summary>
         internal unsafe global::MeshFromGeometryOperationResult* getValidPtr()
         {
-            global::Module1.validateManagedInstance((void*)m_weakPtr);
+            global::Module1.validateManagedInstance(m_weakPtr);
             global::MeshFromGeometryOperationResult* result = (global::MeshFromGeometryOperationResult*)global::Module1.GetLinkedProxy((global::ProxyLink*)m_weakPtr);
-            global::Module1.validateNativeInstance((void*)result);
+            global::Module1.validateNativeInstance(result);
              GC.KeepAlive(this);
             return result;
         }
@@ -232,7 +232,7 @@ namespace Autodesk.Revit.Proxy.DB
                 {
                     ptr0 = m_pOwnedObject;
                     global::Module1.DestructTessellatedShapeBuilderResult(ptr0);
-                    global::Module1.delete((void*)ptr0, 48);
+                    global::Module1.delete(ptr0, 48);
                 }
                 else
                 {
@@ -250,7 +250,7 @@ namespace Autodesk.Revit.Proxy.DB
                             if (ptr0 != null)
                             {
                                 global::Module1.DestructTessellatedShapeBuilderResult(ptr0);
-                                global::Module1.delete((void*)ptr0, 48);
+                                global::Module1.delete(ptr0, 48);
                             }
                         }
                     }
@@ -392,7 +392,7 @@ namespace Autodesk.Revit.Proxy.DB
                 {
                     ptr0 = m_pOwnedObject;
                     global::Module1.DestructMeshFromGeometryOperationResult(ptr0);
-                    global::Module1.delete((void*)ptr0, 40);
+                    global::Module1.delete(ptr0, 40);
                 }
                 else
                 {
@@ -410,7 +410,7 @@ namespace Autodesk.Revit.Proxy.DB
                             if (ptr0 != null)
                             {
                                 global::Module1.DestructMeshFromGeometryOperationResult(ptr0);
-                                global::Module1.delete((void*)ptr0, 40);
+                                global::Module1.delete(ptr0, 40);
                             }
                         }
                     }

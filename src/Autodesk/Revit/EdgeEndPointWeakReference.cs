@@ -80,7 +80,7 @@ namespace Autodesk.Revit
                 // throws before being stored.
                 if (!flag)
                 {
-                    Module1.delete((void*) link, 8);
+                    Module1.delete(link, 8);
                 }
             }
             this.m_weakPtr = h;

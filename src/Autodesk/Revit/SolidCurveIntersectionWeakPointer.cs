@@ -42,10 +42,10 @@ namespace Autodesk.Revit
         /// </summary>
         internal SolidCurveIntersection* getValidPtr()
         {
-            Module1.validateManagedInstance((void*)this.m_weakPtr);
+            Module1.validateManagedInstance(m_weakPtr);
             SolidCurveIntersection* nativeObject = (SolidCurveIntersection*)Module1.GetLinkedProxy((ProxyLink*)this.m_weakPtr);
-            Module1.validateNativeInstance((void*)nativeObject);
-            GC.KeepAlive((object)this);
+            Module1.validateNativeInstance(nativeObject);
+            GC.KeepAlive(this);
             return nativeObject;
         }
 
@@ -81,8 +81,8 @@ namespace Autodesk.Revit
         public void Dispose()
         {
             this.Dispose(true);
-            GC.SuppressFinalize((object)this);
-            GC.KeepAlive((object)this);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
         }
 
         private void ReleaseOnDispose()

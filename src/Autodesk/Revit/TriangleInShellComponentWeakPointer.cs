@@ -66,10 +66,10 @@ namespace Autodesk.Revit
             finally
             {
                 if (!flag)
-                    Module1.delete((void*)weakHandle, 8UL);
+                    Module1.delete(weakHandle, 8UL);
             }
             this.m_weakPtr = ptr;
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -78,10 +78,10 @@ namespace Autodesk.Revit
         /// </summary>
         internal TriangleInShellComponent* getValidPtr()
         {
-            Module1.validateManagedInstance((void*)this.m_weakPtr);
+            Module1.validateManagedInstance(m_weakPtr);
             TriangleInShellComponent* nativeObject = (TriangleInShellComponent*)Module1.GetLinkedProxy((ProxyLink*)this.m_weakPtr);
-            Module1.validateNativeInstance((void*)nativeObject);
-            GC.KeepAlive((object)this);
+            Module1.validateNativeInstance(nativeObject);
+            GC.KeepAlive(this);
             return nativeObject;
         }
 
@@ -117,8 +117,8 @@ namespace Autodesk.Revit
         public void Dispose()
         {
             this.Dispose(true);
-            GC.SuppressFinalize((object)this);
-            GC.KeepAlive((object)this);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
         }
 
         private void ReleaseOnDispose()

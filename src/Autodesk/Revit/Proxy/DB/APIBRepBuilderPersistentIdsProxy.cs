@@ -139,7 +139,7 @@ namespace Autodesk.Revit.Proxy.DB
                     // Destroys the ids before their memory is freed below.
                     global::Module1.DestroyBRepBuilderPersistentIdsMembers( pOwned );
                     // The size must match the native allocation of 56 bytes for this type.
-                    global::Module1.delete( ( void* )( pOwned ), 56uL );
+                    global::Module1.delete(pOwned, 56uL );
                 }
                 else if( global::Module1.GetHospiceHolder( ) != null )
                 {
@@ -162,7 +162,7 @@ namespace Autodesk.Revit.Proxy.DB
                         // Same destroy-then-free order as the explicit path, with the same 56-byte
                         // size.
                         global::Module1.DestroyBRepBuilderPersistentIdsMembers( pPtr );
-                        global::Module1.delete( ( void* )( pPtr ), 56uL );
+                        global::Module1.delete(pPtr, 56uL );
                     }
                 }
 
@@ -325,7 +325,7 @@ namespace Autodesk.Revit
                 {
                     // Frees the raw 8-byte block whose link construction failed, so a failed
                     // assign does not leak.
-                    global::Module1.delete( ( void* )pLink, 8uL );
+                    global::Module1.delete(pLink, 8uL );
                 }
             }
             // Stored only after success. After a failed assign, m_weakPtr stays null because the
@@ -352,11 +352,11 @@ namespace Autodesk.Revit
         internal unsafe global::BRepBuilderPersistentIds* getValidPtr( )
         {
             // Checks the link before reading through it.
-            global::Module1.validateManagedInstance( ( void* )m_weakPtr );
+            global::Module1.validateManagedInstance(m_weakPtr);
             // Reads the current target of the link. It is null if the target has been destroyed.
             global::BRepBuilderPersistentIds* pObject = ( global::BRepBuilderPersistentIds* )global::Module1.GetLinkedProxy( ( global::ProxyLink* )m_weakPtr );
             // Checks the native target before returning it.
-            global::Module1.validateNativeInstance( ( void* )pObject );
+            global::Module1.validateNativeInstance(pObject);
             // Keeps the weak reference alive until the pointer has been read.
             GC.KeepAlive( this );
             return pObject;

@@ -135,7 +135,7 @@ namespace Autodesk.Revit.Proxy.DB
                     global::Module1.DestructExternallyTaggedGeometryObjects( pOwned );
                     // The size passed here must match the native object's allocation size of 8
                     // bytes.
-                    global::Module1.delete( ( void* )( pOwned ), 8uL );
+                    global::Module1.delete(pOwned, 8uL );
                 }
                 else if( global::Module1.GetHospiceHolder( ) != null )
                 {
@@ -157,7 +157,7 @@ namespace Autodesk.Revit.Proxy.DB
                     if( pPtr != null )
                     {
                         global::Module1.DestructExternallyTaggedGeometryObjects( pPtr );
-                        global::Module1.delete( ( void* )( pPtr ), 8uL );
+                        global::Module1.delete(pPtr, 8uL );
                     }
                 }
                 

@@ -214,7 +214,7 @@ namespace Autodesk.Revit.Proxy.DB
             }
             // The native slot is mapped back to its managed wrapper; "as" gives null if the slot
             // holds some other type.
-            EdgeArrayProxy? result = Module1.GetEdgeArraySlotTarget((EdgeArrayHandleSlot*)Module1.GetEdgeArrayIteratorNode(pIter_r)) as EdgeArrayProxy;
+            EdgeArrayProxy? result = Module1.GetEdgeArraySlotTarget((EdgeArrayHandleSlot*)Module1.GetEdgeArrayIteratorNode(pIter_r));
             // Keeps this wrapper alive while the native iterator is in use.
             GC.KeepAlive(this);
             return result;

@@ -99,7 +99,7 @@ namespace Autodesk.Revit.Proxy.DB
                 NativeHandleD* pBase = container();
                 // Entries are 8-byte pointers starting at the address stored in the container, so
                 // index 3 reads from base+24.
-                EdgeProxy? result = Module1.GetProxyFromGcHandleSlot((EdgeHandleSlot*)(index * 8L + *(long*)pBase)) as EdgeProxy;
+                EdgeProxy? result = Module1.GetProxyFromGcHandleSlot((EdgeHandleSlot*)(index * 8L + *(long*)pBase));
                 GC.KeepAlive(this);
                 return result;
             }

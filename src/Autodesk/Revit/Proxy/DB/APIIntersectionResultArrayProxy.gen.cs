@@ -188,7 +188,7 @@ namespace Autodesk.Revit.Proxy.DB
 				string pcszFunctionName2 = "Autodesk::Revit::Proxy::DB::IntersectionResultArrayIteratorReverseProxy::fromIterator";
 				throw new InvalidOperationExceptionProxy(new FunctionIdProxy("F:\\Ship_4_0\\2027_px64\\Source\\Foundation\\GeomUtilAPI\\Source\\APIIntersectionResultArrayProxy.cpp", 27, pcszFunctionName2), string.Empty);
 			}
-			IntersectionResultProxy result = global::Module1.WrapIntersectionResult((NativeIntersectionResult*)global::Module1.DecrementPointer8(pOwnedObject)) as IntersectionResultProxy;
+			IntersectionResultProxy result = global::Module1.WrapIntersectionResult((NativeIntersectionResult*)global::Module1.DecrementPointer8(pOwnedObject));
 			// Keeps this proxy alive until the native element has been wrapped, so the iterator is
 			// not finalized mid-read.
 			GC.KeepAlive(this);

@@ -57,7 +57,7 @@ namespace Autodesk.Revit.Proxy.DB
                     // 0x68-byte size.
                     ClosestPointsPairBetweenTwoCurves* ptr = pOwnedObject;
                     Module1.DestructClosestPointsPair(ptr);
-                    Module1.delete((void*)ptr, 0x68UL);
+                    Module1.delete(ptr, 0x68UL);
                 }
                 else if (Module1.GetHospiceHolder() != null)
                     Module1.DiscardClosestPointsPair(Module1.GetHospice(Module1.GetHospiceHolder()), this.m_pOwnedObject);
@@ -69,7 +69,7 @@ namespace Autodesk.Revit.Proxy.DB
                     if (ptr != null)
                     {
                         Module1.DestructClosestPointsPair(ptr);
-                        Module1.delete((void*)ptr, 0x68UL);
+                        Module1.delete(ptr, 0x68UL);
                     }
                 }
                 // Once this is null, getValidObject falls back to the weak reference.
@@ -86,7 +86,7 @@ namespace Autodesk.Revit.Proxy.DB
                 // With no owned object, validity comes only from the weak reference. KeepAlive
                 // stops this wrapper from being finalized while that check runs.
                 bool result = this.m_wpRefObject.isValid();
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return result;
             }
         }
@@ -105,7 +105,7 @@ namespace Autodesk.Revit.Proxy.DB
                 ptr2 = this.m_wpRefObject.getValidPtr();
             if (ptr2 == null)
                 throw new Exceptions.InvalidObjectExceptionProxy(new Exceptions.FunctionIdProxy("F:\\Ship_4_0\\2027_px64\\Source\\Foundation\\GeomUtilAPI\\gensrc\\APIClosestPointsPairBetweenTwoCurvesProxy.cpp", 0x117U, "Autodesk::Revit::Proxy::DB::ClosestPointsPairBetweenTwoCurvesProxy::getValidObject"), "Cannot access disposed object of type ClosestPointsPairBetweenTwoCurves.");
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
             return ptr2;
         }
 
@@ -141,14 +141,14 @@ namespace Autodesk.Revit.Proxy.DB
         public void Dispose()
         {
             this.Dispose(true);
-            GC.SuppressFinalize((object)this);
-            GC.KeepAlive((object)this);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
         }
 
         private void ReleaseOnDispose()
         {
             this.ReleaseUnmanagedResources(true);
-            GC.SuppressFinalize((object)this);
+            GC.SuppressFinalize(this);
         }
     }
 }
@@ -220,8 +220,8 @@ namespace Autodesk.Revit
         public void Dispose()
         {
             this.Dispose(true);
-            GC.SuppressFinalize((object)this);
-            GC.KeepAlive((object)this);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
         }
     }
 }

@@ -53,7 +53,7 @@ namespace Autodesk.Revit.Proxy.DB
         private void ReleaseOnDispose()
         {
             this.ReleaseUnmanagedResources(true);
-            GC.SuppressFinalize((object)this);
+            GC.SuppressFinalize(this);
         }
     }
 }

@@ -38,11 +38,11 @@ namespace Autodesk.Revit.Proxy.DB
                 // Unlike the other wrappers, CurveExtents is freed with a 16-byte delete alone,
                 // with no teardown call first.
                 if (disposing)
-                    Module1.delete((void*)curveExtents, 16UL);
+                    Module1.delete(curveExtents, 16UL);
                 else if (Module1.GetHospiceHolder() != null)
                     Module1.DiscardCurveExtents(Module1.GetHospice(Module1.GetHospiceHolder()), this.m_pOwnedObject);
                 else if (Module1.IsInPlaceDeletionAllowed())
-                    Module1.delete((void*)this.m_pOwnedObject, 16UL);
+                    Module1.delete(m_pOwnedObject, 16UL);
                 // Nulling makes repeated release calls no-ops and makes getValidObject throw from
                 // then on.
                 this.m_pOwnedObject = null;
@@ -72,7 +72,7 @@ namespace Autodesk.Revit.Proxy.DB
             if (disposing)
             {
                 this.ReleaseUnmanagedResources(true);
-                GC.SuppressFinalize((object)this);
+                GC.SuppressFinalize(this);
             }
             else
             {
@@ -83,8 +83,8 @@ namespace Autodesk.Revit.Proxy.DB
         public void Dispose()
         {
             this.Dispose(true);
-            GC.SuppressFinalize((object)this);
-            GC.KeepAlive((object)this);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
         }
     }
 }

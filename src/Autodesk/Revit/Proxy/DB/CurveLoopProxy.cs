@@ -66,7 +66,7 @@ namespace Autodesk.Revit.Proxy.DB
                 if (disposing)
                 {
                     Module1.DestructCurveLoop(this.m_pOwnedObject);
-                    Module1.FreeCurveLoop((void*) this.m_pOwnedObject);
+                    Module1.FreeCurveLoop(m_pOwnedObject);
                 }
                 else if (Module1.GetHospiceHolder() != null)
                 {
@@ -77,7 +77,7 @@ namespace Autodesk.Revit.Proxy.DB
                     if (this.m_pOwnedObject != null)
                     {
                         Module1.DestructCurveLoop(this.m_pOwnedObject);
-                        Module1.FreeCurveLoop((void*) this.m_pOwnedObject);
+                        Module1.FreeCurveLoop(m_pOwnedObject);
                     }
                 }
                 this.m_pOwnedObject = null;
@@ -209,7 +209,7 @@ namespace Autodesk.Revit.Proxy.DB
             {
                 if (disposing)
                 {
-                    Module1.delete((void*) this.m_pOwnedObject, 0x18);
+                    Module1.delete(m_pOwnedObject, 0x18);
                 }
                 else if (Module1.GetHospiceHolder() != null)
                 {
@@ -217,7 +217,7 @@ namespace Autodesk.Revit.Proxy.DB
                 }
                 else if (Module1.IsInPlaceDeletionAllowed())
                 {
-                    Module1.delete((void*) this.m_pOwnedObject, 0x18);
+                    Module1.delete(m_pOwnedObject, 0x18);
                 }
                 this.m_pOwnedObject = null;
             }

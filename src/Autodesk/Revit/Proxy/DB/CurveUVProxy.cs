@@ -69,7 +69,7 @@ namespace Autodesk.Revit.Proxy.DB
         // and otherwise is not freed here.
         if (disposing)
         {
-          SurfParamSpaceCurve* pAPIObject = ((SurfParamSpaceCurve*)pOwnedObject);
+          SurfParamSpaceCurve* pAPIObject = pOwnedObject;
           Module1.DestructSurfParamSpaceCurve(pAPIObject);
           Module1.delete(pAPIObject, 32ul);
         }
@@ -83,7 +83,7 @@ namespace Autodesk.Revit.Proxy.DB
           }
           else if (Module1.IsInPlaceDeletionAllowed())
           {
-            SurfParamSpaceCurve* pAPIObject = ((SurfParamSpaceCurve*)m_pOwnedObject);
+            SurfParamSpaceCurve* pAPIObject = m_pOwnedObject;
             if (pAPIObject != null)
             {
               Module1.DestructSurfParamSpaceCurve(pAPIObject);

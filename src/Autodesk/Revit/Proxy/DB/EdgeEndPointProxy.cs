@@ -68,7 +68,7 @@ namespace Autodesk.Revit.Proxy.DB
                 {
                     Module1.DestroyEdgeEndPoint(this.m_pOwnedObject);
                     // The size 0x20 has to match the native allocation size of EdgeEndPoint.
-                    Module1.delete((void*) this.m_pOwnedObject, 0x20);
+                    Module1.delete(m_pOwnedObject, 0x20);
                 }
                 else if (Module1.GetHospiceHolder() != null)
                 {
@@ -79,7 +79,7 @@ namespace Autodesk.Revit.Proxy.DB
                     if (this.m_pOwnedObject != null)
                     {
                         Module1.DestroyEdgeEndPoint(this.m_pOwnedObject);
-                        Module1.delete((void*) this.m_pOwnedObject, 0x20);
+                        Module1.delete(m_pOwnedObject, 0x20);
                     }
                 }
                 this.m_pOwnedObject = null;
@@ -213,7 +213,7 @@ namespace Autodesk.Revit.Proxy.DB
             {
                 if (disposing)
                 {
-                    Module1.delete((void*) this.m_pOwnedObject, 0x30);
+                    Module1.delete(m_pOwnedObject, 0x30);
                 }
                 else if (Module1.GetHospiceHolder() != null)
                 {
@@ -221,7 +221,7 @@ namespace Autodesk.Revit.Proxy.DB
                 }
                 else if (Module1.IsInPlaceDeletionAllowed())
                 {
-                    Module1.delete((void*) this.m_pOwnedObject, 0x30);
+                    Module1.delete(m_pOwnedObject, 0x30);
                 }
                 this.m_pOwnedObject = null;
             }
@@ -311,7 +311,7 @@ namespace Autodesk.Revit.Proxy.DB
                 if (disposing)
                 {
                     Module1.DestructCurveIntersectResult(this.m_pOwnedObject);
-                    Module1.delete((void*) this.m_pOwnedObject, 0x18);
+                    Module1.delete(m_pOwnedObject, 0x18);
                 }
                 else if (Module1.GetHospiceHolder() != null)
                 {
@@ -322,7 +322,7 @@ namespace Autodesk.Revit.Proxy.DB
                     if (this.m_pOwnedObject != null)
                     {
                         Module1.DestructCurveIntersectResult(this.m_pOwnedObject);
-                        Module1.delete((void*) this.m_pOwnedObject, 0x18);
+                        Module1.delete(m_pOwnedObject, 0x18);
                     }
                 }
                 this.m_pOwnedObject = null;

@@ -136,7 +136,7 @@ namespace Autodesk.Revit.Proxy.DB
                     global::Module1.DestructExternalGeometryId( pOwned );
                     // This type is freed with Module1.FreeExternalGeometryId, not with a sized delete as in the other
                     // wrappers. Keep the two calls paired.
-                    global::Module1.FreeExternalGeometryId( ( void* )( pOwned ) );
+                    global::Module1.FreeExternalGeometryId(pOwned);
                 }
                 else if( global::Module1.GetHospiceHolder( ) != null )
                 {
@@ -158,7 +158,7 @@ namespace Autodesk.Revit.Proxy.DB
                     if( pPtr != null )
                     {
                         global::Module1.DestructExternalGeometryId( pPtr );
-                        global::Module1.FreeExternalGeometryId( ( void* )( pPtr ) );
+                        global::Module1.FreeExternalGeometryId(pPtr);
                     }
                 }
 

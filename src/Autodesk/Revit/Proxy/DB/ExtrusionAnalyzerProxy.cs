@@ -63,7 +63,7 @@ namespace Autodesk.Revit.Proxy.DB
                 {
                     ptr0 = m_pOwnedObject;
                     global::Module1.DestructExtrusionAnalyzer(ptr0);
-                    global::Module1.delete((void*)ptr0, 376);
+                    global::Module1.delete(ptr0, 376);
                 }
                 else
                 {
@@ -84,7 +84,7 @@ namespace Autodesk.Revit.Proxy.DB
                             if (ptr0 != null)
                             {
                                 global::Module1.DestructExtrusionAnalyzer(ptr0);
-                                global::Module1.delete((void*)ptr0, 376);
+                                global::Module1.delete(ptr0, 376);
                             }
                         }
                     }

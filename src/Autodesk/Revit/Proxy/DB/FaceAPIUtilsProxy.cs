@@ -64,7 +64,7 @@ namespace Autodesk.Revit.Proxy.DB
         // when it exists, otherwise deletes only if IsInPlaceDeletionAllowed allows, and otherwise skips freeing.
         if (disposing)
         {
-          FaceAPIUtils* pAPIObject = ((FaceAPIUtils*)pOwnedObject);
+          FaceAPIUtils* pAPIObject = pOwnedObject;
           Module1.DestructFaceApiUtils(pAPIObject);
           Module1.delete(pAPIObject, 16ul);
         }
@@ -78,7 +78,7 @@ namespace Autodesk.Revit.Proxy.DB
           }
           else if (Module1.IsInPlaceDeletionAllowed())
           {
-            FaceAPIUtils* pAPIObject = ((FaceAPIUtils*)m_pOwnedObject);
+            FaceAPIUtils* pAPIObject = m_pOwnedObject;
             if (pAPIObject != null)
             {
               Module1.DestructFaceApiUtils(pAPIObject);

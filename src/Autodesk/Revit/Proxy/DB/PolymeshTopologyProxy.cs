@@ -65,7 +65,7 @@ namespace Autodesk.Revit.Proxy.DB
         // alone.
         if (disposing)
         {
-          PolymeshTopology* pAPIObject = ((PolymeshTopology*)pOwnedObject);
+          PolymeshTopology* pAPIObject = pOwnedObject;
           Module1.DestructPolymeshTopology(pAPIObject);
           Module1.delete(pAPIObject, 24ul);
         }
@@ -78,7 +78,7 @@ namespace Autodesk.Revit.Proxy.DB
           }
           else if (Module1.IsInPlaceDeletionAllowed())
           {
-            PolymeshTopology* pAPIObject = ((PolymeshTopology*)m_pOwnedObject);
+            PolymeshTopology* pAPIObject = m_pOwnedObject;
             if (pAPIObject != null)
             {
               Module1.DestructPolymeshTopology(pAPIObject);

@@ -53,7 +53,7 @@ namespace Autodesk.Revit.Proxy.DB
             {
                 if (disposing)
                 {
-                    Module1.delete((void*) this.m_pOwnedObject, 0x10);
+                    Module1.delete(m_pOwnedObject, 0x10);
                 }
                 else if (Module1.GetHospiceHolder() != null)
                 {
@@ -61,7 +61,7 @@ namespace Autodesk.Revit.Proxy.DB
                 }
                 else if (Module1.IsInPlaceDeletionAllowed())
                 {
-                    Module1.delete((void*) this.m_pOwnedObject, 0x10);
+                    Module1.delete(m_pOwnedObject, 0x10);
                 }
                 this.m_pOwnedObject = null;
             }

@@ -68,7 +68,7 @@ namespace Autodesk.Revit.Proxy.DB
                     Module1.DestructSolidCurveIntersection(this.m_pOwnedObject);
                     // The size passed to delete must match the native allocation; change it only
                     // together with the native type.
-                    Module1.delete((void*) this.m_pOwnedObject, 40);
+                    Module1.delete(m_pOwnedObject, 40);
                 }
                 else if (Module1.GetHospiceHolder() != null)
                 {
@@ -79,7 +79,7 @@ namespace Autodesk.Revit.Proxy.DB
                     if (this.m_pOwnedObject != null)
                     {
                         Module1.DestructSolidCurveIntersection(this.m_pOwnedObject);
-                        Module1.delete((void*) this.m_pOwnedObject, 40);
+                        Module1.delete(m_pOwnedObject, 40);
                     }
                 }
                 this.m_pOwnedObject = null;

@@ -44,7 +44,7 @@ namespace Autodesk.Revit.Proxy.DB
             {
                 if (disposing)
                 {
-                    global::Module1.delete((void*)ptr0, 12);
+                    global::Module1.delete(ptr0, 12);
                 }
                 else
                 {
@@ -56,7 +56,7 @@ namespace Autodesk.Revit.Proxy.DB
                     {
                         if (global::Module1.IsInPlaceDeletionAllowed())
                         {
-                            global::Module1.delete((void*)m_pOwnedObject, 12);
+                            global::Module1.delete(m_pOwnedObject, 12);
                         }
                     }
                 }

@@ -41,7 +41,7 @@ namespace Autodesk.Revit.Proxy.DB
             {
                 if (disposing)
                 {
-                    global::Module1.DeleteTriOrQuadFacet((void*)ptr0);
+                    global::Module1.DeleteTriOrQuadFacet(ptr0);
                 }
                 else
                 {
@@ -53,7 +53,7 @@ namespace Autodesk.Revit.Proxy.DB
                     {
                         if (global::Module1.IsInPlaceDeletionAllowed())
                         {
-                            global::Module1.DeleteTriOrQuadFacet((void*)m_pOwnedObject);
+                            global::Module1.DeleteTriOrQuadFacet(m_pOwnedObject);
                         }
                     }
                 }

@@ -57,7 +57,7 @@ namespace Autodesk.Revit.Proxy.DB
                     // 0x20-byte size.
                     TriangleInShellComponent* ptr = triangleInShellComponent;
                     Module1.DestructTriangleInShellComponent(ptr);
-                    Module1.delete((void*)ptr, 0x20UL);
+                    Module1.delete(ptr, 0x20UL);
                 }
                 else if (Module1.GetHospiceHolder() != null)
                     Module1.DiscardTriangleInShellComponent(Module1.GetHospice(Module1.GetHospiceHolder()), this.m_pOwnedObject);
@@ -69,7 +69,7 @@ namespace Autodesk.Revit.Proxy.DB
                     if (ptr != null)
                     {
                         Module1.DestructTriangleInShellComponent(ptr);
-                        Module1.delete((void*)ptr, 0x20UL);
+                        Module1.delete(ptr, 0x20UL);
                     }
                 }
                 // Once this is null, getValidObject must resolve through the weak reference
@@ -86,7 +86,7 @@ namespace Autodesk.Revit.Proxy.DB
                 // KeepAlive stops this wrapper from being finalized while the weak reference is
                 // queried.
                 bool result = this.m_pOwnedObject != null ? true : this.m_wpRefObject.isValid();
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return result;
             }
         }
@@ -105,7 +105,7 @@ namespace Autodesk.Revit.Proxy.DB
                 ptr2 = this.m_wpRefObject.getValidPtr();
             if (ptr2 == null)
                 throw new Exceptions.InvalidObjectExceptionProxy(new Exceptions.FunctionIdProxy("F:\\Ship_4_0\\2027_px64\\Source\\Foundation\\GeomUtilAPI\\gensrc\\APISolidUtilsProxy.cpp", 0xA9U, "Autodesk::Revit::Proxy::DB::TriangleInShellComponentProxy::getValidObject"), "Cannot access disposed object of type TriangleInShellComponent.");
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
             return ptr2;
         }
 
@@ -141,14 +141,14 @@ namespace Autodesk.Revit.Proxy.DB
         public void Dispose()
         {
             this.Dispose(true);
-            GC.SuppressFinalize((object)this);
-            GC.KeepAlive((object)this);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
         }
 
         private void ReleaseOnDispose()
         {
             this.ReleaseUnmanagedResources(true);
-            GC.SuppressFinalize((object)this);
+            GC.SuppressFinalize(this);
         }
     }
 }

@@ -57,7 +57,7 @@ namespace Autodesk.Revit.Proxy.DB
                     // 40-byte size.
                     TriangulatedShellComponent* ptr = shellComponent;
                     Module1.DestructTriangulatedShellComponent(ptr);
-                    Module1.delete((void*)ptr, 40UL);
+                    Module1.delete(ptr, 40UL);
                 }
                 else if (Module1.GetHospiceHolder() != null)
                     Module1.DiscardTriangulatedShellComponent(Module1.GetHospice(Module1.GetHospiceHolder()), this.m_pOwnedObject);
@@ -69,7 +69,7 @@ namespace Autodesk.Revit.Proxy.DB
                     if (ptr != null)
                     {
                         Module1.DestructTriangulatedShellComponent(ptr);
-                        Module1.delete((void*)ptr, 40UL);
+                        Module1.delete(ptr, 40UL);
                     }
                 }
                 // After this, getValidObject can only succeed through the weak reference.
@@ -85,7 +85,7 @@ namespace Autodesk.Revit.Proxy.DB
                 // KeepAlive prevents finalization of this wrapper while the weak reference is
                 // being checked.
                 bool result = this.m_pOwnedObject != null ? true : this.m_wpRefObject.isValid();
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return result;
             }
         }
@@ -104,7 +104,7 @@ namespace Autodesk.Revit.Proxy.DB
                 ptr2 = this.m_wpRefObject.getValidPtr();
             if (ptr2 == null)
                 throw new Exceptions.InvalidObjectExceptionProxy(new Exceptions.FunctionIdProxy("F:\\Ship_4_0\\2027_px64\\Source\\Foundation\\GeomUtilAPI\\gensrc\\APISolidUtilsProxy.cpp", 0x169U, "Autodesk::Revit::Proxy::DB::TriangulatedShellComponentProxy::getValidObject"), "Cannot access disposed object of type TriangulatedShellComponent.");
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
             return ptr2;
         }
 
@@ -139,14 +139,14 @@ namespace Autodesk.Revit.Proxy.DB
         public void Dispose()
         {
             this.Dispose(true);
-            GC.SuppressFinalize((object)this);
-            GC.KeepAlive((object)this);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
         }
 
         private void ReleaseOnDispose()
         {
             this.ReleaseUnmanagedResources(true);
-            GC.SuppressFinalize((object)this);
+            GC.SuppressFinalize(this);
         }
     }
 }

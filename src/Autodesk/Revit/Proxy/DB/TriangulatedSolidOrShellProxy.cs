@@ -57,7 +57,7 @@ namespace Autodesk.Revit.Proxy.DB
                     // size.
                     TriangulatedSolidOrShell* ptr = orShell;
                     Module1.DestructTriangulatedSolidOrShell(ptr);
-                    Module1.delete((void*)ptr, 24UL);
+                    Module1.delete(ptr, 24UL);
                 }
                 else if (Module1.GetHospiceHolder() != null)
                     Module1.DiscardTriangulatedSolidOrShell(Module1.GetHospice(Module1.GetHospiceHolder()), this.m_pOwnedObject);
@@ -69,7 +69,7 @@ namespace Autodesk.Revit.Proxy.DB
                     if (ptr != null)
                     {
                         Module1.DestructTriangulatedSolidOrShell(ptr);
-                        Module1.delete((void*)ptr, 24UL);
+                        Module1.delete(ptr, 24UL);
                     }
                 }
                 // From here on, getValidObject depends on the weak reference.
@@ -85,7 +85,7 @@ namespace Autodesk.Revit.Proxy.DB
                 // KeepAlive keeps this wrapper from being finalized during the weak-reference
                 // check.
                 bool result = this.m_pOwnedObject != null ? true : this.m_wpRefObject.isValid();
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return result;
             }
         }
@@ -103,7 +103,7 @@ namespace Autodesk.Revit.Proxy.DB
                 ptr2 = this.m_wpRefObject.getValidPtr();
             if (ptr2 == null)
                 throw new Exceptions.InvalidObjectExceptionProxy(new Exceptions.FunctionIdProxy("F:\\Ship_4_0\\2027_px64\\Source\\Foundation\\GeomUtilAPI\\gensrc\\APISolidUtilsProxy.cpp", 0x1D0U, "Autodesk::Revit::Proxy::DB::TriangulatedSolidOrShellProxy::getValidObject"), "Cannot access disposed object of type TriangulatedSolidOrShell.");
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
             return ptr2;
         }
 
@@ -138,14 +138,14 @@ namespace Autodesk.Revit.Proxy.DB
         public void Dispose()
         {
             this.Dispose(true);
-            GC.SuppressFinalize((object)this);
-            GC.KeepAlive((object)this);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
         }
 
         private void ReleaseOnDispose()
         {
             this.ReleaseUnmanagedResources(true);
-            GC.SuppressFinalize((object)this);
+            GC.SuppressFinalize(this);
         }
     }
 }

@@ -27,7 +27,7 @@ namespace Autodesk.Revit.Proxy.DB
 		/// proxy is responsible for it.
 		/// </summary>
 		internal unsafe WireframeBuilderProxy()
-			: base((global::ShapeBuilder*)Module1.ConstructWireframeBuilder(), true)
+			: base(Module1.ConstructWireframeBuilder(), true)
 		{
 		}
 
