@@ -27,7 +27,7 @@ internal partial class Module1
 
 	internal static long Unfancy(IntPtr p)
 	{
-		return (long)p;
+		return p;
 	}
 
 	internal static unsafe void* UnfancyPointer(long p)

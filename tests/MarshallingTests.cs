@@ -103,13 +103,13 @@ public unsafe class MarshallingTests
 	{
 		switch (name)
 		{
-			case "part 2 AllowNull":
+			case "TreeNodesAndHolders AllowNull":
 				return (with, slot, c) => MarshalTransform2DToNative(with ? new Transform2DProxy((TrfUV*)p) : null, (TrfUV**)slot, c);
-			case "part 4 AllowNull":
+			case "StringsAndExceptionTranslation AllowNull":
 				return (with, slot, c) => ManagedToNativeEnvelope(with ? new BoundingBoxUVProxy((Envelope*)p) : null, (Envelope**)slot, c);
-			case "part 5 EMPTY":
+			case "CreatorsAndConverters EMPTY":
 				return (with, slot, c) => MarshalFrameToNative(with ? new FrameProxy((Frame*)p) : null, (Frame**)slot, c);
-			case "part 6 YieldNull":
+			case "CreatorsAndDeletingDestructors YieldNull":
 				return (with, slot, c) => ConvertOutlineToNative(with ? new OutlineProxy((Outline*)p) : null, (Outline**)slot, c);
 			default:
 				return (with, slot, c) =>
@@ -121,11 +121,11 @@ public unsafe class MarshallingTests
 	}
 
 	[Theory]
-	[InlineData("part 2 AllowNull")]
-	[InlineData("part 4 AllowNull")]
-	[InlineData("part 5 EMPTY")]
-	[InlineData("part 6 YieldNull")]
-	[InlineData("part 11 plane")]
+	[InlineData("TreeNodesAndHolders AllowNull")]
+	[InlineData("StringsAndExceptionTranslation AllowNull")]
+	[InlineData("CreatorsAndConverters EMPTY")]
+	[InlineData("CreatorsAndDeletingDestructors YieldNull")]
+	[InlineData("TakesAndWraps plane")]
 	public void NullProxyThrowsUnlessTheOptionAllowsNull(string converter)
 	{
 		IntPtr p = (IntPtr)NativeHost.Make<Plane>(216uL);
