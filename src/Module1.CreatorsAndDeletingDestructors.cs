@@ -690,7 +690,7 @@ internal unsafe partial class Module1
     /// A handle counts as null when its first eight bytes are zero. pClosure is not read.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsNullNativeHandleEp(GNodeHandle* x, void* pClosure)
+    internal static bool IsNullHandle(GNodeHandle* x, void* pClosure)
     {
         return ((*((long*) x)) == 0);
     }
@@ -724,7 +724,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsNullNativeHandleBeq(EdgeGeomHandle* x, void* pClosure)
+    internal static bool IsNullHandle(EdgeGeomHandle* x, void* pClosure)
     {
         return ((*((long*) x)) == 0);
     }
@@ -768,25 +768,25 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsNullNativeHandleBew(BRepSurfGeomHandle* x, void* pClosure)
+    internal static bool IsNullHandle(BRepSurfGeomHandle* x, void* pClosure)
     {
         return ((*((long*) x)) == 0);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsNullNativeHandleBex(JumpCell* x, void* pClosure)
+    internal static bool IsNullHandle(JumpCell* x, void* pClosure)
     {
         return ((*((long*) x)) == 0);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsNullNativeHandleBey(GBRepHandle* x, void* pClosure)
+    internal static bool IsNullHandle(GBRepHandle* x, void* pClosure)
     {
         return ((*((long*) x)) == 0);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsNullNativeHandleJq(NativeEmptyHandle* x, void* pClosure)
+    internal static bool IsNullHandle(NativeEmptyHandle* x, void* pClosure)
     {
         return ((*((long*) x)) == 0);
     }

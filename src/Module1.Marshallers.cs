@@ -51,7 +51,7 @@ internal partial class Module1
     /// is marshaled as one byte to match a native bool.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNullHandle1(ConeSurfHandle* x, void* __unnamed001)
+    internal static unsafe bool IsNullHandle(ConeSurfHandle* x, void* __unnamed001)
     {
         return *(long*)x == 0L;
     }
@@ -117,13 +117,13 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNullHandle2(CurveLoopHandle* x, void* __unnamed001)
+    internal static unsafe bool IsNullHandle(CurveLoopHandle* x, void* __unnamed001)
     {
         return *(long*)x == 0L;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNullHandle3(NativePlaneHandle* x, void* __unnamed001)
+    internal static unsafe bool IsNullHandle(NativePlaneHandle* x, void* __unnamed001)
     {
         return *(long*)x == 0L;
     }
@@ -185,7 +185,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNullHandle4(CylSurfHandle* x, void* __unnamed001)
+    internal static unsafe bool IsNullHandle(CylSurfHandle* x, void* __unnamed001)
     {
         return *(long*)x == 0L;
     }
@@ -207,7 +207,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNullHandle5(NativeBlock8H* x, void* __unnamed001)
+    internal static unsafe bool IsNullHandle(NativeBlock8H* x, void* __unnamed001)
     {
         return *(long*)x == 0L;
     }
@@ -267,13 +267,13 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNullHandle6(ExtrusionAnalyzerHandle* x, void* __unnamed001)
+    internal static unsafe bool IsNullHandle(ExtrusionAnalyzerHandle* x, void* __unnamed001)
     {
         return *(long*)x == 0L;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNullHandle7(GeometryHandle* x, void* __unnamed001)
+    internal static unsafe bool IsNullHandle(GeometryHandle* x, void* __unnamed001)
     {
         return *(long*)x == 0L;
     }
@@ -340,7 +340,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNullHandle8(NativeTriangulatedSolidHandle* x, void* __unnamed001)
+    internal static unsafe bool IsNullHandle(NativeTriangulatedSolidHandle* x, void* __unnamed001)
     {
         return *(long*)x == 0L;
     }
@@ -367,13 +367,13 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNullHandle9(NativeMeshHandle* x, void* __unnamed001)
+    internal static unsafe bool IsNullHandle(NativeMeshHandle* x, void* __unnamed001)
     {
         return *(long*)x == 0L;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNullHandle10(HermiteSurfHandle* x, void* __unnamed001)
+    internal static unsafe bool IsNullHandle(HermiteSurfHandle* x, void* __unnamed001)
     {
         return *(long*)x == 0L;
     }
@@ -395,13 +395,13 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNullHandle11(NativeMeshResultHandle* x, void* __unnamed001)
+    internal static unsafe bool IsNullHandle(NativeMeshResultHandle* x, void* __unnamed001)
     {
         return *(long*)x == 0L;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNullHandle12(NativeNurbsDataHandle* x, void* __unnamed001)
+    internal static unsafe bool IsNullHandle(NativeNurbsDataHandle* x, void* __unnamed001)
     {
         return *(long*)x == 0L;
     }
@@ -448,13 +448,13 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNullHandle13(NativeOutlineHandle* x, void* __unnamed001)
+    internal static unsafe bool IsNullHandle(NativeOutlineHandle* x, void* __unnamed001)
     {
         return *(long*)x == 0L;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNullHandle14(NativePointCloudFilterHandle* x, void* __unnamed001)
+    internal static unsafe bool IsNullHandle(NativePointCloudFilterHandle* x, void* __unnamed001)
     {
         return *(long*)x == 0L;
     }
@@ -540,13 +540,13 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNullHandle15(NativeSolidCurveIntersectionHandle* x, void* __unnamed001)
+    internal static unsafe bool IsNullHandle(NativeSolidCurveIntersectionHandle* x, void* __unnamed001)
     {
         return *(long*)x == 0L;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNullHandle16(BoundedSpaceHandle* x, void* __unnamed001)
+    internal static unsafe bool IsNullHandle(BoundedSpaceHandle* x, void* __unnamed001)
     {
         return *(long*)x == 0L;
     }
@@ -741,7 +741,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNullHandle17(NativeTessellatedResultHandle* x, void* __unnamed001)
+    internal static unsafe bool IsNullHandle(NativeTessellatedResultHandle* x, void* __unnamed001)
     {
         return *(long*)x == 0L;
     }

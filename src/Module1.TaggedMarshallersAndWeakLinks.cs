@@ -622,7 +622,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static void* ReleaseHandleBdz(TessellatedFaceNativePointer* h, uint flags)
+    internal unsafe static void* ReleaseTessellatedFaceHandle(TessellatedFaceNativePointer* h, uint flags)
     {
         void* result;
         ClearLinkedProxy((ProxyLink*)h);
@@ -634,7 +634,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static void* ReleaseHandleBds(TriangulationInterfaceNativePointer* h, uint flags)
+    internal unsafe static void* ReleaseTriangulationInterfaceHandle(TriangulationInterfaceNativePointer* h, uint flags)
     {
         void* result;
         ClearLinkedProxy((ProxyLink*)h);
@@ -678,7 +678,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static void* ReleaseHandleBdk(UtilityProxyLink* h, uint flags)
+    internal unsafe static void* ReleaseCurveLoopHandle(UtilityProxyLink* h, uint flags)
     {
         void* result;
         ClearLinkedProxy((ProxyLink*)h);
@@ -750,7 +750,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static void* ReleaseHandleBde(ExternallyTaggedSolidLink* h, uint flags)
+    internal unsafe static void* ReleaseExternallyTaggedSolidHandle(ExternallyTaggedSolidLink* h, uint flags)
     {
         void* result;
         ClearLinkedProxy((ProxyLink*)h);
@@ -762,7 +762,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static void* ReleaseHandleBdd(BRepBuilderSurfaceGeometryLink* h, uint flags)
+    internal unsafe static void* ReleaseBRepBuilderSurfaceGeometryHandle(BRepBuilderSurfaceGeometryLink* h, uint flags)
     {
         void* result;
         ClearLinkedProxy((ProxyLink*)h);
@@ -786,7 +786,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static void* ReleaseHandleBdb(ShapeBuilderLink* h, uint flags)
+    internal unsafe static void* ReleaseShapeBuilderHandle(ShapeBuilderLink* h, uint flags)
     {
         void* result;
         ClearLinkedProxy((ProxyLink*)h);
@@ -798,7 +798,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static void* ReleaseHandleBda(BRepBuilderEdgeGeometryLink* h, uint flags)
+    internal unsafe static void* ReleaseBRepBuilderEdgeGeometryHandle(BRepBuilderEdgeGeometryLink* h, uint flags)
     {
         void* result;
         ClearLinkedProxy((ProxyLink*)h);
@@ -810,7 +810,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static void* ReleaseHandleBcx(NativeWeakTarget* h, uint flags)
+    internal unsafe static void* ReleaseExternallyTaggedGeometryBaseHandle(NativeWeakTarget* h, uint flags)
     {
         void* result;
         ClearLinkedProxy((ProxyLink*)h);
@@ -834,12 +834,12 @@ internal partial class Module1
         ClearLinkedProxy((ProxyLink*)h);
     }
 
-    internal unsafe static void ReleaseHandleBdzLink(TessellatedFaceNativePointer* h)
+    internal unsafe static void ReleaseTessellatedFaceLink(TessellatedFaceNativePointer* h)
     {
         ClearLinkedProxy((ProxyLink*)h);
     }
 
-    internal unsafe static void ReleaseHandleBdsLink(TriangulationInterfaceNativePointer* h)
+    internal unsafe static void ReleaseTriangulationInterfaceLink(TriangulationInterfaceNativePointer* h)
     {
         ClearLinkedProxy((ProxyLink*)h);
     }
@@ -849,7 +849,7 @@ internal partial class Module1
         ClearLinkedProxy((ProxyLink*)h);
     }
 
-    internal unsafe static void ReleaseHandleBdkLink(UtilityProxyLink* h)
+    internal unsafe static void ReleaseCurveLoopLink(UtilityProxyLink* h)
     {
         ClearLinkedProxy((ProxyLink*)h);
     }
@@ -879,12 +879,12 @@ internal partial class Module1
         ClearLinkedProxy((ProxyLink*)h);
     }
 
-    internal unsafe static void ReleaseHandleBdeLink(ExternallyTaggedSolidLink* h)
+    internal unsafe static void ReleaseExternallyTaggedSolidLink(ExternallyTaggedSolidLink* h)
     {
         ClearLinkedProxy((ProxyLink*)h);
     }
 
-    internal unsafe static void ReleaseHandleBddLink(BRepBuilderSurfaceGeometryLink* h)
+    internal unsafe static void ReleaseBRepBuilderSurfaceGeometryLink(BRepBuilderSurfaceGeometryLink* h)
     {
         ClearLinkedProxy((ProxyLink*)h);
     }
@@ -894,17 +894,17 @@ internal partial class Module1
         ClearLinkedProxy((ProxyLink*)h);
     }
 
-    internal unsafe static void ReleaseHandleBdbLink(ShapeBuilderLink* h)
+    internal unsafe static void ReleaseShapeBuilderLink(ShapeBuilderLink* h)
     {
         ClearLinkedProxy((ProxyLink*)h);
     }
 
-    internal unsafe static void ReleaseHandleBdaLink(BRepBuilderEdgeGeometryLink* h)
+    internal unsafe static void ReleaseBRepBuilderEdgeGeometryLink(BRepBuilderEdgeGeometryLink* h)
     {
         ClearLinkedProxy((ProxyLink*)h);
     }
 
-    internal unsafe static void ReleaseHandleBcxLink(NativeWeakTarget* h)
+    internal unsafe static void ReleaseExternallyTaggedGeometryBaseLink(NativeWeakTarget* h)
     {
         ClearLinkedProxy((ProxyLink*)h);
     }

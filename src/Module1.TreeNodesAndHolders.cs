@@ -338,7 +338,7 @@ internal partial class Module1
 		return ((0L != *(long*)h) ? 1 : 0) != 0;
 	}
 
-	internal unsafe static Pick* GetPick2(PickSlot* h)
+	internal unsafe static Pick* GetPick(PickSlot* h)
 	{
 		return (Pick*)(*(long*)h);
 	}
@@ -1145,7 +1145,7 @@ internal partial class Module1
 		return (double*)(*(long*)h);
 	}
 
-	internal unsafe static void* DeleteProxyLinkG(PolymeshWeakPointer* h, uint A_0)
+	internal unsafe static void* DeletePolymeshProxyLink(PolymeshWeakPointer* h, uint A_0)
 	{
 		Module1.ClearLinkedProxy((ProxyLink*)h);
 		if ((1u & A_0) != 0u)
@@ -1155,7 +1155,7 @@ internal partial class Module1
 		return h;
 	}
 
-	internal unsafe static void* DeleteProxyLinkF(FaceWeakPointer* h, uint A_0)
+	internal unsafe static void* DeleteFaceProxyLink(FaceWeakPointer* h, uint A_0)
 	{
 		Module1.ClearLinkedProxy((ProxyLink*)h);
 		if ((1u & A_0) != 0u)
@@ -1165,12 +1165,12 @@ internal partial class Module1
 		return h;
 	}
 
-	internal unsafe static void ReleaseProxyLinkG(PolymeshWeakPointer* h)
+	internal unsafe static void ReleasePolymeshProxyLink(PolymeshWeakPointer* h)
 	{
 		Module1.ClearLinkedProxy((ProxyLink*)h);
 	}
 
-	internal unsafe static void ReleaseProxyLinkF(FaceWeakPointer* h)
+	internal unsafe static void ReleaseFaceProxyLink(FaceWeakPointer* h)
 	{
 		Module1.ClearLinkedProxy((ProxyLink*)h);
 	}

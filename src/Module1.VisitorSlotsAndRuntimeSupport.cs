@@ -874,7 +874,7 @@ internal partial class Module1
     /// A zero result from InitializeCriticalSectionEx means failure; the last error is then mapped to an HRESULT the same
     /// way as in HRESULT_FROM_WIN32. Success returns 0.
     /// </summary>
-    internal static unsafe int EnterCriticalSection2(ATL.CComCriticalSection* h)
+    internal static unsafe int InitializeCriticalSectionHandle(ATL.CComCriticalSection* h)
     {
         uint num;
         int result;

@@ -54,7 +54,7 @@ namespace Autodesk.Revit
             m_weakPtr = null;
         }
         /// <summary>
-        /// Nulling in finally guarantees ReleaseHandleBdz runs at most once per handle, even if it
+        /// Nulling in finally guarantees ReleaseTessellatedFaceHandle runs at most once per handle, even if it
         /// throws.
         /// </summary>
         private unsafe void deleteWeakPointer()
@@ -64,7 +64,7 @@ namespace Autodesk.Revit
                 global::TessellatedFaceNativePointer* ptr0 = m_weakPtr;
                 if (ptr0 != null)
                 {
-                    global::Module1.ReleaseHandleBdz(ptr0, 1u);
+                    global::Module1.ReleaseTessellatedFaceHandle(ptr0, 1u);
                 }
             }
             finally
@@ -145,7 +145,7 @@ namespace Autodesk.Revit.Proxy.DB
             struct0 = m_pOwnedObject;
             if (struct0 != null)
             {
-                global::TessellatedFace* ptr0 = struct0;
+                global::TessellatedFace* ptr0;
                 if (disposing)
                 {
                     ptr0 = m_pOwnedObject;

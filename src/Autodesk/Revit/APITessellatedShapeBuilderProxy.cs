@@ -227,7 +227,7 @@ namespace Autodesk.Revit.Proxy.DB
             struct0 = m_pOwnedObject;
             if (struct0 != null)
             {
-                global::TessellatedShapeBuilderResult* ptr0 = struct0;
+                global::TessellatedShapeBuilderResult* ptr0;
                 if (disposing)
                 {
                     ptr0 = m_pOwnedObject;
@@ -387,7 +387,7 @@ namespace Autodesk.Revit.Proxy.DB
             struct0 = m_pOwnedObject;
             if (struct0 != null)
             {
-                global::MeshFromGeometryOperationResult* ptr0 = struct0;
+                global::MeshFromGeometryOperationResult* ptr0;
                 if (disposing)
                 {
                     ptr0 = m_pOwnedObject;

@@ -47,7 +47,7 @@ namespace Autodesk.Revit
             return isValid;
         }
         /// <summary>
-        /// The finally block nulls the pointer even if ReleaseHandleBds throws, so a later dispose
+        /// The finally block nulls the pointer even if ReleaseTriangulationInterfaceHandle throws, so a later dispose
         /// never releases the same handle twice.
         /// </summary>
         private unsafe void deleteWeakPointer()
@@ -57,7 +57,7 @@ namespace Autodesk.Revit
                 global::TriangulationInterfaceNativePointer* ptr0 = m_weakPtr;
                 if (ptr0 != null)
                 {
-                    global::Module1.ReleaseHandleBds(ptr0, 1u);
+                    global::Module1.ReleaseTriangulationInterfaceHandle(ptr0, 1u);
                 }
             }
             finally

@@ -63,7 +63,7 @@ namespace Autodesk.Revit
 
         /// <summary>
         /// The field is cleared in finally, so the handle is never released twice, even if
-        /// ReleaseHandleBdk throws.
+        /// ReleaseCurveLoopHandle throws.
         /// </summary>
         private unsafe void deleteWeakPointer()
         {
@@ -71,7 +71,7 @@ namespace Autodesk.Revit
             {
                 if (this.m_weakPtr != null)
                 {
-                    void* o = Module1.ReleaseHandleBdk(this.m_weakPtr, 1);
+                    Module1.ReleaseCurveLoopHandle(this.m_weakPtr, 1);
                 }
             }
             finally

@@ -110,7 +110,7 @@ namespace Autodesk.Revit
             {
                 if (this.m_weakPtr != null)
                 {
-                    void* o = Module1.ReleaseEdgeEndPointHandle(this.m_weakPtr, 1);
+                    Module1.ReleaseEdgeEndPointHandle(this.m_weakPtr, 1);
                 }
             }
             finally

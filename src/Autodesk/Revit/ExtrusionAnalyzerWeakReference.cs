@@ -69,7 +69,7 @@ namespace Autodesk.Revit
             {
                 if (this.m_weakPtr != null)
                 {
-                    void* o = Module1.ReleaseExtrusionAnalyzerHandle(this.m_weakPtr, 1);
+                    Module1.ReleaseExtrusionAnalyzerHandle(this.m_weakPtr, 1);
                 }
             }
             finally

@@ -57,12 +57,12 @@ internal partial struct ProxyLink
 
 	internal static unsafe void deleteWeakPtr(FaceWeakPointer* weakPtr)
 	{
-		Module1.DeleteProxyLinkF(weakPtr, 1u);
+		Module1.DeleteFaceProxyLink(weakPtr, 1u);
 	}
 
 	internal static unsafe void deleteWeakPtr(PolymeshWeakPointer* weakPtr)
 	{
-		Module1.DeleteProxyLinkG(weakPtr, 1u);
+		Module1.DeletePolymeshProxyLink(weakPtr, 1u);
 	}
 
 	internal static unsafe void deleteWeakPtr(NativeWeakPointer* weakPtr)

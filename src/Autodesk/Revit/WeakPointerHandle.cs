@@ -64,7 +64,7 @@ namespace Autodesk.Revit
 				NativeWeakTarget* weakPtr = m_weakPtr;
 				if (weakPtr != null)
 				{
-					void* unused = global::Module1.ReleaseHandleBcx(weakPtr, 1u);
+					global::Module1.ReleaseExternallyTaggedGeometryBaseHandle(weakPtr, 1u);
 				}
 			}
 			finally

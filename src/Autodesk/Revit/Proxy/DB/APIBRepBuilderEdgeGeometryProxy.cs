@@ -237,7 +237,7 @@ namespace Autodesk.Revit
                 if( pWeakPtr != null )
                 {
                     // Releases one handle on the link. This object holds exactly that one.
-                    global::Module1.ReleaseHandleBda( pWeakPtr, 1u );
+                    global::Module1.ReleaseBRepBuilderEdgeGeometryHandle( pWeakPtr, 1u );
                 }
             }
             finally

@@ -325,7 +325,7 @@ namespace Autodesk.Revit
                 if( pWeakPtr != null )
                 {
                     // Releases this object's one handle on the surface link.
-                    global::Module1.ReleaseHandleBdd( pWeakPtr, 1u );
+                    global::Module1.ReleaseBRepBuilderSurfaceGeometryHandle( pWeakPtr, 1u );
                 }
             }
             finally
@@ -398,7 +398,7 @@ namespace Autodesk.Revit
                 if( pWeakPtr != null )
                 {
                     // Releases this object's one handle on the solid link.
-                    global::Module1.ReleaseHandleBde( pWeakPtr, 1u );
+                    global::Module1.ReleaseExternallyTaggedSolidHandle( pWeakPtr, 1u );
                 }
             }
             finally

@@ -338,7 +338,7 @@ namespace Autodesk.Revit
                 if( pWeakPtr != null )
                 {
                     // Releases this object's one handle on the builder link.
-                    global::Module1.ReleaseHandleBdb( pWeakPtr, 1u );
+                    global::Module1.ReleaseShapeBuilderHandle( pWeakPtr, 1u );
                 }
             }
             finally

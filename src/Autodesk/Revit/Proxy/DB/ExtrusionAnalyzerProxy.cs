@@ -58,7 +58,7 @@ namespace Autodesk.Revit.Proxy.DB
             struct0 = m_pOwnedObject;
             if (struct0 != null)
             {
-                global::ExtrusionAnalyzer* ptr0 = struct0;
+                global::ExtrusionAnalyzer* ptr0;
                 if (disposing)
                 {
                     ptr0 = m_pOwnedObject;
