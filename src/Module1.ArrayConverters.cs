@@ -81,7 +81,7 @@ internal partial class Module1
 	/// Each element is itself an XYZ vector of 24 bytes (begin, end, end of capacity), so the walk
 	/// steps 24 bytes; the 8-byte bmz iterator helpers do not fit a vector of vectors.
 	/// </summary>
-	internal unsafe static void FromNativeXyzListArray(NativeHandleG* nativeObj, ref IList<IList<XYZProxy>> managedObj, _api_proxytype_tag_arr tag)
+	internal unsafe static void FromNativeXyzListArray(XyzListVector* nativeObj, ref IList<IList<XYZProxy>> managedObj, _api_proxytype_tag_arr tag)
 	{
 		List<IList<XYZProxy>> list = new List<IList<XYZProxy>>();
 		byte* last = ((byte**)nativeObj)[1];
@@ -129,7 +129,7 @@ internal partial class Module1
 	/// proxies own and free the object they get; so each element is copied into a block of its own
 	/// (the sizes their proxies free) before it is handed over.
 	/// </summary>
-	internal unsafe static void FromNativeCurveOverlapPointArray(NativeHandleH* nativeObj, ref IList<CurveOverlapPointProxy> managedObj, _api_proxytype_tag_arr tag)
+	internal unsafe static void FromNativeCurveOverlapPointArray(CurveOverlapPointVector* nativeObj, ref IList<CurveOverlapPointProxy> managedObj, _api_proxytype_tag_arr tag)
 	{
 		List<CurveOverlapPointProxy> list = new List<CurveOverlapPointProxy>();
 		long first = 0L;
@@ -318,7 +318,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void ToNativeXyzListArray(ref IList<IList<XYZProxy>> managedObj, NativeHandleG* nativeObj, ManagedProxyToNativeParameter convParam, _api_proxytype_tag_arr tag)
+	internal unsafe static void ToNativeXyzListArray(ref IList<IList<XYZProxy>> managedObj, XyzListVector* nativeObj, ManagedProxyToNativeParameter convParam, _api_proxytype_tag_arr tag)
 	{
 		int count = managedObj.Count;
 		byte* lists = (byte*)AllocateVectorStorage(nativeObj, count, 24uL);

@@ -81,7 +81,7 @@ internal partial class Module1
 	/// <summary>
 	/// Empties a vector of curve-array slots.
 	/// </summary>
-	internal static unsafe void ClearCurveArrayArray(NativeHandleA* v)
+	internal static unsafe void ClearCurveArrayArray(CurveArrayHandleVector* v)
 	{
 		for (byte* slot = *(byte**)v; slot < ((byte**)v)[1]; slot += 8)
 		{
@@ -93,7 +93,7 @@ internal partial class Module1
 	/// <summary>
 	/// Empties a vector of edge slots.
 	/// </summary>
-	internal static unsafe void ClearEdgeArray(NativeHandleD* v)
+	internal static unsafe void ClearEdgeArray(EdgeHandleVector* v)
 	{
 		for (byte* slot = *(byte**)v; slot < ((byte**)v)[1]; slot += 8)
 		{
@@ -105,7 +105,7 @@ internal partial class Module1
 	/// <summary>
 	/// Empties a vector of edge-array slots.
 	/// </summary>
-	internal static unsafe void ClearEdgeArrayArray(NativeHandleC* v)
+	internal static unsafe void ClearEdgeArrayArray(EdgeArrayHandleVector* v)
 	{
 		for (byte* slot = *(byte**)v; slot < ((byte**)v)[1]; slot += 8)
 		{

@@ -249,7 +249,7 @@ internal unsafe partial class Module1
         return new CylindricalSurfaceProxy(pNativeObj, owned);
     }
 
-    internal static unsafe void TakeEdgeEndPoint(NativeBlock8H* nativeObj, ref EdgeEndPointProxy managedObj)
+    internal static unsafe void TakeEdgeEndPoint(EdgeEndPointHandle* nativeObj, ref EdgeEndPointProxy managedObj)
     {
         // Transfers ownership out of the native holder. An empty holder yields null, and no
         // wrapper is created.

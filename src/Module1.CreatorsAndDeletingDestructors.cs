@@ -58,7 +58,7 @@ internal unsafe partial class Module1
     /// Zeroes the first eight bytes of the slot, leaving it empty for the Take* and IsNull checks,
     /// and returns the same slot for chaining.
     /// </summary>
-    internal static NativeHandleG* ClearNativeHandle(NativeHandleG* handle)
+    internal static XyzListVector* ClearNativeHandle(XyzListVector* handle)
     {
         *((long*)handle) = 0;
         return handle;

@@ -189,14 +189,14 @@ internal partial class Module1
         *(long*)h = 0L;
     }
 
-    internal static unsafe EdgeEndPoint* TransferEdgeEndPoint(NativeBlock8H* h)
+    internal static unsafe EdgeEndPoint* TransferEdgeEndPoint(EdgeEndPointHandle* h)
     {
         long num = *(long*)h;
         *(long*)h = 0L;
         return (EdgeEndPoint*)num;
     }
 
-    internal static unsafe EdgeEndPoint* PeekEdgeEndPoint(NativeBlock8H* h)
+    internal static unsafe EdgeEndPoint* PeekEdgeEndPoint(EdgeEndPointHandle* h)
     {
         return (EdgeEndPoint*)(*(long*)h);
     }
@@ -297,14 +297,14 @@ internal partial class Module1
         *(long*)h = 0L;
     }
 
-    internal static unsafe CurveIntersectResult* TransferCurveIntersectResult(NativeBlock8E* h)
+    internal static unsafe CurveIntersectResult* TransferCurveIntersectResult(CurveIntersectResultHandle* h)
     {
         long num = *(long*)h;
         *(long*)h = 0L;
         return (CurveIntersectResult*)num;
     }
 
-    internal static unsafe void ReleaseCurveIntersectResult(NativeBlock8E* h)
+    internal static unsafe void ReleaseCurveIntersectResult(CurveIntersectResultHandle* h)
     {
         CurveIntersectResult* ptr = (CurveIntersectResult*)(*(long*)h);
         if (ptr != null)
@@ -317,14 +317,14 @@ internal partial class Module1
         *(long*)h = 0L;
     }
 
-    internal static unsafe CurveOverlapPoint* TransferCurveOverlapPoint(NativeBlock8F* h)
+    internal static unsafe CurveOverlapPoint* TransferCurveOverlapPoint(CurveOverlapPointHandle* h)
     {
         long num = *(long*)h;
         *(long*)h = 0L;
         return (CurveOverlapPoint*)num;
     }
 
-    internal static unsafe void ReleaseCurveOverlapPoint(NativeBlock8F* h)
+    internal static unsafe void ReleaseCurveOverlapPoint(CurveOverlapPointHandle* h)
     {
         // Plain sized delete of 48 bytes; CurveOverlapPoint gets no cleanup call first.
         delete((void*)(*(long*)h), 48uL);

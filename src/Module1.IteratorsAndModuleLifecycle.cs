@@ -32,7 +32,7 @@ unsafe internal partial class Module1
 		TakeTriangulatedSolidOrShell(nativeObj, ref managedObj);
 	}
 
-	internal unsafe static void MarshalEdgeEndPoint(NativeBlock8H* nativeObj, ref EdgeEndPointProxy managedObj, _api_proxytype_tag_owner tag)
+	internal unsafe static void MarshalEdgeEndPoint(EdgeEndPointHandle* nativeObj, ref EdgeEndPointProxy managedObj, _api_proxytype_tag_owner tag)
 	{
 		// A zero first word means no native object is held, so the managed side receives null
 		// instead of an empty wrapper.
@@ -155,9 +155,9 @@ unsafe internal partial class Module1
 		return _It;
 	}
 
-	internal unsafe static NativeBlock8H* IteratorDereferenceEdgeEndPoint(std70.bmy* _It)
+	internal unsafe static EdgeEndPointHandle* IteratorDereferenceEdgeEndPoint(std70.bmy* _It)
 	{
-		return *(NativeBlock8H**)_It;
+		return *(EdgeEndPointHandle**)_It;
 	}
 
 	/// <summary>
@@ -289,13 +289,13 @@ unsafe internal partial class Module1
 		return *(TimerBlock8**)_It;
 	}
 
-	internal unsafe static std70.bmz* AssignFromHandleLoweredBgf(NativeHandleG* handle, std70.bmz* iterator)
+	internal unsafe static std70.bmz* AssignFromHandleLoweredBgf(XyzListVector* handle, std70.bmz* iterator)
 	{
 		*(long*)iterator = Unfancy(*(long*)handle);
 		return iterator;
 	}
 
-	internal unsafe static std70.bmz* CopyBgfHandleToIterator(NativeHandleG* handle, std70.bmz* iterator)
+	internal unsafe static std70.bmz* CopyBgfHandleToIterator(XyzListVector* handle, std70.bmz* iterator)
 	{
 		*(long*)iterator = *(long*)handle;
 		return iterator;
@@ -407,7 +407,7 @@ unsafe internal partial class Module1
 	/// Frees the EdgeEndPoint the handle points to and always zeroes the handle, so a null handle
 	/// is accepted and releasing twice never frees the same block twice.
 	/// </summary>
-	internal unsafe static void ReleaseEdgeEndPoint(NativeBlock8H* handle)
+	internal unsafe static void ReleaseEdgeEndPoint(EdgeEndPointHandle* handle)
 	{
 		EdgeEndPoint* edgeEndPointPtr = *(EdgeEndPoint**)handle;
 		if (edgeEndPointPtr != null)
@@ -449,13 +449,13 @@ unsafe internal partial class Module1
 		return *(CurveOverlapPoint**)_It;
 	}
 
-	internal unsafe static std70.bmq* AssignFromHandleLoweredBfm(NativeHandleH* handle, std70.bmq* iterator)
+	internal unsafe static std70.bmq* AssignFromHandleLoweredBfm(CurveOverlapPointVector* handle, std70.bmq* iterator)
 	{
 		*(long*)iterator = Unfancy(*(long*)handle);
 		return iterator;
 	}
 
-	internal unsafe static std70.bmq* CopyBfmHandleToIterator(NativeHandleH* handle, std70.bmq* iterator)
+	internal unsafe static std70.bmq* CopyBfmHandleToIterator(CurveOverlapPointVector* handle, std70.bmq* iterator)
 	{
 		*(long*)iterator = *(long*)handle;
 		return iterator;
@@ -566,7 +566,7 @@ unsafe internal partial class Module1
 		return iterator;
 	}
 
-	internal unsafe static void MarshalEdgeEndPointRef(NativeBlock8H* nativeObj, ref EdgeEndPointProxy managedObj, _api_proxytype_tag_refclass tag)
+	internal unsafe static void MarshalEdgeEndPointRef(EdgeEndPointHandle* nativeObj, ref EdgeEndPointProxy managedObj, _api_proxytype_tag_refclass tag)
 	{
 		TakeEdgeEndPoint(nativeObj, ref managedObj);
 	}
@@ -622,9 +622,9 @@ unsafe internal partial class Module1
 		return *(long*)_Left == *(long*)_Right;
 	}
 
-	internal unsafe static std70.bmy* SetIteratorBfo(std70.bmy* _Val, NativeBlock8H* _Ptr)
+	internal unsafe static std70.bmy* SetIteratorBfo(std70.bmy* _Val, EdgeEndPointHandle* _Ptr)
 	{
-		*(NativeBlock8H**)_Val = _Ptr;
+		*(EdgeEndPointHandle**)_Val = _Ptr;
 		return _Val;
 	}
 

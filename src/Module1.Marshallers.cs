@@ -96,7 +96,7 @@ internal partial class Module1
         managedObj = (Autodesk.Revit.Proxy.DB.SetComparisonResultProxy)(int)(*(uint*)nativeObj);
     }
 
-    internal static unsafe void MarshalCurveOverlapPointListFromNative(NativeHandleH* nativeObj, ref IList<Autodesk.Revit.Proxy.DB.CurveOverlapPointProxy> managedObj)
+    internal static unsafe void MarshalCurveOverlapPointListFromNative(CurveOverlapPointVector* nativeObj, ref IList<Autodesk.Revit.Proxy.DB.CurveOverlapPointProxy> managedObj)
     {
         _api_proxytype_tag_arr _ = default(_api_proxytype_tag_arr);
         Module1.FromNativeCurveOverlapPointArray(nativeObj, ref managedObj, _);
@@ -207,7 +207,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNullHandle(NativeBlock8H* x, void* __unnamed001)
+    internal static unsafe bool IsNullHandle(EdgeEndPointHandle* x, void* __unnamed001)
     {
         return *(long*)x == 0L;
     }
@@ -746,13 +746,13 @@ internal partial class Module1
         return *(long*)x == 0L;
     }
 
-    internal static unsafe void MarshalXyzListListToNative(ref IList<IList<Autodesk.Revit.Proxy.DB.XYZProxy>> managedObj, NativeHandleG* nativeObj, ManagedProxyToNativeParameter convParam)
+    internal static unsafe void MarshalXyzListListToNative(ref IList<IList<Autodesk.Revit.Proxy.DB.XYZProxy>> managedObj, XyzListVector* nativeObj, ManagedProxyToNativeParameter convParam)
     {
         _api_proxytype_tag_arr _ = default(_api_proxytype_tag_arr);
         Module1.ToNativeXyzListArray(ref managedObj, nativeObj, convParam, _);
     }
 
-    internal static unsafe void MarshalXyzListListFromNative(NativeHandleG* nativeObj, ref IList<IList<Autodesk.Revit.Proxy.DB.XYZProxy>> managedObj)
+    internal static unsafe void MarshalXyzListListFromNative(XyzListVector* nativeObj, ref IList<IList<Autodesk.Revit.Proxy.DB.XYZProxy>> managedObj)
     {
         _api_proxytype_tag_arr _ = default(_api_proxytype_tag_arr);
         Module1.FromNativeXyzListArray(nativeObj, ref managedObj, _);

@@ -528,7 +528,7 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static void* DisposeEdgeEndPointHolderHandle(NativeBlock8H* h, uint flags)
+    internal unsafe static void* DisposeEdgeEndPointHolderHandle(EdgeEndPointHandle* h, uint flags)
     {
         void* result;
         EdgeEndPoint* obj;

@@ -483,7 +483,7 @@ internal partial class Module1
 	{
 		if (*(long*)h == 0L)
 		{
-			InitGeometryElementHandle((APIUnmanagedBoxes.UnmanagedOffsetBox*)h, result);
+			InitGeometryElementHandle((APIUnmanagedBoxes.UnmanagedGeometryElementBox*)h, result);
 		}
 		else
 		{

@@ -66,7 +66,7 @@ internal partial class Module1
 		return h;
 	}
 
-	internal unsafe static ConstEdgeHandleIterator* AssignIteratorFromHandle(ConstEdgeHandleIterator* h, UnmanagedSizeBox* _Ptr)
+	internal unsafe static ConstEdgeHandleIterator* AssignIteratorFromHandle(ConstEdgeHandleIterator* h, UnmanagedEdgeBox* _Ptr)
 	{
 		*(long*)h = (IntPtr)_Ptr;
 		return h;
@@ -82,12 +82,12 @@ internal partial class Module1
 		Buffer.MemoryCopy(fromObj, toObj, count * 8UL, count * 8UL);
 	}
 
-	internal unsafe static UnmanagedSizeBox* ReadNativeValuePointer(NativeHandleD* h)
+	internal unsafe static UnmanagedEdgeBox* ReadNativeValuePointer(EdgeHandleVector* h)
 	{
-		return (UnmanagedSizeBox*)(*(long*)h);
+		return (UnmanagedEdgeBox*)(*(long*)h);
 	}
 
-	internal unsafe static EdgeProxy GetProxyFromHandle(UnmanagedSizeBox* h)
+	internal unsafe static EdgeProxy GetProxyFromHandle(UnmanagedEdgeBox* h)
 	{
 		return Module1.GetProxyFromGcHandleSlot((EdgeHandleSlot*)h);
 	}
@@ -97,7 +97,7 @@ internal partial class Module1
 	/// Whatever the slot held before is overwritten, not freed, so the slot must be empty or
 	/// already released.
 	/// </summary>
-	internal unsafe static UnmanagedSizeBox* AllocateHandleFromProxy(UnmanagedSizeBox* h, EdgeProxy pObject)
+	internal unsafe static UnmanagedEdgeBox* AllocateHandleFromProxy(UnmanagedEdgeBox* h, EdgeProxy pObject)
 	{
 		GCHandle gcHandle = GCHandle.Alloc(pObject);
 		IntPtr value = (IntPtr)gcHandle;
@@ -110,7 +110,7 @@ internal partial class Module1
 	/// also deleted. With bit 0 clear, only the handle is released and the storage stays with its
 	/// owner.
 	/// </summary>
-	internal unsafe static void* ReleaseHandleStorage(UnmanagedSizeBox* h, uint A_0)
+	internal unsafe static void* ReleaseHandleStorage(UnmanagedEdgeBox* h, uint A_0)
 	{
 		Module1.FreeEdgeSlot((EdgeHandleSlot*)h);
 		if ((1u & A_0) != 0u)
@@ -120,13 +120,13 @@ internal partial class Module1
 		return h;
 	}
 
-	internal unsafe static UnmanagedSizeBox* CopyHandle(UnmanagedSizeBox* h, UnmanagedSizeBox* A_0)
+	internal unsafe static UnmanagedEdgeBox* CopyHandle(UnmanagedEdgeBox* h, UnmanagedEdgeBox* A_0)
 	{
 		Module1.CopyGcHandleSlot((EdgeHandleSlot*)h, (EdgeHandleSlot*)A_0);
 		return h;
 	}
 
-	internal unsafe static UnmanagedSizeBox* ResetHandle(UnmanagedSizeBox* h)
+	internal unsafe static UnmanagedEdgeBox* ResetHandle(UnmanagedEdgeBox* h)
 	{
 		Module1.AllocateNullGcHandleSlot((EdgeHandleSlot*)h);
 		return h;
@@ -137,7 +137,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static UnmanagedSizeBox* IdentityHandle(UnmanagedSizeBox* _Arg)
+	internal unsafe static UnmanagedEdgeBox* IdentityHandle(UnmanagedEdgeBox* _Arg)
 	{
 		return _Arg;
 	}
@@ -178,12 +178,12 @@ internal partial class Module1
 		return h;
 	}
 
-	internal unsafe static UnmanagedSizeBox* ReadHandleFromIterator(ConstEdgeHandleIterator* h)
+	internal unsafe static UnmanagedEdgeBox* ReadHandleFromIterator(ConstEdgeHandleIterator* h)
 	{
-		return (UnmanagedSizeBox*)(*(long*)h);
+		return (UnmanagedEdgeBox*)(*(long*)h);
 	}
 
-	internal unsafe static EdgeProxy GetProxyFromHandleSlot(UnmanagedSizeBox* h)
+	internal unsafe static EdgeProxy GetProxyFromHandleSlot(UnmanagedEdgeBox* h)
 	{
 		return Module1.GetProxyFromGcHandleSlot((EdgeHandleSlot*)h);
 	}

@@ -257,18 +257,18 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe void FreeOptionsHandle(APIUnmanagedBoxes.UnmanagedTokenBox* h)
+    internal static unsafe void FreeOptionsHandle(APIUnmanagedBoxes.UnmanagedOptionsBox* h)
     {
         Module1.FreeOptionsHandleRaw((agv*)h);
     }
 
-    internal static unsafe APIUnmanagedBoxes.UnmanagedOffsetBox* InitGeometryHandle(APIUnmanagedBoxes.UnmanagedOffsetBox* h)
+    internal static unsafe APIUnmanagedBoxes.UnmanagedGeometryElementBox* InitGeometryHandle(APIUnmanagedBoxes.UnmanagedGeometryElementBox* h)
     {
         Module1.InitNullGeometryElementHandle((agu*)h);
         return h;
     }
 
-    internal static unsafe void FreeGeometryHandle(APIUnmanagedBoxes.UnmanagedOffsetBox* h)
+    internal static unsafe void FreeGeometryHandle(APIUnmanagedBoxes.UnmanagedGeometryElementBox* h)
     {
         Module1.FreeGeometryElementHandle((agu*)h);
     }
@@ -291,7 +291,7 @@ internal partial class Module1
     /// Reuses the existing handle in h and only retargets it, so no new handle is allocated and the
     /// one in source stays owned by source.
     /// </summary>
-    internal static unsafe APIUnmanagedBoxes.UnmanagedOffsetBox* SetGeometryHandleTarget(APIUnmanagedBoxes.UnmanagedOffsetBox* h, APIUnmanagedBoxes.UnmanagedOffsetBox* source)
+    internal static unsafe APIUnmanagedBoxes.UnmanagedGeometryElementBox* SetGeometryHandleTarget(APIUnmanagedBoxes.UnmanagedGeometryElementBox* h, APIUnmanagedBoxes.UnmanagedGeometryElementBox* source)
     {
         GeometryElementProxy target = Module1.GetGeometryElementProxyFromHandle((agu*)source);
         IntPtr ptr = new(*(long*)h);
@@ -357,12 +357,12 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe GeometryElementProxy GetGeometryElementProxy(APIUnmanagedBoxes.UnmanagedOffsetBox* h)
+    internal static unsafe GeometryElementProxy GetGeometryElementProxy(APIUnmanagedBoxes.UnmanagedGeometryElementBox* h)
     {
         return Module1.GetGeometryElementProxyFromHandle((agu*)h);
     }
 
-    internal static unsafe APIUnmanagedBoxes.UnmanagedOffsetBox* InitGeometryElementHandle(APIUnmanagedBoxes.UnmanagedOffsetBox* h, GeometryElementProxy pObject)
+    internal static unsafe APIUnmanagedBoxes.UnmanagedGeometryElementBox* InitGeometryElementHandle(APIUnmanagedBoxes.UnmanagedGeometryElementBox* h, GeometryElementProxy pObject)
     {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(pObject, GCHandleType.Normal);
         *(long*)h = ptr;
@@ -379,12 +379,12 @@ internal partial class Module1
         *(long*)h = 0L;
     }
 
-    internal static unsafe OptionsProxy GetOptionsProxy(APIUnmanagedBoxes.UnmanagedTokenBox* h)
+    internal static unsafe OptionsProxy GetOptionsProxy(APIUnmanagedBoxes.UnmanagedOptionsBox* h)
     {
         return Module1.GetOptionsProxyFromHandle((agv*)h);
     }
 
-    internal static unsafe APIUnmanagedBoxes.UnmanagedTokenBox* InitOptionsHandle(APIUnmanagedBoxes.UnmanagedTokenBox* h, OptionsProxy pObject)
+    internal static unsafe APIUnmanagedBoxes.UnmanagedOptionsBox* InitOptionsHandle(APIUnmanagedBoxes.UnmanagedOptionsBox* h, OptionsProxy pObject)
     {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(pObject, GCHandleType.Normal);
         *(long*)h = ptr;
@@ -456,18 +456,18 @@ internal partial class Module1
         return _Where;
     }
 
-    internal static unsafe NativeHandleE* ClearIterator(NativeHandleE* h)
+    internal static unsafe IntersectionResultHandleVector* ClearIterator(IntersectionResultHandleVector* h)
     {
         *(long*)h = 0L;
         return h;
     }
 
-    internal static unsafe void FreeIntersectionHandle(APIUnmanagedBoxes.UnmanagedCookieBox* h)
+    internal static unsafe void FreeIntersectionHandle(APIUnmanagedBoxes.UnmanagedIntersectionResultBox* h)
     {
         Module1.FreeIntersectionResultHandle((NativeIntersectionResult*)h);
     }
 
-    internal static unsafe APIUnmanagedBoxes.UnmanagedCookieBox* SetIntersectionHandleTarget(APIUnmanagedBoxes.UnmanagedCookieBox* h, APIUnmanagedBoxes.UnmanagedCookieBox* source)
+    internal static unsafe APIUnmanagedBoxes.UnmanagedIntersectionResultBox* SetIntersectionHandleTarget(APIUnmanagedBoxes.UnmanagedIntersectionResultBox* h, APIUnmanagedBoxes.UnmanagedIntersectionResultBox* source)
     {
         IntersectionResultProxy target = Module1.ReadIntersectionResultHandle((NativeIntersectionResult*)source);
         IntPtr ptr = new(*(long*)h);
@@ -488,7 +488,7 @@ internal partial class Module1
         return (*(IntPtr*)_Left != *(IntPtr*)_Right ? 1 : 0) != 0;
     }
 
-    internal static unsafe object GetIntersectionResultObject(APIUnmanagedBoxes.UnmanagedCookieBox* source)
+    internal static unsafe object GetIntersectionResultObject(APIUnmanagedBoxes.UnmanagedIntersectionResultBox* source)
     {
         return Module1.ReadIntersectionResultHandle((NativeIntersectionResult*)source);
     }
@@ -526,9 +526,9 @@ internal partial class Module1
     /// Returns the address one 8-byte element before the current one without moving the iterator,
     /// which is the element a reverse iterator refers to.
     /// </summary>
-    internal static unsafe APIUnmanagedBoxes.UnmanagedCookieBox* DecrementPointer8(std.NativeReverseIterator* h)
+    internal static unsafe APIUnmanagedBoxes.UnmanagedIntersectionResultBox* DecrementPointer8(std.NativeReverseIterator* h)
     {
-        return (APIUnmanagedBoxes.UnmanagedCookieBox*)(*(long*)h - 8L);
+        return (APIUnmanagedBoxes.UnmanagedIntersectionResultBox*)(*(long*)h - 8L);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -543,38 +543,38 @@ internal partial class Module1
         return (*(IntPtr*)h != *(IntPtr*)_Right ? 0 : 1) != 0;
     }
 
-    internal static unsafe APIUnmanagedBoxes.UnmanagedCookieBox* GetPointerValue(std70.NativeForwardIterator* h)
+    internal static unsafe APIUnmanagedBoxes.UnmanagedIntersectionResultBox* GetPointerValue(std70.NativeForwardIterator* h)
     {
-        return (APIUnmanagedBoxes.UnmanagedCookieBox*)*(IntPtr*)h;
+        return (APIUnmanagedBoxes.UnmanagedIntersectionResultBox*)*(IntPtr*)h;
     }
 
     /// <summary>
     /// Indexes n slots of 8 bytes from the stored base; for n = 2 the result is base plus 16.
     /// </summary>
-    internal static unsafe APIUnmanagedBoxes.UnmanagedCookieBox* OffsetPointer8(NativeHandleE* h, int n)
+    internal static unsafe APIUnmanagedBoxes.UnmanagedIntersectionResultBox* OffsetPointer8(IntersectionResultHandleVector* h, int n)
     {
-        return (APIUnmanagedBoxes.UnmanagedCookieBox*)(n * 8L + *(long*)h);
+        return (APIUnmanagedBoxes.UnmanagedIntersectionResultBox*)(n * 8L + *(long*)h);
     }
 
-    internal static unsafe std.NativeReverseIterator* AssignIteratorFromPointer(NativeHandleE* h, std.NativeReverseIterator* n)
+    internal static unsafe std.NativeReverseIterator* AssignIteratorFromPointer(IntersectionResultHandleVector* h, std.NativeReverseIterator* n)
     {
         *(long*)n = *(long*)h;
         return n;
     }
 
-    internal static unsafe std.NativeReverseIterator* AssignIteratorFromLookup(NativeHandleE* h, std.NativeReverseIterator* n)
+    internal static unsafe std.NativeReverseIterator* AssignIteratorFromLookup(IntersectionResultHandleVector* h, std.NativeReverseIterator* n)
     {
         *(long*)n = Module1.Unfancy(*(IntPtr*)h);
         return n;
     }
 
-    internal static unsafe std70.NativeForwardIterator* AssignSizeFromLookup(NativeHandleE* h, std70.NativeForwardIterator* n)
+    internal static unsafe std70.NativeForwardIterator* AssignSizeFromLookup(IntersectionResultHandleVector* h, std70.NativeForwardIterator* n)
     {
         *(long*)n = Module1.Unfancy(*(IntPtr*)h);
         return n;
     }
 
-    internal static unsafe std70.NativeForwardIterator* AssignSizeFromPointer(NativeHandleE* h, std70.NativeForwardIterator* n)
+    internal static unsafe std70.NativeForwardIterator* AssignSizeFromPointer(IntersectionResultHandleVector* h, std70.NativeForwardIterator* n)
     {
         *(long*)n = *(long*)h;
         return n;
@@ -622,7 +622,7 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe std70.NativeForwardIterator* AssignSizeFromIntersectionPointer(std70.NativeForwardIterator* h, APIUnmanagedBoxes.UnmanagedCookieBox* _Ptr)
+    internal static unsafe std70.NativeForwardIterator* AssignSizeFromIntersectionPointer(std70.NativeForwardIterator* h, APIUnmanagedBoxes.UnmanagedIntersectionResultBox* _Ptr)
     {
         *(long*)h = (long)_Ptr;
         return h;
@@ -633,17 +633,17 @@ internal partial class Module1
         Module1.memmove(toObj, fromObj, count * 8uL);
     }
 
-    internal static unsafe APIUnmanagedBoxes.UnmanagedCookieBox* GetIntersectionPointer(NativeHandleE* h)
+    internal static unsafe APIUnmanagedBoxes.UnmanagedIntersectionResultBox* GetIntersectionPointer(IntersectionResultHandleVector* h)
     {
-        return (APIUnmanagedBoxes.UnmanagedCookieBox*)*(IntPtr*)h;
+        return (APIUnmanagedBoxes.UnmanagedIntersectionResultBox*)*(IntPtr*)h;
     }
 
-    internal static unsafe IntersectionResultProxy GetIntersectionResult(APIUnmanagedBoxes.UnmanagedCookieBox* h)
+    internal static unsafe IntersectionResultProxy GetIntersectionResult(APIUnmanagedBoxes.UnmanagedIntersectionResultBox* h)
     {
         return Module1.ReadIntersectionResultHandle((NativeIntersectionResult*)h);
     }
 
-    internal static unsafe APIUnmanagedBoxes.UnmanagedCookieBox* InitIntersectionHandle(APIUnmanagedBoxes.UnmanagedCookieBox* h, IntersectionResultProxy pObject)
+    internal static unsafe APIUnmanagedBoxes.UnmanagedIntersectionResultBox* InitIntersectionHandle(APIUnmanagedBoxes.UnmanagedIntersectionResultBox* h, IntersectionResultProxy pObject)
     {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(pObject, GCHandleType.Normal);
         *(long*)h = ptr;
@@ -653,7 +653,7 @@ internal partial class Module1
     /// <summary>
     /// Frees the pinned handle first; bit 0 of flags then also frees the 8-byte box itself.
     /// </summary>
-    internal static unsafe void* DestroyIntersectionHandle(APIUnmanagedBoxes.UnmanagedCookieBox* h, uint flags)
+    internal static unsafe void* DestroyIntersectionHandle(APIUnmanagedBoxes.UnmanagedIntersectionResultBox* h, uint flags)
     {
         Module1.FreeIntersectionResultHandle((NativeIntersectionResult*)h);
         if ((flags & 1u) != 0u)
@@ -663,13 +663,13 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe APIUnmanagedBoxes.UnmanagedCookieBox* AssignIntersectionHandle(APIUnmanagedBoxes.UnmanagedCookieBox* h, APIUnmanagedBoxes.UnmanagedCookieBox* source)
+    internal static unsafe APIUnmanagedBoxes.UnmanagedIntersectionResultBox* AssignIntersectionHandle(APIUnmanagedBoxes.UnmanagedIntersectionResultBox* h, APIUnmanagedBoxes.UnmanagedIntersectionResultBox* source)
     {
         Module1.CopyIntersectionResultHandle((NativeIntersectionResult*)h, (NativeIntersectionResult*)source);
         return h;
     }
 
-    internal static unsafe APIUnmanagedBoxes.UnmanagedCookieBox* InitNullIntersectionHandle(APIUnmanagedBoxes.UnmanagedCookieBox* h)
+    internal static unsafe APIUnmanagedBoxes.UnmanagedIntersectionResultBox* InitNullIntersectionHandle(APIUnmanagedBoxes.UnmanagedIntersectionResultBox* h)
     {
         Module1.InitNullIntersectionResultHandle((NativeIntersectionResult*)h);
         return h;
@@ -680,7 +680,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe APIUnmanagedBoxes.UnmanagedCookieBox* Identity(APIUnmanagedBoxes.UnmanagedCookieBox* _Arg)
+    internal static unsafe APIUnmanagedBoxes.UnmanagedIntersectionResultBox* Identity(APIUnmanagedBoxes.UnmanagedIntersectionResultBox* _Arg)
     {
         return _Arg;
     }
@@ -716,12 +716,12 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe APIUnmanagedBoxes.UnmanagedCookieBox* GetIntersectionPointerFromSize(std70.NativeForwardIterator* h)
+    internal static unsafe APIUnmanagedBoxes.UnmanagedIntersectionResultBox* GetIntersectionPointerFromSize(std70.NativeForwardIterator* h)
     {
-        return (APIUnmanagedBoxes.UnmanagedCookieBox*)*(IntPtr*)h;
+        return (APIUnmanagedBoxes.UnmanagedIntersectionResultBox*)*(IntPtr*)h;
     }
 
-    internal static unsafe IntersectionResultProxy GetIntersectionResultFromHandle(APIUnmanagedBoxes.UnmanagedCookieBox* h)
+    internal static unsafe IntersectionResultProxy GetIntersectionResultFromHandle(APIUnmanagedBoxes.UnmanagedIntersectionResultBox* h)
     {
         return Module1.ReadIntersectionResultHandle((NativeIntersectionResult*)h);
     }

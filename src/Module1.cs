@@ -38,20 +38,20 @@ internal partial class Module1
     }
 
     internal static
-    unsafe NativeHandleA* ClearPointerSlot(NativeHandleA* h)
+    unsafe CurveArrayHandleVector* ClearPointerSlot(CurveArrayHandleVector* h)
     {
         *(long*)h = 0L;
         return h;
     }
 
     internal static
-    unsafe void DestroyBoxedHandle(UnmanagedHandleBox* h)
+    unsafe void DestroyBoxedHandle(UnmanagedCurveArrayBox* h)
     {
         FreeHandleSlot((HandleSlot*)h);
     }
 
     internal static
-    unsafe UnmanagedHandleBox* AssignBoxedHandle(UnmanagedHandleBox* h, UnmanagedHandleBox* A_0)
+    unsafe UnmanagedCurveArrayBox* AssignBoxedHandle(UnmanagedCurveArrayBox* h, UnmanagedCurveArrayBox* A_0)
     {
         Autodesk.Revit.Proxy.DB.CurveArrayProxy curveArrayProxy = GetSlotTarget((HandleSlot*)A_0);
         // The destination must already hold an allocated handle. Only its target changes, and the
@@ -101,7 +101,7 @@ internal partial class Module1
     }
 
     internal static
-    unsafe object GetBoxedTarget(UnmanagedHandleBox* source)
+    unsafe object GetBoxedTarget(UnmanagedCurveArrayBox* source)
     {
         return GetSlotTarget((HandleSlot*)source);
     }
@@ -141,13 +141,13 @@ internal partial class Module1
     }
 
     internal static
-    unsafe UnmanagedHandleBox* GetIteratorNode(HandleIterator* h)
+    unsafe UnmanagedCurveArrayBox* GetIteratorNode(HandleIterator* h)
     {
         // The iterator holds the address one slot past the element it denotes, so the element is 8
         // bytes back. For example, an iterator holding 0x1010 yields the slot at 0x1008. The const
         // form below does not subtract, so the two kinds must not be mixed when reading the
         // current element.
-        return (UnmanagedHandleBox*)(*(long*)h - 8L);
+        return (UnmanagedCurveArrayBox*)(*(long*)h - 8L);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -165,45 +165,45 @@ internal partial class Module1
     }
 
     internal static
-    unsafe UnmanagedHandleBox* GetConstIteratorNode(ConstHandleIterator* h)
+    unsafe UnmanagedCurveArrayBox* GetConstIteratorNode(ConstHandleIterator* h)
     {
         // Unlike GetIteratorNode, this returns the held address unchanged. The element is the slot
         // the iterator points at, not the one before it.
-        return (UnmanagedHandleBox*)(*(long*)h);
+        return (UnmanagedCurveArrayBox*)(*(long*)h);
     }
 
     internal static
-    unsafe UnmanagedHandleBox* GetElementAt(NativeHandleA* h, int n)
+    unsafe UnmanagedCurveArrayBox* GetElementAt(CurveArrayHandleVector* h, int n)
     {
         // The index is widened to long before the multiply, so large n cannot overflow 32 bits.
         // For example, n = 3 over a base of 0x2000 gives 0x2018. No bounds check is made, so n
         // must lie within the vector.
-        return (UnmanagedHandleBox*)(n * 8L + *(long*)h);
+        return (UnmanagedCurveArrayBox*)(n * 8L + *(long*)h);
     }
 
     internal static
-    unsafe HandleIterator* ReadBeginIterator(NativeHandleA* h, HandleIterator* n)
+    unsafe HandleIterator* ReadBeginIterator(CurveArrayHandleVector* h, HandleIterator* n)
     {
         *(long*)n = *(long*)h;
         return n;
     }
 
     internal static
-    unsafe HandleIterator* ReadBeginHandle(NativeHandleA* h, HandleIterator* n)
+    unsafe HandleIterator* ReadBeginHandle(CurveArrayHandleVector* h, HandleIterator* n)
     {
         *(long*)n = Unfancy(*(long*)h);
         return n;
     }
 
     internal static
-    unsafe ConstHandleIterator* ReadBeginConstHandle(NativeHandleA* h, ConstHandleIterator* n)
+    unsafe ConstHandleIterator* ReadBeginConstHandle(CurveArrayHandleVector* h, ConstHandleIterator* n)
     {
         *(long*)n = Unfancy(*(long*)h);
         return n;
     }
 
     internal static
-    unsafe ConstHandleIterator* ReadBeginConstIterator(NativeHandleA* h, ConstHandleIterator* n)
+    unsafe ConstHandleIterator* ReadBeginConstIterator(CurveArrayHandleVector* h, ConstHandleIterator* n)
     {
         *(long*)n = *(long*)h;
         return n;
@@ -258,7 +258,7 @@ internal partial class Module1
     }
 
     internal static
-    unsafe ConstHandleIterator* AssignConstIteratorFromBoxed(ConstHandleIterator* h, UnmanagedHandleBox* _Ptr)
+    unsafe ConstHandleIterator* AssignConstIteratorFromBoxed(ConstHandleIterator* h, UnmanagedCurveArrayBox* _Ptr)
     {
         *(long*)h = (long)_Ptr;
         return h;
@@ -274,19 +274,19 @@ internal partial class Module1
     }
 
     internal static
-    unsafe UnmanagedHandleBox* GetPointerVectorBase(NativeHandleA* h)
+    unsafe UnmanagedCurveArrayBox* GetPointerVectorBase(CurveArrayHandleVector* h)
     {
-        return (UnmanagedHandleBox*)(*(long*)h);
+        return (UnmanagedCurveArrayBox*)(*(long*)h);
     }
 
     internal static
-    unsafe Autodesk.Revit.Proxy.DB.CurveArrayProxy GetBoxedTargetObject(UnmanagedHandleBox* h)
+    unsafe Autodesk.Revit.Proxy.DB.CurveArrayProxy GetBoxedTargetObject(UnmanagedCurveArrayBox* h)
     {
         return GetSlotTarget((HandleSlot*)h);
     }
 
     internal static
-    unsafe UnmanagedHandleBox* AllocateBoxedTarget(UnmanagedHandleBox* h, Autodesk.Revit.Proxy.DB.CurveArrayProxy pObject)
+    unsafe UnmanagedCurveArrayBox* AllocateBoxedTarget(UnmanagedCurveArrayBox* h, Autodesk.Revit.Proxy.DB.CurveArrayProxy pObject)
     {
         // The new handle keeps pObject reachable until it is freed through FreeHandleSlot. Any
         // value previously in h is overwritten without being freed.
@@ -296,7 +296,7 @@ internal partial class Module1
     }
 
     internal static
-    unsafe void* DeleteBoxedHandle(UnmanagedHandleBox* h, uint A_0)
+    unsafe void* DeleteBoxedHandle(UnmanagedCurveArrayBox* h, uint A_0)
     {
         // The handle is released before the 8-byte block is deleted, and deletion happens only
         // when bit 0 of A_0 is set. Otherwise the caller keeps ownership of the storage.
@@ -307,14 +307,14 @@ internal partial class Module1
     }
 
     internal static
-    unsafe UnmanagedHandleBox* CopyBoxedHandle(UnmanagedHandleBox* h, UnmanagedHandleBox* A_0)
+    unsafe UnmanagedCurveArrayBox* CopyBoxedHandle(UnmanagedCurveArrayBox* h, UnmanagedCurveArrayBox* A_0)
     {
         CopyHandleSlotValue((HandleSlot*)h, (HandleSlot*)A_0);
         return h;
     }
 
     internal static
-    unsafe UnmanagedHandleBox* ResetBoxedHandle(UnmanagedHandleBox* h)
+    unsafe UnmanagedCurveArrayBox* ResetBoxedHandle(UnmanagedCurveArrayBox* h)
     {
         AllocateNullSlot((HandleSlot*)h);
         return h;
@@ -327,7 +327,7 @@ internal partial class Module1
     }
 
     internal static
-    unsafe UnmanagedHandleBox* ForwardBoxedHandle(UnmanagedHandleBox* _Arg)
+    unsafe UnmanagedCurveArrayBox* ForwardBoxedHandle(UnmanagedCurveArrayBox* _Arg)
     {
         return _Arg;
     }
@@ -365,13 +365,13 @@ internal partial class Module1
     }
 
     internal static
-    unsafe UnmanagedHandleBox* GetConstIteratorBase(ConstHandleIterator* h)
+    unsafe UnmanagedCurveArrayBox* GetConstIteratorBase(ConstHandleIterator* h)
     {
-        return (UnmanagedHandleBox*)(*(long*)h);
+        return (UnmanagedCurveArrayBox*)(*(long*)h);
     }
 
     internal static
-    unsafe Autodesk.Revit.Proxy.DB.CurveArrayProxy GetBoxedTargetAsProxy(UnmanagedHandleBox* h)
+    unsafe Autodesk.Revit.Proxy.DB.CurveArrayProxy GetBoxedTargetAsProxy(UnmanagedCurveArrayBox* h)
     {
         return GetSlotTarget((HandleSlot*)h);
     }
@@ -429,20 +429,20 @@ internal partial class Module1
     }
 
     internal static
-    unsafe NativeHandleB* ClearCurveVector(NativeHandleB* h)
+    unsafe CurveHandleVector* ClearCurveVector(CurveHandleVector* h)
     {
         *(long*)h = 0L;
         return h;
     }
 
     internal static
-    unsafe void DestroyBoxedCurve(UnmanagedLongBox* h)
+    unsafe void DestroyBoxedCurve(UnmanagedCurveBox* h)
     {
         FreeCurveSlot((CurveHandleSlot*)h);
     }
 
     internal static
-    unsafe UnmanagedLongBox* AssignBoxedCurve(UnmanagedLongBox* h, UnmanagedLongBox* A_0)
+    unsafe UnmanagedCurveBox* AssignBoxedCurve(UnmanagedCurveBox* h, UnmanagedCurveBox* A_0)
     {
         Autodesk.Revit.Proxy.DB.CurveProxy curveProxy = GetCurveSlotTarget((CurveHandleSlot*)A_0);
         IntPtr intPtr = new IntPtr(*(long*)h);
@@ -466,7 +466,7 @@ internal partial class Module1
     }
 
     internal static
-    unsafe object GetBoxedCurve(UnmanagedLongBox* source)
+    unsafe object GetBoxedCurve(UnmanagedCurveBox* source)
     {
         return GetCurveSlotTarget((CurveHandleSlot*)source);
     }
@@ -501,11 +501,11 @@ internal partial class Module1
     }
 
     internal static
-    unsafe UnmanagedLongBox* GetCurveIteratorNode(CurveHandleIterator* h)
+    unsafe UnmanagedCurveBox* GetCurveIteratorNode(CurveHandleIterator* h)
     {
         // This follows the same one-past convention as GetIteratorNode: the current curve slot is
         // 8 bytes before the held address.
-        return (UnmanagedLongBox*)(*(long*)h - 8L);
+        return (UnmanagedCurveBox*)(*(long*)h - 8L);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -523,42 +523,42 @@ internal partial class Module1
     }
 
     internal static
-    unsafe UnmanagedLongBox* GetConstCurveIteratorNode(ConstCurveHandleIterator* h)
+    unsafe UnmanagedCurveBox* GetConstCurveIteratorNode(ConstCurveHandleIterator* h)
     {
-        return (UnmanagedLongBox*)(*(long*)h);
+        return (UnmanagedCurveBox*)(*(long*)h);
     }
 
     internal static
-    unsafe UnmanagedLongBox* GetCurveAt(NativeHandleB* h, int n)
+    unsafe UnmanagedCurveBox* GetCurveAt(CurveHandleVector* h, int n)
     {
         // As with GetElementAt, widening first avoids 32-bit overflow. Index 2 gives base plus 16,
         // and no bounds check is made.
-        return (UnmanagedLongBox*)(n * 8L + *(long*)h);
+        return (UnmanagedCurveBox*)(n * 8L + *(long*)h);
     }
 
     internal static
-    unsafe CurveHandleIterator* ReadBeginCurveIterator(NativeHandleB* h, CurveHandleIterator* n)
+    unsafe CurveHandleIterator* ReadBeginCurveIterator(CurveHandleVector* h, CurveHandleIterator* n)
     {
         *(long*)n = *(long*)h;
         return n;
     }
 
     internal static
-    unsafe CurveHandleIterator* ReadBeginCurveHandle(NativeHandleB* h, CurveHandleIterator* n)
+    unsafe CurveHandleIterator* ReadBeginCurveHandle(CurveHandleVector* h, CurveHandleIterator* n)
     {
         *(long*)n = Unfancy(*(long*)h);
         return n;
     }
 
     internal static
-    unsafe ConstCurveHandleIterator* ReadBeginConstCurveHandle(NativeHandleB* h, ConstCurveHandleIterator* n)
+    unsafe ConstCurveHandleIterator* ReadBeginConstCurveHandle(CurveHandleVector* h, ConstCurveHandleIterator* n)
     {
         *(long*)n = Unfancy(*(long*)h);
         return n;
     }
 
     internal static
-    unsafe ConstCurveHandleIterator* ReadBeginConstCurveIterator(NativeHandleB* h, ConstCurveHandleIterator* n)
+    unsafe ConstCurveHandleIterator* ReadBeginConstCurveIterator(CurveHandleVector* h, ConstCurveHandleIterator* n)
     {
         *(long*)n = *(long*)h;
         return n;
@@ -610,7 +610,7 @@ internal partial class Module1
     }
 
     internal static
-    unsafe ConstCurveHandleIterator* AssignConstCurveFromBoxed(ConstCurveHandleIterator* h, UnmanagedLongBox* _Ptr)
+    unsafe ConstCurveHandleIterator* AssignConstCurveFromBoxed(ConstCurveHandleIterator* h, UnmanagedCurveBox* _Ptr)
     {
         *(long*)h = (long)_Ptr;
         return h;
@@ -624,19 +624,19 @@ internal partial class Module1
     }
 
     internal static
-    unsafe UnmanagedLongBox* GetCurveVectorBase(NativeHandleB* h)
+    unsafe UnmanagedCurveBox* GetCurveVectorBase(CurveHandleVector* h)
     {
-        return (UnmanagedLongBox*)(*(long*)h);
+        return (UnmanagedCurveBox*)(*(long*)h);
     }
 
     internal static
-    unsafe Autodesk.Revit.Proxy.DB.CurveProxy GetBoxedCurveProxy(UnmanagedLongBox* h)
+    unsafe Autodesk.Revit.Proxy.DB.CurveProxy GetBoxedCurveProxy(UnmanagedCurveBox* h)
     {
         return GetCurveSlotTarget((CurveHandleSlot*)h);
     }
 
     internal static
-    unsafe UnmanagedLongBox* AllocateBoxedCurve(UnmanagedLongBox* h, Autodesk.Revit.Proxy.DB.CurveProxy pObject)
+    unsafe UnmanagedCurveBox* AllocateBoxedCurve(UnmanagedCurveBox* h, Autodesk.Revit.Proxy.DB.CurveProxy pObject)
     {
         IntPtr intPtr = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(pObject);
         *(long*)h = intPtr;
@@ -644,7 +644,7 @@ internal partial class Module1
     }
 
     internal static
-    unsafe void* DeleteBoxedCurve(UnmanagedLongBox* h, uint A_0)
+    unsafe void* DeleteBoxedCurve(UnmanagedCurveBox* h, uint A_0)
     {
         // The handle is freed first. The 8 bytes are deleted only when bit 0 of A_0 is set.
         FreeCurveSlot((CurveHandleSlot*)h);
@@ -654,14 +654,14 @@ internal partial class Module1
     }
 
     internal static
-    unsafe UnmanagedLongBox* CopyBoxedCurve(UnmanagedLongBox* h, UnmanagedLongBox* A_0)
+    unsafe UnmanagedCurveBox* CopyBoxedCurve(UnmanagedCurveBox* h, UnmanagedCurveBox* A_0)
     {
         CopyCurveSlotValue((CurveHandleSlot*)h, (CurveHandleSlot*)A_0);
         return h;
     }
 
     internal static
-    unsafe UnmanagedLongBox* ResetBoxedCurve(UnmanagedLongBox* h)
+    unsafe UnmanagedCurveBox* ResetBoxedCurve(UnmanagedCurveBox* h)
     {
         AllocateNullCurveSlot((CurveHandleSlot*)h);
         return h;
@@ -674,7 +674,7 @@ internal partial class Module1
     }
 
     internal static
-    unsafe UnmanagedLongBox* ForwardBoxedCurve(UnmanagedLongBox* _Arg)
+    unsafe UnmanagedCurveBox* ForwardBoxedCurve(UnmanagedCurveBox* _Arg)
     {
         return _Arg;
     }
@@ -712,13 +712,13 @@ internal partial class Module1
     }
 
     internal static
-    unsafe UnmanagedLongBox* GetConstCurveIteratorBase(ConstCurveHandleIterator* h)
+    unsafe UnmanagedCurveBox* GetConstCurveIteratorBase(ConstCurveHandleIterator* h)
     {
-        return (UnmanagedLongBox*)(*(long*)h);
+        return (UnmanagedCurveBox*)(*(long*)h);
     }
 
     internal static
-    unsafe Autodesk.Revit.Proxy.DB.CurveProxy GetBoxedCurveAsProxy(UnmanagedLongBox* h)
+    unsafe Autodesk.Revit.Proxy.DB.CurveProxy GetBoxedCurveAsProxy(UnmanagedCurveBox* h)
     {
         return GetCurveSlotTarget((CurveHandleSlot*)h);
     }
@@ -768,20 +768,20 @@ internal partial class Module1
     }
 
     internal static
-    unsafe NativeHandleC* ClearEdgeArrayVector(NativeHandleC* h)
+    unsafe EdgeArrayHandleVector* ClearEdgeArrayVector(EdgeArrayHandleVector* h)
     {
         *(long*)h = 0L;
         return h;
     }
 
     internal static
-    unsafe void DestroyBoxedEdgeArray(UnmanagedPointerBox* h)
+    unsafe void DestroyBoxedEdgeArray(UnmanagedEdgeArrayBox* h)
     {
         FreeEdgeArraySlot((EdgeArrayHandleSlot*)h);
     }
 
     internal static
-    unsafe UnmanagedPointerBox* AssignBoxedEdgeArray(UnmanagedPointerBox* h, UnmanagedPointerBox* A_0)
+    unsafe UnmanagedEdgeArrayBox* AssignBoxedEdgeArray(UnmanagedEdgeArrayBox* h, UnmanagedEdgeArrayBox* A_0)
     {
         Autodesk.Revit.Proxy.DB.EdgeArrayProxy edgeArrayProxy = GetEdgeArraySlotTarget((EdgeArrayHandleSlot*)A_0);
         IntPtr intPtr = new IntPtr(*(long*)h);
@@ -805,7 +805,7 @@ internal partial class Module1
     }
 
     internal static
-    unsafe object GetBoxedEdgeArray(UnmanagedPointerBox* source)
+    unsafe object GetBoxedEdgeArray(UnmanagedEdgeArrayBox* source)
     {
         return GetEdgeArraySlotTarget((EdgeArrayHandleSlot*)source);
     }
@@ -839,11 +839,11 @@ internal partial class Module1
     }
 
     internal static
-    unsafe UnmanagedPointerBox* GetEdgeArrayIteratorNode(EdgeArrayHandleIterator* h)
+    unsafe UnmanagedEdgeArrayBox* GetEdgeArrayIteratorNode(EdgeArrayHandleIterator* h)
     {
         // The held address is one past the element, so 8 is subtracted. The const variant below
         // does not subtract.
-        return (UnmanagedPointerBox*)(*(long*)h - 8L);
+        return (UnmanagedEdgeArrayBox*)(*(long*)h - 8L);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -861,41 +861,41 @@ internal partial class Module1
     }
 
     internal static
-    unsafe UnmanagedPointerBox* GetConstEdgeArrayIteratorNode(ConstEdgeArrayHandleIterator* h)
+    unsafe UnmanagedEdgeArrayBox* GetConstEdgeArrayIteratorNode(ConstEdgeArrayHandleIterator* h)
     {
-        return (UnmanagedPointerBox*)(*(long*)h);
+        return (UnmanagedEdgeArrayBox*)(*(long*)h);
     }
 
     internal static
-    unsafe UnmanagedPointerBox* GetEdgeArrayAt(NativeHandleC* h, int n)
+    unsafe UnmanagedEdgeArrayBox* GetEdgeArrayAt(EdgeArrayHandleVector* h, int n)
     {
         // For example, n = 4 reads the slot at base plus 32. The index is not checked.
-        return (UnmanagedPointerBox*)(n * 8L + *(long*)h);
+        return (UnmanagedEdgeArrayBox*)(n * 8L + *(long*)h);
     }
 
     internal static
-    unsafe EdgeArrayHandleIterator* ReadBeginEdgeArrayIterator(NativeHandleC* h, EdgeArrayHandleIterator* n)
+    unsafe EdgeArrayHandleIterator* ReadBeginEdgeArrayIterator(EdgeArrayHandleVector* h, EdgeArrayHandleIterator* n)
     {
         *(long*)n = *(long*)h;
         return n;
     }
 
     internal static
-    unsafe EdgeArrayHandleIterator* ReadBeginEdgeArrayHandle(NativeHandleC* h, EdgeArrayHandleIterator* n)
+    unsafe EdgeArrayHandleIterator* ReadBeginEdgeArrayHandle(EdgeArrayHandleVector* h, EdgeArrayHandleIterator* n)
     {
         *(long*)n = Unfancy(*(long*)h);
         return n;
     }
 
     internal static
-    unsafe ConstEdgeArrayHandleIterator* ReadBeginConstEdgeArrayHandle(NativeHandleC* h, ConstEdgeArrayHandleIterator* n)
+    unsafe ConstEdgeArrayHandleIterator* ReadBeginConstEdgeArrayHandle(EdgeArrayHandleVector* h, ConstEdgeArrayHandleIterator* n)
     {
         *(long*)n = Unfancy(*(long*)h);
         return n;
     }
 
     internal static
-    unsafe ConstEdgeArrayHandleIterator* ReadBeginConstEdgeArrayIterator(NativeHandleC* h, ConstEdgeArrayHandleIterator* n)
+    unsafe ConstEdgeArrayHandleIterator* ReadBeginConstEdgeArrayIterator(EdgeArrayHandleVector* h, ConstEdgeArrayHandleIterator* n)
     {
         *(long*)n = *(long*)h;
         return n;
@@ -947,7 +947,7 @@ internal partial class Module1
     }
 
     internal static
-    unsafe ConstEdgeArrayHandleIterator* AssignConstEdgeArrayFromBoxed(ConstEdgeArrayHandleIterator* h, UnmanagedPointerBox* _Ptr)
+    unsafe ConstEdgeArrayHandleIterator* AssignConstEdgeArrayFromBoxed(ConstEdgeArrayHandleIterator* h, UnmanagedEdgeArrayBox* _Ptr)
     {
         *(long*)h = (long)_Ptr;
         return h;
@@ -961,19 +961,19 @@ internal partial class Module1
     }
 
     internal static
-    unsafe UnmanagedPointerBox* GetEdgeArrayVectorBase(NativeHandleC* h)
+    unsafe UnmanagedEdgeArrayBox* GetEdgeArrayVectorBase(EdgeArrayHandleVector* h)
     {
-        return (UnmanagedPointerBox*)(*(long*)h);
+        return (UnmanagedEdgeArrayBox*)(*(long*)h);
     }
 
     internal static
-    unsafe Autodesk.Revit.Proxy.DB.EdgeArrayProxy GetBoxedEdgeArrayProxy(UnmanagedPointerBox* h)
+    unsafe Autodesk.Revit.Proxy.DB.EdgeArrayProxy GetBoxedEdgeArrayProxy(UnmanagedEdgeArrayBox* h)
     {
         return GetEdgeArraySlotTarget((EdgeArrayHandleSlot*)h);
     }
 
     internal static
-    unsafe UnmanagedPointerBox* AllocateBoxedEdgeArray(UnmanagedPointerBox* h, Autodesk.Revit.Proxy.DB.EdgeArrayProxy pObject)
+    unsafe UnmanagedEdgeArrayBox* AllocateBoxedEdgeArray(UnmanagedEdgeArrayBox* h, Autodesk.Revit.Proxy.DB.EdgeArrayProxy pObject)
     {
         IntPtr intPtr = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(pObject);
         *(long*)h = intPtr;
@@ -981,7 +981,7 @@ internal partial class Module1
     }
 
     internal static
-    unsafe void* DeleteBoxedEdgeArray(UnmanagedPointerBox* h, uint A_0)
+    unsafe void* DeleteBoxedEdgeArray(UnmanagedEdgeArrayBox* h, uint A_0)
     {
         // The handle is released before the optional 8-byte delete, which is controlled by bit 0
         // of A_0.
@@ -992,14 +992,14 @@ internal partial class Module1
     }
 
     internal static
-    unsafe UnmanagedPointerBox* CopyBoxedEdgeArray(UnmanagedPointerBox* h, UnmanagedPointerBox* A_0)
+    unsafe UnmanagedEdgeArrayBox* CopyBoxedEdgeArray(UnmanagedEdgeArrayBox* h, UnmanagedEdgeArrayBox* A_0)
     {
         CopyEdgeArraySlotValue((EdgeArrayHandleSlot*)h, (EdgeArrayHandleSlot*)A_0);
         return h;
     }
 
     internal static
-    unsafe UnmanagedPointerBox* ResetBoxedEdgeArray(UnmanagedPointerBox* h)
+    unsafe UnmanagedEdgeArrayBox* ResetBoxedEdgeArray(UnmanagedEdgeArrayBox* h)
     {
         AllocateNullEdgeArraySlot((EdgeArrayHandleSlot*)h);
         return h;
@@ -1012,7 +1012,7 @@ internal partial class Module1
     }
 
     internal static
-    unsafe UnmanagedPointerBox* ForwardBoxedEdgeArray(UnmanagedPointerBox* _Arg)
+    unsafe UnmanagedEdgeArrayBox* ForwardBoxedEdgeArray(UnmanagedEdgeArrayBox* _Arg)
     {
         return _Arg;
     }
@@ -1049,13 +1049,13 @@ internal partial class Module1
     }
 
     internal static
-    unsafe UnmanagedPointerBox* GetConstEdgeArrayIteratorBase(ConstEdgeArrayHandleIterator* h)
+    unsafe UnmanagedEdgeArrayBox* GetConstEdgeArrayIteratorBase(ConstEdgeArrayHandleIterator* h)
     {
-        return (UnmanagedPointerBox*)(*(long*)h);
+        return (UnmanagedEdgeArrayBox*)(*(long*)h);
     }
 
     internal static
-    unsafe Autodesk.Revit.Proxy.DB.EdgeArrayProxy GetBoxedEdgeArrayAsProxy(UnmanagedPointerBox* h)
+    unsafe Autodesk.Revit.Proxy.DB.EdgeArrayProxy GetBoxedEdgeArrayAsProxy(UnmanagedEdgeArrayBox* h)
     {
         return GetEdgeArraySlotTarget((EdgeArrayHandleSlot*)h);
     }
@@ -1072,20 +1072,20 @@ internal partial class Module1
     }
 
     internal static
-    unsafe NativeHandleD* ClearEdgeVector(NativeHandleD* h)
+    unsafe EdgeHandleVector* ClearEdgeVector(EdgeHandleVector* h)
     {
         *(long*)h = 0L;
         return h;
     }
 
     internal static
-    unsafe void DestroyBoxedEdge(UnmanagedSizeBox* h)
+    unsafe void DestroyBoxedEdge(UnmanagedEdgeBox* h)
     {
         FreeEdgeSlot((EdgeHandleSlot*)h);
     }
 
     internal static
-    unsafe UnmanagedSizeBox* AssignBoxedEdge(UnmanagedSizeBox* h, UnmanagedSizeBox* A_0)
+    unsafe UnmanagedEdgeBox* AssignBoxedEdge(UnmanagedEdgeBox* h, UnmanagedEdgeBox* A_0)
     {
         Autodesk.Revit.Proxy.DB.EdgeProxy edgeProxy = GetProxyFromGcHandleSlot((EdgeHandleSlot*)A_0);
         IntPtr intPtr = new IntPtr(*(long*)h);
@@ -1110,7 +1110,7 @@ internal partial class Module1
     }
 
     internal static
-    unsafe object GetBoxedEdge(UnmanagedSizeBox* source)
+    unsafe object GetBoxedEdge(UnmanagedEdgeBox* source)
     {
         return GetProxyFromGcHandleSlot((EdgeHandleSlot*)source);
     }
@@ -1146,11 +1146,11 @@ internal partial class Module1
     }
 
     internal static
-    unsafe UnmanagedSizeBox* GetEdgeIteratorNode(EdgeHandleIterator* h)
+    unsafe UnmanagedEdgeBox* GetEdgeIteratorNode(EdgeHandleIterator* h)
     {
         // The one-past convention applies here too, so the current edge slot is 8 bytes before the
         // held address.
-        return (UnmanagedSizeBox*)(*(long*)h - 8L);
+        return (UnmanagedEdgeBox*)(*(long*)h - 8L);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1168,42 +1168,42 @@ internal partial class Module1
     }
 
     internal static
-    unsafe UnmanagedSizeBox* GetConstEdgeIteratorNode(ConstEdgeHandleIterator* h)
+    unsafe UnmanagedEdgeBox* GetConstEdgeIteratorNode(ConstEdgeHandleIterator* h)
     {
-        return (UnmanagedSizeBox*)(*(long*)h);
+        return (UnmanagedEdgeBox*)(*(long*)h);
     }
 
     internal static
-    unsafe UnmanagedSizeBox* GetEdgeAt(NativeHandleD* h, int n)
+    unsafe UnmanagedEdgeBox* GetEdgeAt(EdgeHandleVector* h, int n)
     {
         // The multiply is done in long, for example n = 1 gives base plus 8. There is no bounds
         // check.
-        return (UnmanagedSizeBox*)(n * 8L + *(long*)h);
+        return (UnmanagedEdgeBox*)(n * 8L + *(long*)h);
     }
 
     internal static
-    unsafe EdgeHandleIterator* ReadBeginEdgeIterator(NativeHandleD* h, EdgeHandleIterator* n)
+    unsafe EdgeHandleIterator* ReadBeginEdgeIterator(EdgeHandleVector* h, EdgeHandleIterator* n)
     {
         *(long*)n = *(long*)h;
         return n;
     }
 
     internal static
-    unsafe EdgeHandleIterator* ReadBeginEdgeHandle(NativeHandleD* h, EdgeHandleIterator* n)
+    unsafe EdgeHandleIterator* ReadBeginEdgeHandle(EdgeHandleVector* h, EdgeHandleIterator* n)
     {
         *(long*)n = Unfancy(*(long*)h);
         return n;
     }
 
     internal static
-    unsafe ConstEdgeHandleIterator* ReadBeginConstEdgeHandle(NativeHandleD* h, ConstEdgeHandleIterator* n)
+    unsafe ConstEdgeHandleIterator* ReadBeginConstEdgeHandle(EdgeHandleVector* h, ConstEdgeHandleIterator* n)
     {
         *(long*)n = Unfancy(*(long*)h);
         return n;
     }
 
     internal static
-    unsafe ConstEdgeHandleIterator* ReadBeginConstEdgeIterator(NativeHandleD* h, ConstEdgeHandleIterator* n)
+    unsafe ConstEdgeHandleIterator* ReadBeginConstEdgeIterator(EdgeHandleVector* h, ConstEdgeHandleIterator* n)
     {
         *(long*)n = *(long*)h;
         return n;

@@ -861,17 +861,17 @@ internal struct MeshFromGeometryOperationResult
 }
 
 [NativeCppClass]
-internal struct NativeBlock8E
+internal struct CurveIntersectResultHandle
 {
 }
 
 [NativeCppClass]
-internal struct NativeBlock8F
+internal struct CurveOverlapPointHandle
 {
 }
 
 [NativeCppClass]
-internal struct NativeBlock8H
+internal struct EdgeEndPointHandle
 {
 }
 
@@ -906,37 +906,37 @@ internal struct NativeGeometryObjectOwnerListHandle
 }
 
 [NativeCppClass]
-internal struct NativeHandleA
+internal struct CurveArrayHandleVector
 {
 }
 
 [NativeCppClass]
-internal struct NativeHandleB
+internal struct CurveHandleVector
 {
 }
 
 [NativeCppClass]
-internal struct NativeHandleC
+internal struct EdgeArrayHandleVector
 {
 }
 
 [NativeCppClass]
-internal struct NativeHandleD
+internal struct EdgeHandleVector
 {
 }
 
 [NativeCppClass]
-internal struct NativeHandleE
+internal struct IntersectionResultHandleVector
 {
 }
 
 [NativeCppClass]
-internal struct NativeHandleG
+internal struct XyzListVector
 {
 }
 
 [NativeCppClass]
-internal struct NativeHandleH
+internal struct CurveOverlapPointVector
 {
 }
 
@@ -1563,25 +1563,25 @@ internal struct TypedAllocator
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct UnmanagedHandleBox
+internal struct UnmanagedCurveArrayBox
 {
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct UnmanagedLongBox
+internal struct UnmanagedCurveBox
 {
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct UnmanagedPointerBox
+internal struct UnmanagedEdgeArrayBox
 {
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct UnmanagedSizeBox
+internal struct UnmanagedEdgeBox
 {
 }
 

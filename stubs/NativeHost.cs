@@ -75,54 +75,54 @@ internal static unsafe class NativeHost
 
 	// Native vectors of GC-handle slots, each slot holding a handle to the given proxy.
 
-	internal static NativeHandleD* MakeEdgeArray(params EdgeProxy[] edges)
+	internal static EdgeHandleVector* MakeEdgeArray(params EdgeProxy[] edges)
 	{
 		byte* first = MakeVector(edges.Length, out void* v);
 		for (int i = 0; i < edges.Length; i++)
 		{
 			Module1.AllocateGcHandleSlot((EdgeHandleSlot*)(first + i * 8), edges[i]);
 		}
-		return (NativeHandleD*)v;
+		return (EdgeHandleVector*)v;
 	}
 
-	internal static NativeHandleB* MakeCurveArray(params CurveProxy[] curves)
+	internal static CurveHandleVector* MakeCurveArray(params CurveProxy[] curves)
 	{
 		byte* first = MakeVector(curves.Length, out void* v);
 		for (int i = 0; i < curves.Length; i++)
 		{
 			Module1.AllocateCurveSlot((CurveHandleSlot*)(first + i * 8), curves[i]);
 		}
-		return (NativeHandleB*)v;
+		return (CurveHandleVector*)v;
 	}
 
-	internal static NativeHandleA* MakeCurveArrArray(params CurveArrayProxy[] arrays)
+	internal static CurveArrayHandleVector* MakeCurveArrArray(params CurveArrayProxy[] arrays)
 	{
 		byte* first = MakeVector(arrays.Length, out void* v);
 		for (int i = 0; i < arrays.Length; i++)
 		{
 			Module1.AllocateSlotFromTarget((HandleSlot*)(first + i * 8), arrays[i]);
 		}
-		return (NativeHandleA*)v;
+		return (CurveArrayHandleVector*)v;
 	}
 
-	internal static NativeHandleC* MakeEdgeArrayArray(params EdgeArrayProxy[] arrays)
+	internal static EdgeArrayHandleVector* MakeEdgeArrayArray(params EdgeArrayProxy[] arrays)
 	{
 		byte* first = MakeVector(arrays.Length, out void* v);
 		for (int i = 0; i < arrays.Length; i++)
 		{
 			Module1.AllocateEdgeArraySlot((EdgeArrayHandleSlot*)(first + i * 8), arrays[i]);
 		}
-		return (NativeHandleC*)v;
+		return (EdgeArrayHandleVector*)v;
 	}
 
-	internal static NativeHandleE* MakeIntersectionResultArray(params IntersectionResultProxy[] results)
+	internal static IntersectionResultHandleVector* MakeIntersectionResultArray(params IntersectionResultProxy[] results)
 	{
 		byte* first = MakeVector(results.Length, out void* v);
 		for (int i = 0; i < results.Length; i++)
 		{
 			Module1.InitIntersectionResultHandle((NativeIntersectionResult*)(first + i * 8), results[i]);
 		}
-		return (NativeHandleE*)v;
+		return (IntersectionResultHandleVector*)v;
 	}
 
 	/// <summary>

@@ -266,9 +266,9 @@ public unsafe class MarshallingTests
 			{
 				IList<IList<XYZProxy>> lists = new IList<XYZProxy>[] { Points(1, 2, 3, 4, 5, 6), Points(), Points(7, 8, 9) };
 				long* v = Vector(0, 24);
-				MarshalXyzListListToNative(ref lists, (NativeHandleG*)v, NoNull);
+				MarshalXyzListListToNative(ref lists, (XyzListVector*)v, NoNull);
 				IList<IList<XYZProxy>> back = null;
-				MarshalXyzListListFromNative((NativeHandleG*)v, ref back);
+				MarshalXyzListListFromNative((XyzListVector*)v, ref back);
 				Assert.Equal(lists.Select(Text), back.Select(Text));
 				for (int i = 0; i < 3; i++)
 				{
@@ -341,7 +341,7 @@ public unsafe class MarshallingTests
 				FromValueArray(12, (long* v, ref IList<TessellatedBuildIssueProxy> l) => MarshalTessellatedBuildIssueListFromNative((NativeTessellatedIssueListHandle*)v, ref l), x => (IntPtr)x.getNativeObjectAsTessellatedBuildIssue());
 				break;
 			case "curve overlap points":
-				FromValueArray(48, (long* v, ref IList<CurveOverlapPointProxy> l) => MarshalCurveOverlapPointListFromNative((NativeHandleH*)v, ref l), x => (IntPtr)x.getNativeObjectAsCurveOverlapPoint());
+				FromValueArray(48, (long* v, ref IList<CurveOverlapPointProxy> l) => MarshalCurveOverlapPointListFromNative((CurveOverlapPointVector*)v, ref l), x => (IntPtr)x.getNativeObjectAsCurveOverlapPoint());
 				break;
 			case "mesh issues":
 			{
@@ -501,7 +501,7 @@ public unsafe class MarshallingTests
 			case "geometry element":
 				return new SlotFamily(() => new GeometryElementProxy(null, false), (h, t) => InitGeometryElementHandleWithTarget((agu*)h, (GeometryElementProxy)t), null, (h, r) => AssignGeometryElementHandle((agu*)h, (agu*)r), (h, _) => FreeGeometryElementHandle((agu*)h), h => GetGeometryElementProxyFromHandle((agu*)h));
 			default:
-				return new SlotFamily(() => new OptionsProxy(null, false), (h, t) => InitOptionsHandle((UnmanagedTokenBox*)h, (OptionsProxy)t), null, null, (h, _) => FreeOptionsHandle((UnmanagedTokenBox*)h), h => GetOptionsProxyFromHandle((agv*)h));
+				return new SlotFamily(() => new OptionsProxy(null, false), (h, t) => InitOptionsHandle((UnmanagedOptionsBox*)h, (OptionsProxy)t), null, null, (h, _) => FreeOptionsHandle((UnmanagedOptionsBox*)h), h => GetOptionsProxyFromHandle((agv*)h));
 		}
 	}
 

@@ -209,7 +209,7 @@ public unsafe class OwnershipTests
 			{
 				EdgeEndPointProxy x = null;
 				long holder = (long)p;
-				Module1.TakeEdgeEndPoint((NativeBlock8H*)&holder, ref x);
+				Module1.TakeEdgeEndPoint((EdgeEndPointHandle*)&holder, ref x);
 				return x;
 			}, x => (IntPtr)x.getNativeObjectAsEdgeEndPoint(), 32),
 			F<CurveOverlapPoint, CurveOverlapPointProxy>("CurveOverlapPoint", 48, p =>

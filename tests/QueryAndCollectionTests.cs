@@ -253,17 +253,17 @@ public unsafe class QueryAndCollectionTests
 			{
 				case "edges":
 					EdgeProxy[] edges = { Edge(1.0), Edge(2.0), Edge(3.0) };
-					NativeHandleD* d = NativeHost.MakeEdgeArray(edges);
+					EdgeHandleVector* d = NativeHost.MakeEdgeArray(edges);
 					EdgeArrayProxy ea = new EdgeArrayProxy(d, readOnly);
 					return new Collection { Items = edges, Vector = (long*)d, Size = () => ea.Size, At = i => ea[i], Clear = ea.Clear, Forward = ea.GetEnumerator, Reverse = ea.ReverseIterator };
 				case "curve arrays":
 					CurveArrayProxy[] arrays = { Curves(Line()), Curves(), Curves(Helix()) };
-					NativeHandleA* a = NativeHost.MakeCurveArrArray(arrays);
+					CurveArrayHandleVector* a = NativeHost.MakeCurveArrArray(arrays);
 					CurveArrArrayProxy caa = new CurveArrArrayProxy(a, readOnly);
 					return new Collection { Items = arrays, Vector = (long*)a, Size = () => caa.Size, At = i => caa[i], Clear = caa.Clear, Forward = caa.GetEnumerator, Reverse = caa.ReverseIterator };
 				default:
 					EdgeArrayProxy[] edgeArrays = { Edges(), Edges(), Edges() };
-					NativeHandleC* c = NativeHost.MakeEdgeArrayArray(edgeArrays);
+					EdgeArrayHandleVector* c = NativeHost.MakeEdgeArrayArray(edgeArrays);
 					EdgeArrayArrayProxy eaa = new EdgeArrayArrayProxy(c, readOnly);
 					return new Collection { Items = edgeArrays, Vector = (long*)c, Size = () => eaa.Size, At = i => eaa[i], Clear = eaa.Clear, Forward = eaa.GetEnumerator, Reverse = eaa.ReverseIterator };
 			}

@@ -5,17 +5,17 @@ namespace APIUnmanagedBoxes
 {
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
 	[NativeCppClass]
-	internal struct UnmanagedCookieBox
+	internal struct UnmanagedIntersectionResultBox
 	{
 	}
 
 	[NativeCppClass]
-	internal struct UnmanagedOffsetBox
+	internal struct UnmanagedGeometryElementBox
 	{
 	}
 
 	[NativeCppClass]
-	internal struct UnmanagedTokenBox
+	internal struct UnmanagedOptionsBox
 	{
 	}
 }

@@ -95,9 +95,9 @@ namespace Autodesk.Revit.Proxy.DB
             }
         }
 
-        private protected unsafe NativeHandleA* container()
+        private protected unsafe CurveArrayHandleVector* container()
         {
-            NativeHandleA* result = m_pContainer.container();
+            CurveArrayHandleVector* result = m_pContainer.container();
             // Keeps this wrapper reachable until the handle has been read, so finalization cannot
             // run partway through the call.
             GC.KeepAlive(this);

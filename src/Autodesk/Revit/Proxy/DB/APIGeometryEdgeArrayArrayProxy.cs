@@ -89,9 +89,9 @@ namespace Autodesk.Revit.Proxy.DB
             }
         }
 
-        private protected unsafe NativeHandleC* container()
+        private protected unsafe EdgeArrayHandleVector* container()
         {
-            NativeHandleC* result = m_pContainer.container();
+            EdgeArrayHandleVector* result = m_pContainer.container();
             // Keeps this wrapper alive until the handle has been read from the container.
             GC.KeepAlive(this);
             return result;

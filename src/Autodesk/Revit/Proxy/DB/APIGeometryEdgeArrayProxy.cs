@@ -15,7 +15,7 @@ namespace Autodesk.Revit.Proxy.DB
         /// <summary>
         /// Native container handle; the indexer and Clear read it directly.
         /// </summary>
-        private unsafe NativeHandleD* m_pContainer;
+        private unsafe EdgeHandleVector* m_pContainer;
         private bool m_isReadOnly;
 
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -80,7 +80,7 @@ namespace Autodesk.Revit.Proxy.DB
             return ForwardIterator();
         }
 
-        unsafe internal NativeHandleD* container()
+        unsafe internal EdgeHandleVector* container()
         {
             return this.m_pContainer;
         }
@@ -96,7 +96,7 @@ namespace Autodesk.Revit.Proxy.DB
                     string text = "The index is outside of the range of permitted values for this collection.";
                     throw new ArgumentExceptionProxy(new FunctionIdProxy("F:\\Ship_4_0\\2027_px64\\Source\\Foundation\\GeomUtilAPI\\Source\\APIGeometryEdgeArrayProxy.cpp", 27, "Autodesk::Revit::Proxy::DB::EdgeArrayProxy::Item::get"), text, arg);
                 }
-                NativeHandleD* pBase = container();
+                EdgeHandleVector* pBase = container();
                 // Entries are 8-byte pointers starting at the address stored in the container, so
                 // index 3 reads from base+24.
                 EdgeProxy? result = Module1.GetProxyFromGcHandleSlot((EdgeHandleSlot*)(index * 8L + *(long*)pBase));
@@ -191,9 +191,9 @@ namespace Autodesk.Revit.Proxy.DB
             }
         }
 
-        private protected unsafe NativeHandleD* container()
+        private protected unsafe EdgeHandleVector* container()
         {
-            NativeHandleD* result = m_pContainer.container();
+            EdgeHandleVector* result = m_pContainer.container();
             GC.KeepAlive(this);
             return result;
         }

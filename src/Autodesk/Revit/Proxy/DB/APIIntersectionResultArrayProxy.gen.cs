@@ -62,9 +62,9 @@ namespace Autodesk.Revit.Proxy.DB
 		/// The native handle belongs to the array proxy; KeepAlive keeps this iterator, and with it
 		/// the container reference, alive until the pointer is read.
 		/// </summary>
-		unsafe private protected NativeHandleE* container()
+		unsafe private protected IntersectionResultHandleVector* container()
 		{
-			NativeHandleE* result = m_pContainer.container();
+			IntersectionResultHandleVector* result = m_pContainer.container();
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -180,7 +180,7 @@ namespace Autodesk.Revit.Proxy.DB
 			// A reverse iterator points one past its element, so the element is read by stepping
 			// the pointer back 8 bytes.
 			std.NativeReverseIterator* pOwnedObject = m_pIterator;
-			NativeHandleE* ptr = container();
+			IntersectionResultHandleVector* ptr = container();
 			// If the iterator's first word equals the container's, the walk has reached the front
 			// end and there is nothing to read.
 			if (*(long*)pOwnedObject == *(long*)ptr)

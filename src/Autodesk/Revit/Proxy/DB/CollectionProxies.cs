@@ -9,17 +9,17 @@ namespace Autodesk.Revit.Proxy.DB
 	/// </summary>
 	internal partial class CurveArrayProxy : APIObjectProxy
 	{
-		private unsafe NativeHandleB* m_pContainer;
+		private unsafe CurveHandleVector* m_pContainer;
 
 		private bool m_isReadOnly;
 
-		internal unsafe CurveArrayProxy(NativeHandleB* container, bool isReadOnly) : base((APIObject*)null)
+		internal unsafe CurveArrayProxy(CurveHandleVector* container, bool isReadOnly) : base((APIObject*)null)
 		{
 			m_pContainer = container;
 			m_isReadOnly = isReadOnly;
 		}
 
-		internal unsafe NativeHandleB* container()
+		internal unsafe CurveHandleVector* container()
 		{
 			return m_pContainer;
 		}
@@ -69,17 +69,17 @@ namespace Autodesk.Revit.Proxy.DB
 	/// </summary>
 	internal partial class EdgeArrayArrayProxy : APIObjectProxy, IEnumerable
 	{
-		private unsafe NativeHandleC* m_pContainer;
+		private unsafe EdgeArrayHandleVector* m_pContainer;
 
 		private bool m_isReadOnly;
 
-		internal unsafe EdgeArrayArrayProxy(NativeHandleC* container, bool isReadOnly) : base((APIObject*)null)
+		internal unsafe EdgeArrayArrayProxy(EdgeArrayHandleVector* container, bool isReadOnly) : base((APIObject*)null)
 		{
 			m_pContainer = container;
 			m_isReadOnly = isReadOnly;
 		}
 
-		internal unsafe NativeHandleC* container()
+		internal unsafe EdgeArrayHandleVector* container()
 		{
 			return m_pContainer;
 		}
@@ -158,17 +158,17 @@ namespace Autodesk.Revit.Proxy.DB
 	/// </summary>
 	internal partial class IntersectionResultArrayProxy : APIObjectProxy, IEnumerable
 	{
-		private unsafe NativeHandleE* m_pContainer;
+		private unsafe IntersectionResultHandleVector* m_pContainer;
 
 		private bool m_isReadOnly;
 
-		internal unsafe IntersectionResultArrayProxy(NativeHandleE* container, bool isReadOnly) : base((APIObject*)null)
+		internal unsafe IntersectionResultArrayProxy(IntersectionResultHandleVector* container, bool isReadOnly) : base((APIObject*)null)
 		{
 			m_pContainer = container;
 			m_isReadOnly = isReadOnly;
 		}
 
-		internal unsafe NativeHandleE* container()
+		internal unsafe IntersectionResultHandleVector* container()
 		{
 			return m_pContainer;
 		}
@@ -205,7 +205,7 @@ namespace Autodesk.Revit.Proxy.DB
 	/// </summary>
 	internal partial class CurveArrArrayProxy
 	{
-		internal unsafe CurveArrArrayProxy(NativeHandleA* container, bool isReadOnly) : base((APIObject*)null)
+		internal unsafe CurveArrArrayProxy(CurveArrayHandleVector* container, bool isReadOnly) : base((APIObject*)null)
 		{
 			m_pContainer = container;
 			m_isReadOnly = isReadOnly;
@@ -238,7 +238,7 @@ namespace Autodesk.Revit.Proxy.DB
 	/// </summary>
 	internal partial class EdgeArrayProxy
 	{
-		internal unsafe EdgeArrayProxy(NativeHandleD* container, bool isReadOnly) : base((APIObject*)null)
+		internal unsafe EdgeArrayProxy(EdgeHandleVector* container, bool isReadOnly) : base((APIObject*)null)
 		{
 			m_pContainer = container;
 			m_isReadOnly = isReadOnly;

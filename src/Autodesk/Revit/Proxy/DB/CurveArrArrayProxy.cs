@@ -10,7 +10,7 @@ namespace Autodesk.Revit.Proxy.DB
 	{
 		#region Fields
 
-		private unsafe NativeHandleA* m_pContainer;
+		private unsafe CurveArrayHandleVector* m_pContainer;
 
 		private bool m_isReadOnly;
 
@@ -18,7 +18,7 @@ namespace Autodesk.Revit.Proxy.DB
 
 		#region Helpers
 
-		internal unsafe NativeHandleA* container()
+		internal unsafe CurveArrayHandleVector* container()
 		{
 			return m_pContainer;
 		}
@@ -37,7 +37,7 @@ namespace Autodesk.Revit.Proxy.DB
 			{
 				if (index >= 0 && index < Size)
 				{
-					NativeHandleA* pContainer = container();
+					CurveArrayHandleVector* pContainer = container();
 					// The container's first word points to an array of 8-byte slots; for example
 					// index 3 reads the slot 24 bytes past that start.
 					CurveArrayProxy item = Module1.GetSlotTarget((kl*)(*(long*)pContainer + index * 8L));
