@@ -678,7 +678,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static void* ReleaseCurveLoopHandle(UtilityProxyLink* h, uint flags)
+    internal unsafe static void* ReleaseCurveLoopHandle(CurveLoopLink* h, uint flags)
     {
         void* result;
         ClearLinkedProxy((ProxyLink*)h);
@@ -849,7 +849,7 @@ internal partial class Module1
         ClearLinkedProxy((ProxyLink*)h);
     }
 
-    internal unsafe static void ReleaseCurveLoopLink(UtilityProxyLink* h)
+    internal unsafe static void ReleaseCurveLoopLink(CurveLoopLink* h)
     {
         ClearLinkedProxy((ProxyLink*)h);
     }

@@ -1587,7 +1587,7 @@ internal struct UnmanagedEdgeBox
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct UtilityProxyLink
+internal struct CurveLoopLink
 {
 }
 

@@ -9,7 +9,7 @@ namespace Autodesk.Revit
     /// </summary>
     internal class CurveLoopWeakReference : IDisposable
     {
-        private unsafe CurveLoopWeakPtr* m_weakPtr;
+        private unsafe CurveLoopLink* m_weakPtr;
 
         ~CurveLoopWeakReference()
         {
@@ -22,7 +22,7 @@ namespace Autodesk.Revit
         internal unsafe void assign(CurveLoop* pObject)
         {
             this.deleteWeakPointer();
-            this.m_weakPtr = (CurveLoopWeakPtr*)ProxyLink.newWeakPtr((ReferenceableClass*)pObject);
+            this.m_weakPtr = (CurveLoopLink*)ProxyLink.newWeakPtr((ReferenceableClass*)pObject);
             GC.KeepAlive(this);
         }
 

@@ -9,7 +9,7 @@ namespace Autodesk.Revit
     /// </summary>
     internal class EdgeEndPointWeakReference : IDisposable
     {
-        private unsafe EdgeEndPointWeakPtr* m_weakPtr;
+        private unsafe EdgeEndPointLink* m_weakPtr;
 
         ~EdgeEndPointWeakReference()
         {
@@ -48,9 +48,9 @@ namespace Autodesk.Revit
         internal unsafe void assign(EdgeEndPoint* pObject)
         {
             this.deleteWeakPointer();
-            EdgeEndPointWeakPtr* link = (EdgeEndPointWeakPtr*) Module1.@new(8);
+            EdgeEndPointLink* link = (EdgeEndPointLink*) Module1.@new(8);
             bool flag = false;
-            EdgeEndPointWeakPtr* h;
+            EdgeEndPointLink* h;
             try
             {
                 if (link != null)

@@ -9,7 +9,7 @@ namespace Autodesk.Revit
     /// </summary>
     internal class ExtrusionAnalyzerWeakReference : IDisposable
     {
-        private unsafe ExtrusionAnalyzerWeakPtr* m_weakPtr;
+        private unsafe ExtrusionAnalyzerLink* m_weakPtr;
 
         ~ExtrusionAnalyzerWeakReference()
         {
@@ -22,7 +22,7 @@ namespace Autodesk.Revit
         internal unsafe void assign(ExtrusionAnalyzer* pObject)
         {
             this.deleteWeakPointer();
-            this.m_weakPtr = (ExtrusionAnalyzerWeakPtr*)ProxyLink.newWeakPtr((ReferenceableClass*)pObject);
+            this.m_weakPtr = (ExtrusionAnalyzerLink*)ProxyLink.newWeakPtr((ReferenceableClass*)pObject);
             GC.KeepAlive(this);
         }
 

@@ -9,7 +9,7 @@ namespace Autodesk.Revit
     /// </summary>
     internal unsafe class SolidCurveIntersectionWeakPointer : IDisposable
     {
-        private SolidCurveIntersectionWeakHandle* m_weakPtr;
+        private SolidCurveIntersectionLink* m_weakPtr;
 
         ~SolidCurveIntersectionWeakPointer()
         {
@@ -22,7 +22,7 @@ namespace Autodesk.Revit
         internal unsafe void assign(SolidCurveIntersection* pObject)
         {
             this.deleteWeakPointer();
-            this.m_weakPtr = (SolidCurveIntersectionWeakHandle*)ProxyLink.newWeakPtr((ReferenceableClass*)pObject);
+            this.m_weakPtr = (SolidCurveIntersectionLink*)ProxyLink.newWeakPtr((ReferenceableClass*)pObject);
             GC.KeepAlive(this);
         }
 
@@ -53,7 +53,7 @@ namespace Autodesk.Revit
         {
             try
             {
-                SolidCurveIntersectionWeakHandle* weakHandle = this.m_weakPtr;
+                SolidCurveIntersectionLink* weakHandle = this.m_weakPtr;
                 if (weakHandle != null)
                     Module1.ReleaseSolidCurveIntersectionHandle(weakHandle, 1U);
             }

@@ -9,7 +9,7 @@ namespace Autodesk.Revit
     /// </summary>
     internal unsafe class TriangleInShellComponentWeakPointer : IDisposable
     {
-        private TriangleInShellComponentWeakHandle* m_weakPtr;
+        private TriangleInShellComponentLink* m_weakPtr;
 
         ~TriangleInShellComponentWeakPointer()
         {
@@ -39,11 +39,11 @@ namespace Autodesk.Revit
           TriangleInShellComponent* pObject)
         {
             this.deleteWeakPointer();
-            TriangleInShellComponentWeakHandle* weakHandle = (TriangleInShellComponentWeakHandle*)Module1.@new(8UL);
+            TriangleInShellComponentLink* weakHandle = (TriangleInShellComponentLink*)Module1.@new(8UL);
             // flag is set only after linking succeeds. If AsReferenceableClass or SetLinkedProxy throws, the finally block
             // deletes the new handle, and m_weakPtr stays null from deleteWeakPointer.
             bool flag = false;
-            TriangleInShellComponentWeakHandle* ptr;
+            TriangleInShellComponentLink* ptr;
             try
             {
                 if (weakHandle != null)
@@ -89,7 +89,7 @@ namespace Autodesk.Revit
         {
             try
             {
-                TriangleInShellComponentWeakHandle* weakHandle = this.m_weakPtr;
+                TriangleInShellComponentLink* weakHandle = this.m_weakPtr;
                 if (weakHandle != null)
                     Module1.ReleaseTriangleInShellComponentHandle(weakHandle, 1U);
             }

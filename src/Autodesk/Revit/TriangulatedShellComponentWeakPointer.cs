@@ -9,7 +9,7 @@ namespace Autodesk.Revit
     /// </summary>
     internal unsafe class TriangulatedShellComponentWeakPointer : IDisposable
     {
-        private TriangulatedShellComponentWeakHandle* m_weakPtr;
+        private TriangulatedShellComponentLink* m_weakPtr;
 
         ~TriangulatedShellComponentWeakPointer()
         {
@@ -22,7 +22,7 @@ namespace Autodesk.Revit
         internal unsafe void assign(TriangulatedShellComponent* pObject)
         {
             this.deleteWeakPointer();
-            this.m_weakPtr = (TriangulatedShellComponentWeakHandle*)ProxyLink.newWeakPtr((ReferenceableClass*)pObject);
+            this.m_weakPtr = (TriangulatedShellComponentLink*)ProxyLink.newWeakPtr((ReferenceableClass*)pObject);
             GC.KeepAlive(this);
         }
 
@@ -53,7 +53,7 @@ namespace Autodesk.Revit
         {
             try
             {
-                TriangulatedShellComponentWeakHandle* weakHandle = this.m_weakPtr;
+                TriangulatedShellComponentLink* weakHandle = this.m_weakPtr;
                 if (weakHandle != null)
                     Module1.ReleaseTriangulatedShellComponentHandle(weakHandle, 1U);
             }

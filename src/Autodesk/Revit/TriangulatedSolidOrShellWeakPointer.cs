@@ -9,7 +9,7 @@ namespace Autodesk.Revit
     /// </summary>
     internal unsafe class TriangulatedSolidOrShellWeakPointer : IDisposable
     {
-        private TriangulatedSolidOrShellWeakHandle* m_weakPtr;
+        private TriangulatedSolidOrShellLink* m_weakPtr;
 
         ~TriangulatedSolidOrShellWeakPointer()
         {
@@ -22,7 +22,7 @@ namespace Autodesk.Revit
         internal unsafe void assign(TriangulatedSolidOrShell* pObject)
         {
             this.deleteWeakPointer();
-            this.m_weakPtr = (TriangulatedSolidOrShellWeakHandle*)ProxyLink.newWeakPtr((ReferenceableClass*)pObject);
+            this.m_weakPtr = (TriangulatedSolidOrShellLink*)ProxyLink.newWeakPtr((ReferenceableClass*)pObject);
             GC.KeepAlive(this);
         }
 
@@ -53,7 +53,7 @@ namespace Autodesk.Revit
         {
             try
             {
-                TriangulatedSolidOrShellWeakHandle* weakHandle = this.m_weakPtr;
+                TriangulatedSolidOrShellLink* weakHandle = this.m_weakPtr;
                 if (weakHandle != null)
                     Module1.ReleaseTriangulatedSolidOrShellHandle(weakHandle, 1U);
             }

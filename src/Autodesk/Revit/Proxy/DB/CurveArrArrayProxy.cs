@@ -40,7 +40,7 @@ namespace Autodesk.Revit.Proxy.DB
 					CurveArrayHandleVector* pContainer = container();
 					// The container's first word points to an array of 8-byte slots; for example
 					// index 3 reads the slot 24 bytes past that start.
-					CurveArrayProxy item = Module1.GetSlotTarget((kl*)(*(long*)pContainer + index * 8L));
+					CurveArrayProxy item = Module1.GetSlotTarget((HandleSlot*)(*(long*)pContainer + index * 8L));
 					// Holds the proxy alive until the native slot has been read.
 					GC.KeepAlive(this);
 					return item;
