@@ -72,9 +72,9 @@ namespace Autodesk.Revit
                 m_weakPtr = null;
             }
         }
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 deleteWeakPointer();
             }
@@ -230,9 +230,9 @@ namespace Autodesk.Revit.Proxy.DB
         /// The weak handle is disposed in finally after the owned face is released, and only on an
         /// explicit dispose.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -71,9 +71,9 @@ namespace Autodesk.Revit
         /// <summary>
         /// Both branches release the weak pointer, so the finalizer releases it too.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 deleteWeakPointer();
             }
@@ -154,9 +154,9 @@ namespace Autodesk.Revit
         /// <summary>
         /// Both paths release the weak pointer.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 deleteWeakPointer();
             }
@@ -311,9 +311,9 @@ namespace Autodesk.Revit.Proxy.DB
         /// On an explicit dispose the owned result is released before the weak handle, and the weak
         /// handle is released even if that throws. The finalizer path skips the weak handle.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -471,9 +471,9 @@ namespace Autodesk.Revit.Proxy.DB
         /// The weak handle is disposed in finally after the owned result is released, and only on
         /// an explicit dispose.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

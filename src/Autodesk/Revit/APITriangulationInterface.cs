@@ -69,9 +69,9 @@ namespace Autodesk.Revit
         /// Both branches are identical: the weak pointer is released on the finalizer path as well
         /// as on an explicit dispose.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 deleteWeakPointer();
             }
@@ -157,9 +157,9 @@ namespace Autodesk.Revit.Proxy.DB
         /// An explicit dispose releases the owned object, then disposes the weak handle in finally.
         /// The finalizer path releases only the owned object.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -221,9 +221,9 @@ namespace Autodesk.Revit.Proxy.DB
         /// The subclass step runs first, and base.Dispose runs in finally on both paths, so the
         /// native object is released even if the subclass step throws.
         /// </summary>
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -281,9 +281,9 @@ namespace Autodesk.Revit.Proxy.DB
         /// base.Dispose sits in finally so the base release always follows, on both the explicit
         /// and the finalizer path.
         /// </summary>
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -328,9 +328,9 @@ namespace Autodesk.Revit.Proxy.DB
         /// <summary>
         /// The subclass step runs before the base release, which is guaranteed by finally.
         /// </summary>
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

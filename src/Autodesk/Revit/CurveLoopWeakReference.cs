@@ -84,9 +84,9 @@ namespace Autodesk.Revit
         /// Both branches do the same work, so the finalizer and explicit disposal release the
         /// handle identically.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 this.deleteWeakPointer();
             }

@@ -76,9 +76,9 @@ namespace Autodesk.Revit
 		/// <summary>
 		/// The native weak handle is released the same way from Dispose and from the finalizer.
 		/// </summary>
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				deleteWeakPointer();
 			}

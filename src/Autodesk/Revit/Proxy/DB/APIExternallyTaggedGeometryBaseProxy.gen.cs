@@ -81,9 +81,9 @@ namespace Autodesk.Revit.Proxy.DB
 		/// The weak handle is managed, so it is disposed only on the explicit path; during
 		/// finalization it may already be finalized.
 		/// </summary>
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

@@ -37,9 +37,9 @@ namespace Autodesk.Revit.Proxy.DB
 		/// Both branches end in the base Dispose inside a finally, so the base releases its state
 		/// even if this class's cleanup throws.
 		/// </summary>
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -54,11 +54,11 @@ namespace Autodesk.Revit.Proxy.DB
 			{
 				try
 				{
-					ReleaseUnmanagedResources(A_0);
+					ReleaseUnmanagedResources(disposing);
 				}
 				finally
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 			}
 		}

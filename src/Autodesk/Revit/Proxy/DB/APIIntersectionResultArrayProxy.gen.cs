@@ -73,9 +73,9 @@ namespace Autodesk.Revit.Proxy.DB
 		/// Both dispose paths end in the base Dispose; the finally makes sure it runs even if
 		/// OnDispose throws.
 		/// </summary>
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -88,7 +88,7 @@ namespace Autodesk.Revit.Proxy.DB
 			}
 			else
 			{
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 		}
 	}
@@ -123,9 +123,9 @@ namespace Autodesk.Revit.Proxy.DB
 			}
 		}
 
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -138,7 +138,7 @@ namespace Autodesk.Revit.Proxy.DB
 			}
 			else
 			{
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 		}
 	}
@@ -195,9 +195,9 @@ namespace Autodesk.Revit.Proxy.DB
 			return result;
 		}
 
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -210,7 +210,7 @@ namespace Autodesk.Revit.Proxy.DB
 			}
 			else
 			{
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 		}
 	}

@@ -43,9 +43,9 @@ namespace Autodesk.Revit.Proxy.DB
 			return getValidObject();
 		}
 
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				OnDispose();
 			}

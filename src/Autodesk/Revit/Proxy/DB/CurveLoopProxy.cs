@@ -136,9 +136,9 @@ namespace Autodesk.Revit.Proxy.DB
         /// The owned loop is released first, and the weak handle is released in finally regardless
         /// of the outcome.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -242,9 +242,9 @@ namespace Autodesk.Revit.Proxy.DB
             return this.getValidObject();
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 this.ReleaseUnmanagedResources(true);
                 GC.SuppressFinalize(this);

@@ -36,9 +36,9 @@ namespace Autodesk.Revit.Proxy.DB
         /// Both branches forward to base.Dispose in finally, passing the same disposing flag, so
         /// the base always releases the surface.
         /// </summary>
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

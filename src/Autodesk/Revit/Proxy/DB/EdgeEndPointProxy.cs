@@ -139,9 +139,9 @@ namespace Autodesk.Revit.Proxy.DB
         /// On explicit dispose the owned object is freed first, and the weak handle is released in
         /// finally even if that throws. The finalizer path leaves the weak reference alone.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -243,9 +243,9 @@ namespace Autodesk.Revit.Proxy.DB
             return this.getValidObject();
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 this.ReleaseUnmanagedResources(true);
                 GC.SuppressFinalize(this);
@@ -348,9 +348,9 @@ namespace Autodesk.Revit.Proxy.DB
             return this.getValidObject();
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 this.ReleaseUnmanagedResources(true);
                 GC.SuppressFinalize(this);

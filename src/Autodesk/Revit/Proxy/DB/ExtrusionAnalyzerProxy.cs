@@ -148,9 +148,9 @@ namespace Autodesk.Revit.Proxy.DB
         /// disposed in finally so it is released even if that release throws. On the finalizer path
         /// only the owned object is handled and the weak handle is left untouched.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -36,9 +36,9 @@ namespace Autodesk.Revit.Proxy.DB
         /// Each path calls the base Dispose in finally, so the surface is released even if the
         /// local step throws.
         /// </summary>
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

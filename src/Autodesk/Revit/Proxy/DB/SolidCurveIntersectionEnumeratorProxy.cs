@@ -86,9 +86,9 @@ namespace Autodesk.Revit.Proxy.DB
             return this.getValidObject();
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 this.ReleaseUnmanagedResources(true);
                 GC.SuppressFinalize(this);

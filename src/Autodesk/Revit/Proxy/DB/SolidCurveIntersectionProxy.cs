@@ -164,9 +164,9 @@ namespace Autodesk.Revit.Proxy.DB
         /// The weak reference is disposed in a finally block, so it is released even if freeing the
         /// owned object throws.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -85,9 +85,9 @@ namespace Autodesk.Revit.Proxy.DB
         /// Only the explicit path suppresses finalization. Both paths release through
         /// ReleaseUnmanagedResources.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 ReleaseUnmanagedResources(true);
                  GC.SuppressFinalize(this);
