@@ -24,7 +24,7 @@ internal partial class Module1
 
 	internal static int ExitGuard;
 
-	internal static CrtImplementationDetails.Progress hwa;
+	internal static CrtImplementationDetails.Progress StartupProgress;
 
 	/// <summary>
 	/// The array converters read a native std::vector: its first word is the begin pointer and its

@@ -745,7 +745,7 @@ internal partial class Module1
     {
         // An empty holder maps to a null proxy, and the converter is never called. Otherwise the
         // converter gets the holder itself, not the raw pointer.
-        if ((byte)((*(long*)nativeObj == 0L) ? 1u : 0u) != 0)
+        if (*(long*)nativeObj == 0L)
             managedObj = null;
         else
             TakeNonEmptyBRepBuilderEdgeGeometry(nativeObj, ref managedObj);
@@ -814,7 +814,7 @@ internal partial class Module1
 
     internal static unsafe void FromNativeSolid(GBRepHandle* nativeObj, ref SolidProxy managedObj, _api_proxytype_tag_owner tag)
     {
-        if ((byte)((*(long*)nativeObj == 0L) ? 1u : 0u) != 0)
+        if (*(long*)nativeObj == 0L)
             managedObj = null;
         else
             TakeNonEmptySolid(nativeObj, ref managedObj);
@@ -829,7 +829,7 @@ internal partial class Module1
     internal static unsafe void FromNativeExternallyTaggedBRep(JumpCell* nativeObj, ref ExternallyTaggedBRepProxy managedObj,
         _api_proxytype_tag_owner tag)
     {
-        if ((byte)((*(long*)nativeObj == 0L) ? 1u : 0u) != 0)
+        if (*(long*)nativeObj == 0L)
             managedObj = null;
         else
             TakeNonEmptyExternallyTaggedBRep(nativeObj, ref managedObj);
@@ -856,7 +856,7 @@ internal partial class Module1
     internal static unsafe void FromNativeBRepBuilderSurfaceGeometry(BRepSurfGeomHandle* nativeObj, ref BRepBuilderSurfaceGeometryProxy managedObj,
         _api_proxytype_tag_owner tag)
     {
-        if ((byte)((*(long*)nativeObj == 0L) ? 1u : 0u) != 0)
+        if (*(long*)nativeObj == 0L)
             managedObj = null;
         else
             TakeNonEmptyBRepBuilderSurfaceGeometry(nativeObj, ref managedObj);
@@ -889,7 +889,7 @@ internal partial class Module1
     internal static unsafe void FromNativeConicalSurface(ConeSurfHandle* nativeObj, ref ConicalSurfaceProxy managedObj,
         _api_proxytype_tag_owner tag)
     {
-        if ((byte)((*(long*)nativeObj == 0L) ? 1u : 0u) != 0)
+        if (*(long*)nativeObj == 0L)
             managedObj = null;
         else
             TakeConicalSurface(nativeObj, ref managedObj);
@@ -927,7 +927,7 @@ internal partial class Module1
 
     internal static unsafe void FromNativeCurveLoop(CurveLoopHandle* nativeObj, ref CurveLoopProxy managedObj, _api_proxytype_tag_owner tag)
     {
-        if ((byte)((*(long*)nativeObj == 0L) ? 1u : 0u) != 0)
+        if (*(long*)nativeObj == 0L)
             managedObj = null;
         else
             TakeCurveLoop(nativeObj, ref managedObj);
@@ -935,7 +935,7 @@ internal partial class Module1
 
     internal static unsafe void FromNativePlane(NativePlaneHandle* nativeObj, ref PlaneProxy managedObj, _api_proxytype_tag_owner tag)
     {
-        if ((byte)((*(long*)nativeObj == 0L) ? 1u : 0u) != 0)
+        if (*(long*)nativeObj == 0L)
             managedObj = null;
         else
             TakePlane(nativeObj, ref managedObj);
@@ -968,7 +968,7 @@ internal partial class Module1
     internal static unsafe void FromNativeCylindricalSurface(CylSurfHandle* nativeObj, ref CylindricalSurfaceProxy managedObj,
         _api_proxytype_tag_owner tag)
     {
-        if ((byte)((*(long*)nativeObj == 0L) ? 1u : 0u) != 0)
+        if (*(long*)nativeObj == 0L)
             managedObj = null;
         else
             TakeCylindricalSurface(nativeObj, ref managedObj);
@@ -1031,7 +1031,7 @@ internal partial class Module1
         _api_proxytype_tag_owner tag)
     {
         // Empty holder gives a null proxy; otherwise the holder goes to TakeExtrusionAnalyzer.
-        if ((byte)((*(long*)nativeObj == 0L) ? 1u : 0u) != 0)
+        if (*(long*)nativeObj == 0L)
             managedObj = null;
         else
             TakeExtrusionAnalyzer(nativeObj, ref managedObj);
@@ -1078,7 +1078,7 @@ internal partial class Module1
 
     internal static unsafe void FromNativeHermiteSurface(HermiteSurfHandle* nativeObj, ref HermiteSurfaceProxy managedObj, _api_proxytype_tag_owner tag)
     {
-        if ((byte)((*(long*)nativeObj == 0L) ? 1u : 0u) != 0)
+        if (*(long*)nativeObj == 0L)
             managedObj = null;
         else
             TakeHermiteSurface(nativeObj, ref managedObj);
@@ -1094,7 +1094,7 @@ internal partial class Module1
         _api_proxytype_tag_owner tag)
     {
         // Empty holder gives a null proxy; otherwise the holder goes to TakeNurbsSurfaceData.
-        if ((byte)((*(long*)nativeObj == 0L) ? 1u : 0u) != 0)
+        if (*(long*)nativeObj == 0L)
             managedObj = null;
         else
             TakeNurbsSurfaceData(nativeObj, ref managedObj);
@@ -1102,7 +1102,7 @@ internal partial class Module1
 
     internal static unsafe void FromNativeSurface(NativeEmptyHandle* nativeObj, ref SurfaceProxy managedObj, _api_proxytype_tag_owner tag)
     {
-        if ((byte)((*(long*)nativeObj == 0L) ? 1u : 0u) != 0)
+        if (*(long*)nativeObj == 0L)
             managedObj = null;
         else
             TakeSurface(nativeObj, ref managedObj);
@@ -1111,7 +1111,7 @@ internal partial class Module1
     internal static unsafe void FromNativePointCloudFilter(NativePointCloudFilterHandle* nativeObj, ref PointCloudFilterProxy managedObj,
         _api_proxytype_tag_owner tag)
     {
-        if ((byte)((*(long*)nativeObj == 0L) ? 1u : 0u) != 0)
+        if (*(long*)nativeObj == 0L)
             managedObj = null;
         else
             TakePointCloudFilter(nativeObj, ref managedObj);

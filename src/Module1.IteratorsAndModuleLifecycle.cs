@@ -1126,12 +1126,12 @@ unsafe internal partial class Module1
 		return hvt;
 	}
 
-	internal static void ResetStateFlagX()
+	internal static void ResetUnloadRegistered()
 	{
 		UnloadRegistered = 0;
 	}
 
-	internal static void ResetStateFlagO()
+	internal static void ResetExitGuard()
 	{
 		ExitGuard = 0;
 	}
@@ -1143,6 +1143,6 @@ unsafe internal partial class Module1
 
 	internal static void ResetProgressState()
 	{
-		hwa = default(CrtImplementationDetails.Progress);
+		StartupProgress = default(CrtImplementationDetails.Progress);
 	}
 }

@@ -335,7 +335,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool HasPick(PickSlot* h)
 	{
-		return ((0L != *(long*)h) ? 1 : 0) != 0;
+		return 0L != *(long*)h;
 	}
 
 	internal unsafe static Pick* GetPick(PickSlot* h)
@@ -379,7 +379,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool NotEqualXyzIterator(XyzIterator* h, XyzIterator* _Right)
 	{
-		return ((*(long*)h == *(long*)_Right) ? 1 : 0) == 0;
+		return *(long*)h != *(long*)_Right;
 	}
 
 	/// <summary>
@@ -501,7 +501,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool EqualXyzIterator(XyzIterator* h, XyzIterator* _Right)
 	{
-		return ((*(long*)h == *(long*)_Right) ? 1 : 0) != 0;
+		return *(long*)h == *(long*)_Right;
 	}
 
 	internal unsafe static XyzIterator* AssignXyzBegin(TimerBlock8* h, XyzIterator* t)
@@ -584,7 +584,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool HasRdBlock(RdSlot* h)
 	{
-		return ((0L != *(long*)h) ? 1 : 0) != 0;
+		return 0L != *(long*)h;
 	}
 
 	internal unsafe static px* GetPxFromLink(oe* h)
@@ -742,7 +742,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool LessThanRuntimeClass(ta* h, ARuntimeClass** _Left, ARuntimeClass** _Right)
 	{
-		return (((ulong)(*(long*)_Left) < (ulong)(*(long*)_Right)) ? 1 : 0) != 0;
+		return (ulong)(*(long*)_Left) < (ulong)(*(long*)_Right);
 	}
 
 	internal unsafe static sh* ConstructFromExactArgs(sh* h, _Exact_args_t __unnamed000, ARuntimeClass** _This_arg)
@@ -1046,7 +1046,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool EqualJmIterator(JmIterator* h, JmIterator* _Right)
 	{
-		return ((*(long*)h == *(long*)_Right) ? 1 : 0) != 0;
+		return *(long*)h == *(long*)_Right;
 	}
 
 	/// <summary>
@@ -1273,7 +1273,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool NotEqualAbpIterator(AbpIterator* h, AbpIterator* _Right)
 	{
-		return ((*(long*)h == *(long*)_Right) ? 1 : 0) == 0;
+		return *(long*)h != *(long*)_Right;
 	}
 
 	/// <summary>
@@ -1320,7 +1320,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool EqualAbpIterator(AbpIterator* h, AbpIterator* _Right)
 	{
-		return ((*(long*)h == *(long*)_Right) ? 1 : 0) != 0;
+		return *(long*)h == *(long*)_Right;
 	}
 
 	internal unsafe static AbpIterator* AssignAbpFromIv(AbpIterator* h, a.IvPointer* _Ptr)

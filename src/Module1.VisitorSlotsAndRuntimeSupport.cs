@@ -20,7 +20,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool NotEqualPointers(std70.abs* h, std70.abs* _Right)
     {
-        return (*(IntPtr*)h != *(IntPtr*)_Right ? 1 : 0) != 0;
+        return *(IntPtr*)h != *(IntPtr*)_Right;
     }
 
     /// <summary>
@@ -485,7 +485,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool NotEqualIterators(std.NativeReverseIterator* _Left, std.NativeReverseIterator* _Right)
     {
-        return (*(IntPtr*)_Left != *(IntPtr*)_Right ? 1 : 0) != 0;
+        return *(IntPtr*)_Left != *(IntPtr*)_Right;
     }
 
     internal static unsafe object GetIntersectionResultObject(APIUnmanagedBoxes.UnmanagedIntersectionResultBox* source)
@@ -534,7 +534,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool NotEqualSizes(std70.NativeForwardIterator* h, std70.NativeForwardIterator* _Right)
     {
-        return (*(IntPtr*)h != *(IntPtr*)_Right ? 1 : 0) != 0;
+        return *(IntPtr*)h != *(IntPtr*)_Right;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
