@@ -180,7 +180,7 @@ public unsafe class OwnershipTests
 		public override string ToString() => Kind;
 	}
 
-	private static Family F<T, P>(string type, ulong size, Func<IntPtr, P> wrap, Func<P, IntPtr> access, ulong? freedWith, bool destroyed = true)
+	private static Family MakeFamily<T, P>(string type, ulong size, Func<IntPtr, P> wrap, Func<P, IntPtr> access, ulong? freedWith, bool destroyed = true)
 		where T : unmanaged where P : IDisposable
 	{
 		return new Family
@@ -201,95 +201,95 @@ public unsafe class OwnershipTests
 	{
 		return new List<Family>
 		{
-			F<ExtrusionAnalyzer, ExtrusionAnalyzerProxy>("ExtrusionAnalyzer", 376, p => TakeAnalyzer((ExtrusionAnalyzer*)p), x => (IntPtr)x.getNativeObjectAsExtrusionAnalyzer(), 376),
-			F<CurveLoop, CurveLoopProxy>("CurveLoop", 56, p => (CurveLoopProxy)Module1.CurveLoopProxy_CurveLoop_Creator((CurveLoop*)p, true), x => (IntPtr)x.getNativeObjectAsCurveLoop(), null),
-			F<CurveLoopCIter, CurveLoopIteratorProxy>("CurveLoopCIter", 24, p => new CurveLoopIteratorProxy((CurveLoopCIter*)p), x => (IntPtr)x.getNativeObjectAsCurveLoopCIter(), 24, false),
-			F<SurfParamSpaceCurve, CurveUVProxy>("SurfParamSpaceCurve", 32, p => (CurveUVProxy)Module1.CurveUVProxy_SurfParamSpaceCurve_Creator((SurfParamSpaceCurve*)p, true), x => (IntPtr)x.getNativeObjectAsSurfParamSpaceCurve(), 32),
-			F<EdgeEndPoint, EdgeEndPointProxy>("EdgeEndPoint", 32, p =>
+			MakeFamily<ExtrusionAnalyzer, ExtrusionAnalyzerProxy>("ExtrusionAnalyzer", 376, p => TakeAnalyzer((ExtrusionAnalyzer*)p), x => (IntPtr)x.getNativeObjectAsExtrusionAnalyzer(), 376),
+			MakeFamily<CurveLoop, CurveLoopProxy>("CurveLoop", 56, p => (CurveLoopProxy)Module1.CurveLoopProxy_CurveLoop_Creator((CurveLoop*)p, true), x => (IntPtr)x.getNativeObjectAsCurveLoop(), null),
+			MakeFamily<CurveLoopCIter, CurveLoopIteratorProxy>("CurveLoopCIter", 24, p => new CurveLoopIteratorProxy((CurveLoopCIter*)p), x => (IntPtr)x.getNativeObjectAsCurveLoopCIter(), 24, false),
+			MakeFamily<SurfParamSpaceCurve, CurveUVProxy>("SurfParamSpaceCurve", 32, p => (CurveUVProxy)Module1.CurveUVProxy_SurfParamSpaceCurve_Creator((SurfParamSpaceCurve*)p, true), x => (IntPtr)x.getNativeObjectAsSurfParamSpaceCurve(), 32),
+			MakeFamily<EdgeEndPoint, EdgeEndPointProxy>("EdgeEndPoint", 32, p =>
 			{
 				EdgeEndPointProxy x = null;
 				long holder = (long)p;
 				Module1.TakeEdgeEndPoint((EdgeEndPointHandle*)&holder, ref x);
 				return x;
 			}, x => (IntPtr)x.getNativeObjectAsEdgeEndPoint(), 32),
-			F<CurveOverlapPoint, CurveOverlapPointProxy>("CurveOverlapPoint", 48, p =>
+			MakeFamily<CurveOverlapPoint, CurveOverlapPointProxy>("CurveOverlapPoint", 48, p =>
 			{
 				CurveOverlapPointProxy x = null;
 				Module1.UnmarshalCurveOverlapPoint((CurveOverlapPoint*)p, ref x);
 				return x;
 			}, x => (IntPtr)x.getNativeObjectAsCurveOverlapPoint(), 48, false),
-			F<CurveIntersectResult, CurveIntersectResultProxy>("CurveIntersectResult", 24, p => new CurveIntersectResultProxy((CurveIntersectResult*)p), x => (IntPtr)x.getNativeObjectAsCurveIntersectResult(), 24),
-			F<ClosestPointsPairBetweenTwoCurves, ClosestPointsPairBetweenTwoCurvesProxy>("ClosestPointsPairBetweenTwoCurves", 104, p => (ClosestPointsPairBetweenTwoCurvesProxy)Module1.ClosestPointsPairBetweenTwoCurvesProxy_ClosestPointsPairBetweenTwoCurves_Creator((ClosestPointsPairBetweenTwoCurves*)p, true), x => (IntPtr)x.getNativeObjectAsClosestPointsPairBetweenTwoCurves(), 104),
-			F<CurveExtents, CurveExtentsProxy>("CurveExtents", 16, p => new CurveExtentsProxy((CurveExtents*)p), x => (IntPtr)x.getNativeObjectAsCurveExtents(), 16, false),
-			F<FaceAPIUtils, FaceAPIUtilsProxy>("FaceAPIUtils", 16, p => new FaceAPIUtilsProxy((FaceAPIUtils*)p, true), x => (IntPtr)x.getNativeObjectAsFaceAPIUtils(), 16),
-			F<PolymeshTopology, PolymeshTopologyProxy>("PolymeshTopology", 24, p => new PolymeshTopologyProxy((PolymeshTopology*)p, true), x => (IntPtr)x.getNativeObjectAsPolymeshTopology(), 24),
-			F<TriOrQuadFacet, TriOrQuadFacetProxy>("TriOrQuadFacet", 48, p => new TriOrQuadFacetProxy((TriOrQuadFacet*)p), x => (IntPtr)x.getNativeObjectAsTriOrQuadFacet(), 48),
-			F<TessellatedBuildIssue, TessellatedBuildIssueProxy>("TessellatedBuildIssue", 12, p =>
+			MakeFamily<CurveIntersectResult, CurveIntersectResultProxy>("CurveIntersectResult", 24, p => new CurveIntersectResultProxy((CurveIntersectResult*)p), x => (IntPtr)x.getNativeObjectAsCurveIntersectResult(), 24),
+			MakeFamily<ClosestPointsPairBetweenTwoCurves, ClosestPointsPairBetweenTwoCurvesProxy>("ClosestPointsPairBetweenTwoCurves", 104, p => (ClosestPointsPairBetweenTwoCurvesProxy)Module1.ClosestPointsPairBetweenTwoCurvesProxy_ClosestPointsPairBetweenTwoCurves_Creator((ClosestPointsPairBetweenTwoCurves*)p, true), x => (IntPtr)x.getNativeObjectAsClosestPointsPairBetweenTwoCurves(), 104),
+			MakeFamily<CurveExtents, CurveExtentsProxy>("CurveExtents", 16, p => new CurveExtentsProxy((CurveExtents*)p), x => (IntPtr)x.getNativeObjectAsCurveExtents(), 16, false),
+			MakeFamily<FaceAPIUtils, FaceAPIUtilsProxy>("FaceAPIUtils", 16, p => new FaceAPIUtilsProxy((FaceAPIUtils*)p, true), x => (IntPtr)x.getNativeObjectAsFaceAPIUtils(), 16),
+			MakeFamily<PolymeshTopology, PolymeshTopologyProxy>("PolymeshTopology", 24, p => new PolymeshTopologyProxy((PolymeshTopology*)p, true), x => (IntPtr)x.getNativeObjectAsPolymeshTopology(), 24),
+			MakeFamily<TriOrQuadFacet, TriOrQuadFacetProxy>("TriOrQuadFacet", 48, p => new TriOrQuadFacetProxy((TriOrQuadFacet*)p), x => (IntPtr)x.getNativeObjectAsTriOrQuadFacet(), 48),
+			MakeFamily<TessellatedBuildIssue, TessellatedBuildIssueProxy>("TessellatedBuildIssue", 12, p =>
 			{
 				TessellatedBuildIssueProxy x = null;
 				Module1.TakeTessellatedBuildIssue((TessellatedBuildIssue*)p, ref x);
 				return x;
 			}, x => (IntPtr)x.getNativeObjectAsTessellatedBuildIssue(), 12, false),
-			F<TessellatedFace, TessellatedFaceProxy>("TessellatedFace", 40, p => (TessellatedFaceProxy)Module1.TessellatedFaceProxy_TessellatedFace_Creator((TessellatedFace*)p, true), x => (IntPtr)x.getNativeObjectAsTessellatedFace(), 40),
-			F<TessellatedShapeBuilderResult, TessellatedShapeBuilderResultProxy>("TessellatedShapeBuilderResult", 48, p =>
+			MakeFamily<TessellatedFace, TessellatedFaceProxy>("TessellatedFace", 40, p => (TessellatedFaceProxy)Module1.TessellatedFaceProxy_TessellatedFace_Creator((TessellatedFace*)p, true), x => (IntPtr)x.getNativeObjectAsTessellatedFace(), 40),
+			MakeFamily<TessellatedShapeBuilderResult, TessellatedShapeBuilderResultProxy>("TessellatedShapeBuilderResult", 48, p =>
 			{
 				TessellatedShapeBuilderResultProxy x = null;
 				long holder = (long)p;
 				Module1.TakeTessellatedShapeBuilderResult((NativeTessellatedResultHandle*)&holder, ref x);
 				return x;
 			}, x => (IntPtr)x.getNativeObjectAsTessellatedShapeBuilderResult(), 48),
-			F<MeshFromGeometryOperationResult, MeshFromGeometryOperationResultProxy>("MeshFromGeometryOperationResult", 40, p =>
+			MakeFamily<MeshFromGeometryOperationResult, MeshFromGeometryOperationResultProxy>("MeshFromGeometryOperationResult", 40, p =>
 			{
 				MeshFromGeometryOperationResultProxy x = null;
 				long holder = (long)p;
 				Module1.TakeMeshFromGeometryOperationResult((NativeMeshResultHandle*)&holder, ref x);
 				return x;
 			}, x => (IntPtr)x.getNativeObjectAsMeshFromGeometryOperationResult(), 40),
-			F<SolidCurveIntersection, SolidCurveIntersectionProxy>("SolidCurveIntersection", 40, p =>
+			MakeFamily<SolidCurveIntersection, SolidCurveIntersectionProxy>("SolidCurveIntersection", 40, p =>
 			{
 				SolidCurveIntersectionProxy x = null;
 				long holder = (long)p;
 				Module1.TakeSolidCurveIntersection((NativeSolidCurveIntersectionHandle*)&holder, ref x);
 				return x;
 			}, x => (IntPtr)x.getNativeObjectAsSolidCurveIntersection(), 40),
-			F<SolidCurveIntersectionEnumerator, SolidCurveIntersectionEnumeratorProxy>("SolidCurveIntersectionEnumerator", 16, p => new SolidCurveIntersectionEnumeratorProxy((SolidCurveIntersectionEnumerator*)p), x => (IntPtr)x.getNativeObjectAsSolidCurveIntersectionEnumerator(), 16, false),
-			F<TriangleInShellComponent, TriangleInShellComponentProxy>("TriangleInShellComponent", 32, p => new TriangleInShellComponentProxy((TriangleInShellComponent*)p, true), x => (IntPtr)x.getNativeObjectAsTriangleInShellComponent(), 32),
-			F<TriangulatedShellComponent, TriangulatedShellComponentProxy>("TriangulatedShellComponent", 40, p => new TriangulatedShellComponentProxy((TriangulatedShellComponent*)p, true), x => (IntPtr)x.getNativeObjectAsTriangulatedShellComponent(), 40),
-			F<TriangulatedSolidOrShell, TriangulatedSolidOrShellProxy>("TriangulatedSolidOrShell", 24, p =>
+			MakeFamily<SolidCurveIntersectionEnumerator, SolidCurveIntersectionEnumeratorProxy>("SolidCurveIntersectionEnumerator", 16, p => new SolidCurveIntersectionEnumeratorProxy((SolidCurveIntersectionEnumerator*)p), x => (IntPtr)x.getNativeObjectAsSolidCurveIntersectionEnumerator(), 16, false),
+			MakeFamily<TriangleInShellComponent, TriangleInShellComponentProxy>("TriangleInShellComponent", 32, p => new TriangleInShellComponentProxy((TriangleInShellComponent*)p, true), x => (IntPtr)x.getNativeObjectAsTriangleInShellComponent(), 32),
+			MakeFamily<TriangulatedShellComponent, TriangulatedShellComponentProxy>("TriangulatedShellComponent", 40, p => new TriangulatedShellComponentProxy((TriangulatedShellComponent*)p, true), x => (IntPtr)x.getNativeObjectAsTriangulatedShellComponent(), 40),
+			MakeFamily<TriangulatedSolidOrShell, TriangulatedSolidOrShellProxy>("TriangulatedSolidOrShell", 24, p =>
 			{
 				TriangulatedSolidOrShellProxy x = null;
 				long holder = (long)p;
 				Module1.TakeTriangulatedSolidOrShell((NativeTriangulatedSolidHandle*)&holder, ref x);
 				return x;
 			}, x => (IntPtr)x.getNativeObjectAsTriangulatedSolidOrShell(), 24),
-			F<TriangulationInterface, TriangulationInterfaceProxy>("TriangulationInterface", 64, p => (TriangulationInterfaceProxy)Module1.TriangulationInterfaceProxy_TriangulationInterface_Creator((TriangulationInterface*)p, true), x => (IntPtr)x.getNativeObjectAsTriangulationInterface(), 64),
-			F<TriangulationInterfaceForTriangulatedSolidOrShell, TriangulationInterfaceProxy>("TriangulationInterface", 72, p => (TriangulationInterfaceProxy)Module1.TriangulationInterfaceForTriangulatedSolidOrShellProxy_TriangulationInterfaceForTriangulatedSolidOrShell_Creator((TriangulationInterfaceForTriangulatedSolidOrShell*)p, true), x => (IntPtr)x.getNativeObjectAsTriangulationInterface(), 72),
-			F<TriangulationInterfaceForTriangulatedShellComponent, TriangulationInterfaceProxy>("TriangulationInterface", 80, p => (TriangulationInterfaceProxy)Module1.TriangulationInterfaceForTriangulatedShellComponentProxy_TriangulationInterfaceForTriangulatedShellComponent_Creator((TriangulationInterfaceForTriangulatedShellComponent*)p, true), x => (IntPtr)x.getNativeObjectAsTriangulationInterface(), 80),
-			F<ExternalGeometryId, ExternalGeometryIdProxy>("ExternalGeometryId", 8, p =>
+			MakeFamily<TriangulationInterface, TriangulationInterfaceProxy>("TriangulationInterface", 64, p => (TriangulationInterfaceProxy)Module1.TriangulationInterfaceProxy_TriangulationInterface_Creator((TriangulationInterface*)p, true), x => (IntPtr)x.getNativeObjectAsTriangulationInterface(), 64),
+			MakeFamily<TriangulationInterfaceForTriangulatedSolidOrShell, TriangulationInterfaceProxy>("TriangulationInterface", 72, p => (TriangulationInterfaceProxy)Module1.TriangulationInterfaceForTriangulatedSolidOrShellProxy_TriangulationInterfaceForTriangulatedSolidOrShell_Creator((TriangulationInterfaceForTriangulatedSolidOrShell*)p, true), x => (IntPtr)x.getNativeObjectAsTriangulationInterface(), 72),
+			MakeFamily<TriangulationInterfaceForTriangulatedShellComponent, TriangulationInterfaceProxy>("TriangulationInterface", 80, p => (TriangulationInterfaceProxy)Module1.TriangulationInterfaceForTriangulatedShellComponentProxy_TriangulationInterfaceForTriangulatedShellComponent_Creator((TriangulationInterfaceForTriangulatedShellComponent*)p, true), x => (IntPtr)x.getNativeObjectAsTriangulationInterface(), 80),
+			MakeFamily<ExternalGeometryId, ExternalGeometryIdProxy>("ExternalGeometryId", 8, p =>
 			{
 				ExternalGeometryIdProxy x = null;
 				Module1.WrapNativeExternalGeometryId((ExternalGeometryId*)p, ref x);
 				return x;
 			}, x => (IntPtr)x.getNativeObjectAsExternalGeometryId(), null),
-			F<ExternallyTaggedGeometryObjects, ExternallyTaggedNonBRepsProxy>("ExternallyTaggedGeometryObjects", 8, p => new ExternallyTaggedNonBRepsProxy((ExternallyTaggedGeometryObjects*)p), x => (IntPtr)x.getNativeObjectAsExternallyTaggedGeometryObjects(), 8),
-			F<ExternallyTaggedGeometryBase, ExternallyTaggedGeometryObjectProxy>("ExternallyTaggedGeometryBase", 88, p => (ExternallyTaggedGeometryObjectProxy)Module1.ExternallyTaggedGeometryObjectProxy_ExternallyTaggedGeometryBase_Creator((ExternallyTaggedGeometryBase*)p, true), x => (IntPtr)x.getNativeObjectAsExternallyTaggedGeometryBase(), 88),
-			F<ExternallyTaggedGeometryObject, ExternallyTaggedGeometryObjectProxy>("ExternallyTaggedGeometryBase", 96, p => (ExternallyTaggedGeometryObjectProxy)Module1.ExternallyTaggedNonBRepProxy_ExternallyTaggedGeometryObject_Creator((ExternallyTaggedGeometryObject*)p, true), x => (IntPtr)x.getNativeObjectAsExternallyTaggedGeometryBase(), 96),
-			F<ExternallyTaggedSolid, ExternallyTaggedGeometryObjectProxy>("ExternallyTaggedGeometryBase", 40, p => (ExternallyTaggedGeometryObjectProxy)Module1.ExternallyTaggedBRepProxy_ExternallyTaggedSolid_Creator((ExternallyTaggedSolid*)p, true), x => (IntPtr)x.getNativeObjectAsExternallyTaggedGeometryBase(), 40),
-			F<AugmentationGeometryObject, ExternallyTaggedGeometryObjectProxy>("ExternallyTaggedGeometryBase", 104, p => (ExternallyTaggedGeometryObjectProxy)Module1.AugmentationGeometryObjectProxy_AugmentationGeometryObject_Creator((AugmentationGeometryObject*)p, true), x => (IntPtr)x.getNativeObjectAsExternallyTaggedGeometryBase(), 104),
-			F<BRepBuilderEdgeGeometry, BRepBuilderEdgeGeometryProxy>("BRepBuilderEdgeGeometry", 112, p => (BRepBuilderEdgeGeometryProxy)Module1.BRepBuilderEdgeGeometryProxy_BRepBuilderEdgeGeometry_Creator((BRepBuilderEdgeGeometry*)p, true), x => (IntPtr)x.getNativeObjectAsBRepBuilderEdgeGeometry(), 112),
-			F<BRepBuilderSurfaceGeometry, BRepBuilderSurfaceGeometryProxy>("BRepBuilderSurfaceGeometry", 120, p => (BRepBuilderSurfaceGeometryProxy)Module1.BRepBuilderSurfaceGeometryProxy_BRepBuilderSurfaceGeometry_Creator((BRepBuilderSurfaceGeometry*)p, true), x => (IntPtr)x.getNativeObjectAsBRepBuilderSurfaceGeometry(), 120),
-			F<BRepBuilderPersistentIds, BRepBuilderPersistentIdsProxy>("BRepBuilderPersistentIds", 56, p => new BRepBuilderPersistentIdsProxy((BRepBuilderPersistentIds*)p, true), x => (IntPtr)x.getNativeObjectAsBRepBuilderPersistentIds(), 56),
-			F<ShapeBuilder, ShapeBuilderProxy>("ShapeBuilder", 128, p => (ShapeBuilderProxy)Module1.ShapeBuilderProxy_ShapeBuilder_Creator((ShapeBuilder*)p, true), x => (IntPtr)x.getNativeObjectAsShapeBuilder(), 128),
-			F<BRepBuilder, ShapeBuilderProxy>("ShapeBuilder", 136, p => (ShapeBuilderProxy)Module1.BRepBuilderProxy_BRepBuilder_Creator((BRepBuilder*)p, true), x => (IntPtr)x.getNativeObjectAsShapeBuilder(), 136),
-			F<WireframeBuilder, ShapeBuilderProxy>("ShapeBuilder", 144, p => (ShapeBuilderProxy)Module1.WireframeBuilderProxy_WireframeBuilder_Creator((WireframeBuilder*)p, true), x => (IntPtr)x.getNativeObjectAsShapeBuilder(), 144),
-			F<TessellatedShapeBuilder, ShapeBuilderProxy>("ShapeBuilder", 152, p => (ShapeBuilderProxy)Module1.TessellatedShapeBuilderProxy_TessellatedShapeBuilder_Creator((TessellatedShapeBuilder*)p, true), x => (IntPtr)x.getNativeObjectAsShapeBuilder(), 152),
-			F<Plane, SurfaceProxy>("Surface", 216, p => (SurfaceProxy)Module1.PlaneProxy_Plane_Creator((Plane*)p, true), x => (IntPtr)x.getNativeObjectAsSurface(), 216),
-			F<ConeSurf, SurfaceProxy>("Surface", 248, p => (SurfaceProxy)Module1.ConicalSurfaceProxy_ConeSurf_Creator((ConeSurf*)p, true), x => (IntPtr)x.getNativeObjectAsSurface(), 248),
-			F<CylSurf, SurfaceProxy>("Surface", 248, p => (SurfaceProxy)Module1.CylindricalSurfaceProxy_CylSurf_Creator((CylSurf*)p, true), x => (IntPtr)x.getNativeObjectAsSurface(), 248),
-			F<OffsetSurf, SurfaceProxy>("Surface", 160, p => (SurfaceProxy)Module1.OffsetSurfaceProxy_OffsetSurf_Creator((OffsetSurf*)p, true), x => (IntPtr)x.getNativeObjectAsSurface(), 160),
-			F<SurfRev, SurfaceProxy>("Surface", 168, p => (SurfaceProxy)Module1.RevolvedSurfaceProxy_SurfRev_Creator((SurfRev*)p, true), x => (IntPtr)x.getNativeObjectAsSurface(), 168),
-			F<RuledSurf, SurfaceProxy>("Surface", 176, p => (SurfaceProxy)Module1.RuledSurfaceProxy_RuledSurf_Creator((RuledSurf*)p, true), x => (IntPtr)x.getNativeObjectAsSurface(), 176),
-			F<HermiteSurf, SurfaceProxy>("Surface", 264, p => (SurfaceProxy)Module1.HermiteSurfaceProxy_HermiteSurf_Creator((HermiteSurf*)p, true), x => (IntPtr)x.getNativeObjectAsSurface(), 264),
+			MakeFamily<ExternallyTaggedGeometryObjects, ExternallyTaggedNonBRepsProxy>("ExternallyTaggedGeometryObjects", 8, p => new ExternallyTaggedNonBRepsProxy((ExternallyTaggedGeometryObjects*)p), x => (IntPtr)x.getNativeObjectAsExternallyTaggedGeometryObjects(), 8),
+			MakeFamily<ExternallyTaggedGeometryBase, ExternallyTaggedGeometryObjectProxy>("ExternallyTaggedGeometryBase", 88, p => (ExternallyTaggedGeometryObjectProxy)Module1.ExternallyTaggedGeometryObjectProxy_ExternallyTaggedGeometryBase_Creator((ExternallyTaggedGeometryBase*)p, true), x => (IntPtr)x.getNativeObjectAsExternallyTaggedGeometryBase(), 88),
+			MakeFamily<ExternallyTaggedGeometryObject, ExternallyTaggedGeometryObjectProxy>("ExternallyTaggedGeometryBase", 96, p => (ExternallyTaggedGeometryObjectProxy)Module1.ExternallyTaggedNonBRepProxy_ExternallyTaggedGeometryObject_Creator((ExternallyTaggedGeometryObject*)p, true), x => (IntPtr)x.getNativeObjectAsExternallyTaggedGeometryBase(), 96),
+			MakeFamily<ExternallyTaggedSolid, ExternallyTaggedGeometryObjectProxy>("ExternallyTaggedGeometryBase", 40, p => (ExternallyTaggedGeometryObjectProxy)Module1.ExternallyTaggedBRepProxy_ExternallyTaggedSolid_Creator((ExternallyTaggedSolid*)p, true), x => (IntPtr)x.getNativeObjectAsExternallyTaggedGeometryBase(), 40),
+			MakeFamily<AugmentationGeometryObject, ExternallyTaggedGeometryObjectProxy>("ExternallyTaggedGeometryBase", 104, p => (ExternallyTaggedGeometryObjectProxy)Module1.AugmentationGeometryObjectProxy_AugmentationGeometryObject_Creator((AugmentationGeometryObject*)p, true), x => (IntPtr)x.getNativeObjectAsExternallyTaggedGeometryBase(), 104),
+			MakeFamily<BRepBuilderEdgeGeometry, BRepBuilderEdgeGeometryProxy>("BRepBuilderEdgeGeometry", 112, p => (BRepBuilderEdgeGeometryProxy)Module1.BRepBuilderEdgeGeometryProxy_BRepBuilderEdgeGeometry_Creator((BRepBuilderEdgeGeometry*)p, true), x => (IntPtr)x.getNativeObjectAsBRepBuilderEdgeGeometry(), 112),
+			MakeFamily<BRepBuilderSurfaceGeometry, BRepBuilderSurfaceGeometryProxy>("BRepBuilderSurfaceGeometry", 120, p => (BRepBuilderSurfaceGeometryProxy)Module1.BRepBuilderSurfaceGeometryProxy_BRepBuilderSurfaceGeometry_Creator((BRepBuilderSurfaceGeometry*)p, true), x => (IntPtr)x.getNativeObjectAsBRepBuilderSurfaceGeometry(), 120),
+			MakeFamily<BRepBuilderPersistentIds, BRepBuilderPersistentIdsProxy>("BRepBuilderPersistentIds", 56, p => new BRepBuilderPersistentIdsProxy((BRepBuilderPersistentIds*)p, true), x => (IntPtr)x.getNativeObjectAsBRepBuilderPersistentIds(), 56),
+			MakeFamily<ShapeBuilder, ShapeBuilderProxy>("ShapeBuilder", 128, p => (ShapeBuilderProxy)Module1.ShapeBuilderProxy_ShapeBuilder_Creator((ShapeBuilder*)p, true), x => (IntPtr)x.getNativeObjectAsShapeBuilder(), 128),
+			MakeFamily<BRepBuilder, ShapeBuilderProxy>("ShapeBuilder", 136, p => (ShapeBuilderProxy)Module1.BRepBuilderProxy_BRepBuilder_Creator((BRepBuilder*)p, true), x => (IntPtr)x.getNativeObjectAsShapeBuilder(), 136),
+			MakeFamily<WireframeBuilder, ShapeBuilderProxy>("ShapeBuilder", 144, p => (ShapeBuilderProxy)Module1.WireframeBuilderProxy_WireframeBuilder_Creator((WireframeBuilder*)p, true), x => (IntPtr)x.getNativeObjectAsShapeBuilder(), 144),
+			MakeFamily<TessellatedShapeBuilder, ShapeBuilderProxy>("ShapeBuilder", 152, p => (ShapeBuilderProxy)Module1.TessellatedShapeBuilderProxy_TessellatedShapeBuilder_Creator((TessellatedShapeBuilder*)p, true), x => (IntPtr)x.getNativeObjectAsShapeBuilder(), 152),
+			MakeFamily<Plane, SurfaceProxy>("Surface", 216, p => (SurfaceProxy)Module1.PlaneProxy_Plane_Creator((Plane*)p, true), x => (IntPtr)x.getNativeObjectAsSurface(), 216),
+			MakeFamily<ConeSurf, SurfaceProxy>("Surface", 248, p => (SurfaceProxy)Module1.ConicalSurfaceProxy_ConeSurf_Creator((ConeSurf*)p, true), x => (IntPtr)x.getNativeObjectAsSurface(), 248),
+			MakeFamily<CylSurf, SurfaceProxy>("Surface", 248, p => (SurfaceProxy)Module1.CylindricalSurfaceProxy_CylSurf_Creator((CylSurf*)p, true), x => (IntPtr)x.getNativeObjectAsSurface(), 248),
+			MakeFamily<OffsetSurf, SurfaceProxy>("Surface", 160, p => (SurfaceProxy)Module1.OffsetSurfaceProxy_OffsetSurf_Creator((OffsetSurf*)p, true), x => (IntPtr)x.getNativeObjectAsSurface(), 160),
+			MakeFamily<SurfRev, SurfaceProxy>("Surface", 168, p => (SurfaceProxy)Module1.RevolvedSurfaceProxy_SurfRev_Creator((SurfRev*)p, true), x => (IntPtr)x.getNativeObjectAsSurface(), 168),
+			MakeFamily<RuledSurf, SurfaceProxy>("Surface", 176, p => (SurfaceProxy)Module1.RuledSurfaceProxy_RuledSurf_Creator((RuledSurf*)p, true), x => (IntPtr)x.getNativeObjectAsSurface(), 176),
+			MakeFamily<HermiteSurf, SurfaceProxy>("Surface", 264, p => (SurfaceProxy)Module1.HermiteSurfaceProxy_HermiteSurf_Creator((HermiteSurf*)p, true), x => (IntPtr)x.getNativeObjectAsSurface(), 264),
 		};
 	}
 
