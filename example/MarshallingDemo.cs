@@ -29,7 +29,7 @@ internal static unsafe class MarshallingDemo
 		Module1.WriteDoubleToNative(ref length, &nativeLength, null);
 		Module1.ReadDoubleFromNative(&nativeLength, ref lengthBack);
 		Console.WriteLine("string \"" + text + "\" -> \"" + textBack + "\", double " + length + " -> " + lengthBack);
-		Module1.AssignString((ATL.ajn*)&nativeText, string.Empty);
+		Module1.AssignString((ATL.CStringT*)&nativeText, string.Empty);
 
 		// Taking the plane out of its holder leaves the holder empty; the proxy now owns the plane.
 		Plane* plane = NativeHost.Make<Plane>(216);

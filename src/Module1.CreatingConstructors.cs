@@ -14,7 +14,7 @@ internal partial class Module1
 		long text;
 		InitStringFromText((AString*)&text, externalGeometryId);
 		ExternalGeometryId* id = ConstructExternalGeometryId((AString*)&text);
-		AssignString((ATL.ajn*)&text, string.Empty);
+		AssignString((ATL.CStringT*)&text, string.Empty);
 		return id;
 	}
 

@@ -623,14 +623,14 @@ internal partial class Module1
 
 			if (convParam.Option == ManagedProxyToNativeOption.AllowNull)
 			{
-				AssignString((ATL.ajn*)nativeObj, string.Empty);
+				AssignString((ATL.CStringT*)nativeObj, string.Empty);
 				return;
 			}
 
 			throw new ArgumentNullExceptionProxy(new FunctionIdProxy("APIAStringTypeConverter.h", 79, "APIAStringTypeConverter::ManagedToNative"), convParam.ArgName, convParam.ToString());
 		}
 
-		AssignString((ATL.ajn*)nativeObj, managedObj);
+		AssignString((ATL.CStringT*)nativeObj, managedObj);
 	}
 
 	/// <summary>

@@ -811,7 +811,7 @@ internal partial class Module1
     internal static unsafe AString* InitStringFromText(AString* h, string pString)
     {
         *(long*)h = 0L;
-        Module1.AssignString((ATL.ajn*)h, pString);
+        Module1.AssignString((ATL.CStringT*)h, pString);
         return h;
     }
 

@@ -22,7 +22,7 @@ internal partial class Module1
 	/// <summary>
 	/// Assigns the managed text to the string, replacing its buffer.
 	/// </summary>
-	internal static unsafe void AssignString(ATL.ajn* s, string text)
+	internal static unsafe void AssignString(ATL.CStringT* s, string text)
 	{
 		NativeStrings.SetText((AString*)s, text);
 	}

@@ -78,7 +78,7 @@ public unsafe class MarshallingTests
 		MarshalStringToNative(ref text, (AString*)&nativeText, null);
 		MarshalStringFromNative((AString*)&nativeText, ref textBack);
 		Assert.Equal(text, textBack);
-		AssignString((ATL.ajn*)&nativeText, string.Empty);
+		AssignString((ATL.CStringT*)&nativeText, string.Empty);
 
 		// XYZs cross as the list converters' elements (see the xyz row); a UV has a converter of its own.
 		UVProxy uv = new UVProxy(0.25, -7);

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace ATL
 {
 	[NativeCppClass]
-	internal struct ajn
+	internal struct CStringT
 	{
 	}
 
